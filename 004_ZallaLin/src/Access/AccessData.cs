@@ -1,0 +1,12 @@
+using ZallaLin.Entities;
+using System.Collections;
+
+namespace ZallaLin.Access
+{
+    public class AccessData
+    {
+        public User user;
+
+        public ArrayList area;
+    }
+}
