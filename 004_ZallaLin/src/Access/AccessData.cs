@@ -1,4 +1,3 @@
-using ZallaLin.Entities;
 using System.Collections;
 
 namespace ZallaLin.Access

@@ -1015,7 +1015,7 @@ namespace ZallaLin.DB
 
                         switch (Convert.ToByte(drDevice["Typ"]))
                         {
-                            case ((byte)E_DEV_TYP.DS500):
+                            case ((byte)E_DEV_TYP.OTHER):
                                 aDsDevice[i] = new OMDevice_DS500(Convert.ToInt32(drDevice["deviceID"]), Convert.ToString(drDevice["name"]),
                                     Convert.ToByte(drDevice["ModbusID"]), Convert.ToInt32(drDevice["AreaID"]),
                                     Convert.ToString(drDevice["AreaName"]), Convert.ToString(drDevice["AreaDescription"]),

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using OMTrace;
 
 using Modbus.Device;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Modbus.Utility;
 using ZallaLin.DB;
 using ZallaLin.Extensions;
-using ZallaLin.Resources;
 
 namespace ZallaLin.GaldeRio
 {
