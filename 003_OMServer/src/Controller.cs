@@ -144,7 +144,7 @@ namespace OMServer
                         }
                         catch (Exception)
                         {
-                            if (retries >= 5)
+                            if (retries >= 4)
                                 throw;
                             try
                             {
@@ -215,11 +215,12 @@ namespace OMServer
                 {
                     _LicCheck = new LicenceCheck();
                     _LicenceCheckThread = new Thread(_LicCheck.Run);
+                    _LicenceCheckThread.IsBackground = true;
                     _LicenceCheckThread.Start();
                 }
                 catch (Exception e)
                 {
-                    ServerEventLog.AddError(String.Format("Licence Error\n\n" + e, new object[0]));
+                    ServerEventLog.AddError("Licence Error\n\n" + e);
                     throw;
                 }
                 

@@ -55,14 +55,13 @@ namespace OMServer
 
             for ( int i = 0; i < _modbusData.aDevice.Length; i++ )
             {
+                if (i >= maxDevices)
+                    break;
+
                 _aModbusReader[ i ] = new ModbusReader( _modbusData.aDevice[ i ].i32IPAddress, 502,  _modbusData.aDevice[ i ].u8ModbusID, 0, _modbusData.aDevice[ i ], _i32modbusCycleTime );                //create reader
                 _aModbusReader[ i ].SetBackupOnOff( false );
                 _aModbusReaderThread[ i ] = new Thread( _aModbusReader[ i ].Run );                        //start thread
                 _aModbusReaderThread[ i ].Start();
-
-                if (i >= maxDevices - 1)
-                    break;
-
             }
             
             Console.WriteLine( "Reader wurden gestartet" );

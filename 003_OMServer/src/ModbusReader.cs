@@ -79,7 +79,7 @@ public void SetBackupOnOff(bool xOnOff)
                 case E_DEV_TYP.DS300:
                     _DS300 = new MB_DS300(u8ModbusID, u16StartAddressOffset, device);
                     break;
-                case E_DEV_TYP.DS500:
+                case E_DEV_TYP.OTHER:
                     _DS500 = new MB_DS500(u8ModbusID, u16StartAddressOffset, device);
                     break;
                 case E_DEV_TYP.VA5xx:
@@ -319,7 +319,7 @@ public void SetBackupOnOff(bool xOnOff)
                         // reconnects.
                         if (_i32CountOfIOEx > _i32MaxCountOfIOEx)
                         {
-                            ServerEventLog.AddError(string.Format("Device Error occured in Modbus Reader.\\r\\n\\r\\naffected device is {0}:{1} with modbus ID {2}.\\r\\n\\r\\nError description: {3}\\r\\n\\r\\n at\\r\\n{4}\\r\\n\\r\\n{5}",
+                            ServerEventLog.AddError(string.Format("Device Error occured in Modbus Reader.\r\n\r\naffected device is {0}:{1} with modbus ID {2}.\r\n\r\nError description: {3}\r\n\r\n at\r\n{4}\r\n\r\n{5}",
                                                                         _sIp, _i32Port, _u8ModbusID,
                                                                         ex.Message, ex.Source, ex.StackTrace, ex));
                             FastClose(_client);
@@ -384,6 +384,10 @@ public void SetBackupOnOff(bool xOnOff)
             Int64 i64Retryms = DateTime.Now.Ticks;
             bool xReUseOfLastError = false;
 
+            // The handlers below wait with Thread.Sleep; an interrupt during such a wait (StopReader,
+            // then Interrupt) is caught here and ends the reader.
+            try
+            {
             while (_xIsRunning)
             {
                 try
@@ -433,7 +437,7 @@ public void SetBackupOnOff(bool xOnOff)
 
                         ServerEventLog.AddEvent(string.Format("Waiting for {0} milliseconds", _i32RetryTimer));
                         // Unlike the other sleeps, an interrupt here is not caught locally and
-                        // ends up in the ThreadInterruptedException handler below.
+                        // ends up in the ThreadInterruptedException handler around the loop.
                         Thread.Sleep(_i32RetryTimer);
                     }
                 }
@@ -516,6 +520,11 @@ public void SetBackupOnOff(bool xOnOff)
                     _device.SetErrorData(); 
                 }
             } 
+            }
+            catch (ThreadInterruptedException)
+            {
+                _xIsRunning = false;
+            }
         }
 
         /// <summary>
@@ -549,7 +558,7 @@ public void SetBackupOnOff(bool xOnOff)
                         // reference.
                         xDeviceRuns = _DS300.IsDeviceRunning(master);
                         break;
-                    case E_DEV_TYP.DS500:
+                    case E_DEV_TYP.OTHER:
                         xDeviceRuns = _DS500.IsDeviceRunning(master);
                         break;
                     case E_DEV_TYP.VA5xx:
@@ -578,7 +587,7 @@ public void SetBackupOnOff(bool xOnOff)
                 case E_DEV_TYP.DS300:
                     iDispVals = _DS300.GetNumberOfValues(master);
                     break;
-                case E_DEV_TYP.DS500:
+                case E_DEV_TYP.OTHER:
                     iDispVals = _DS500.GetNumberOfValues(master);
                     break;
                 case E_DEV_TYP.VA5xx:
@@ -598,7 +607,7 @@ public void SetBackupOnOff(bool xOnOff)
                 case E_DEV_TYP.DS300:
                     _DS300.GetData(master, xIsRunning, now, ref i64LastCycle);                    
                     break;
-                case E_DEV_TYP.DS500:
+                case E_DEV_TYP.OTHER:
                     _DS500.GetData(master, xIsRunning, now, ref i64LastCycle);                    
                     break;
                 case E_DEV_TYP.VA5xx:

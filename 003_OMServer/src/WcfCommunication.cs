@@ -33,6 +33,12 @@ namespace OMServer
 
         private static ICommunicationCallback _LockUserChannel;        
 
+        /// <summary>
+        /// The callback channel of each session, taken at its first operation: the channel that
+        /// GetCallbackChannel returns may be a new proxy object for every operation of a session.
+        /// </summary>
+        private static readonly Dictionary<string, ICommunicationCallback> _sessionChannels = new Dictionary<string, ICommunicationCallback>();
+
         #region Privates
 
         private static DateTime _lastLockedTime;
@@ -44,7 +50,7 @@ namespace OMServer
         /// </summary>
         public WcfCommunication()
         {
-            _clients = new Dictionary<ICommunicationCallback, String>();
+            _clients = new Dictionary<ICommunicationCallback, String>( new ChannelComparer() );
 
             OMValue.ValueChanged += new EventHandler( OnModbusDataValueChanged );
             Error.OnError += new EventHandler<ServerExceptionEventArgs>( OnErrorServer );
@@ -189,11 +195,44 @@ namespace OMServer
             }
         }
 
+        /// <summary>
+        /// The callback channel of the calling session, the same object for every operation of it.
+        /// </summary>
+        private static ICommunicationCallback GetCallerChannel()
+        {
+            lock ( _sessionChannels )
+            {
+                ICommunicationCallback callbackChannel;
+                if ( !_sessionChannels.TryGetValue( OperationContext.Current.SessionId, out callbackChannel ) )
+                {
+                    callbackChannel = OperationContext.Current.GetCallbackChannel<ICommunicationCallback>();
+                    _sessionChannels.Add( OperationContext.Current.SessionId, callbackChannel );
+                }
+                return callbackChannel;
+            }
+        }
+
+        /// <summary>
+        /// Compares callback channels by reference: a channel proxy need not equal itself.
+        /// </summary>
+        private class ChannelComparer : IEqualityComparer<ICommunicationCallback>
+        {
+            public bool Equals( ICommunicationCallback x, ICommunicationCallback y )
+            {
+                return ReferenceEquals( x, y );
+            }
+
+            public int GetHashCode( ICommunicationCallback obj )
+            {
+                return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode( obj );
+            }
+        }
+
         #region ICommunicationSvc Members
 
         public int Connect( string UID )
         {
-            ICommunicationCallback callbackChannel = OperationContext.Current.GetCallbackChannel<ICommunicationCallback>();
+            ICommunicationCallback callbackChannel = GetCallerChannel();
             lock ( (_clients) )
             {
                 if ( !_clients.ContainsKey( callbackChannel ) )
@@ -210,10 +249,14 @@ namespace OMServer
             ICommunicationCallback callbackChannel;
             lock ( (_clients) )
             {
-                callbackChannel = OperationContext.Current.GetCallbackChannel<ICommunicationCallback>();
+                callbackChannel = GetCallerChannel();
                 try
                 {
                     _clients.Remove( callbackChannel );
+                    lock ( _sessionChannels )
+                    {
+                        _sessionChannels.Remove( OperationContext.Current.SessionId );
+                    }
                 }
                 catch ( Exception ex )
                 {
@@ -227,7 +270,7 @@ namespace OMServer
             lock ( (_clients) )
             {
 
-                callbackChannel = OperationContext.Current.GetCallbackChannel<ICommunicationCallback>();
+                callbackChannel = GetCallerChannel();
                 try
                 {
                     callbackChannel.ValueChanged( ModbusData.Instance );
@@ -263,7 +306,7 @@ namespace OMServer
                 if ( _sLockUserName == string.Empty || dt < DateTime.Now )
                 {
                     _sLockUserName = sUser;
-                    _LockUserChannel = OperationContext.Current.GetCallbackChannel<ICommunicationCallback>();
+                    _LockUserChannel = GetCallerChannel();
                     _lastLockedTime = DateTime.Now;
                     return true;
                 }
@@ -274,7 +317,7 @@ namespace OMServer
         {
             lock ( (_clients) )
             {
-                if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                if ( GetCallerChannel() == _LockUserChannel )
                 {
                     _LockUserChannel = null;
                     _sLockUserName = string.Empty;
@@ -286,19 +329,19 @@ namespace OMServer
         {
             lock ( (_clients) )
             {
-                if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                if ( GetCallerChannel() == _LockUserChannel )
                 {
                     try
                     {
                         switch ( dbOperationType )
                         {
-                            case E_DB_OPERATION_TYPE.INSERT:
+                            case E_DB_OPERATION_TYPE.insert:
                                 DbHandler.Instance.InsertMailRecipients( sName, sMailAddress, sCulture );
                                 break;
-                            case E_DB_OPERATION_TYPE.UPDATE:
+                            case E_DB_OPERATION_TYPE.update:
                                 DbHandler.Instance.UpdateMailRecipients( _i32MailID, sName, sMailAddress, sCulture );
                                 break;
-                            case E_DB_OPERATION_TYPE.DELETE:
+                            case E_DB_OPERATION_TYPE.delete:
                                 DbHandler.Instance.DeleteMailRecipients( _i32MailID );
                                 break;
                         }
@@ -315,19 +358,19 @@ namespace OMServer
         {
             lock ( (_clients) )
             {
-                if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                if ( GetCallerChannel() == _LockUserChannel )
                 {
                     try
                     {
                         switch ( dbOperationType )
                         {
-                            case E_DB_OPERATION_TYPE.INSERT:
+                            case E_DB_OPERATION_TYPE.insert:
                                 DbHandler.Instance.InsertSmsRecipients( sName, sMobilePhoneNumber, sCulture );
                                 break;
-                            case E_DB_OPERATION_TYPE.UPDATE:
+                            case E_DB_OPERATION_TYPE.update:
                                 DbHandler.Instance.UpdateSmsRecipients( i32SmsID, sName, sMobilePhoneNumber, sCulture );
                                 break;
-                            case E_DB_OPERATION_TYPE.DELETE:
+                            case E_DB_OPERATION_TYPE.delete:
                                 DbHandler.Instance.DeleteSmsRecipients( i32SmsID );
                                 break;
                         }
@@ -344,19 +387,19 @@ namespace OMServer
         {
             lock ( (_clients) )
             {
-                if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                if ( GetCallerChannel() == _LockUserChannel )
                 {
                     try
                     {
                         switch ( dbOperationType )
                         {
-                            case E_DB_OPERATION_TYPE.UPDATE:
+                            case E_DB_OPERATION_TYPE.update:
                                 DbHandler.Instance.UpdateAlarmDefText( i32AlarmID, sCulture, sAlarmText );
                                 break;
-                            case E_DB_OPERATION_TYPE.INSERT:
+                            case E_DB_OPERATION_TYPE.insert:
                                 DbHandler.Instance.InsertAlarmdef( sCulture, sAlarmText );
                                 break;
-                            case E_DB_OPERATION_TYPE.DELETE:
+                            case E_DB_OPERATION_TYPE.delete:
                                 DbHandler.Instance.DeleteAlarmdef( i32AlarmID );
                                 break;
                         }
@@ -373,16 +416,16 @@ namespace OMServer
         {
             lock ( (_clients) )
             {
-                if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                if ( GetCallerChannel() == _LockUserChannel )
                 {
                     try
                     {
                         switch ( dbOperationType )
                         {
-                            case E_DB_OPERATION_TYPE.INSERT:
+                            case E_DB_OPERATION_TYPE.insert:
                                 DbHandler.Instance.InsertAlarmdefCulture( sCultureName );
                                 break;
-                            case E_DB_OPERATION_TYPE.DELETE:
+                            case E_DB_OPERATION_TYPE.delete:
                                 DbHandler.Instance.DeleteAlarmdefCulture( sCultureName );
                                 break;
                         }
@@ -402,7 +445,7 @@ namespace OMServer
             {
                 try
                 {
-                    if ( OperationContext.Current.GetCallbackChannel<ICommunicationCallback>() == _LockUserChannel )
+                    if ( GetCallerChannel() == _LockUserChannel )
                     {
                         DbHandler.Instance.UpdateValueAlarms( i32ValueID, xAlarm1, dfAlarm1, Alarm1Type, Alarm1TxtID, alarm1_tOn, alarm1_tOff, xAlarm2, dfAlarm2, Alarm2Type, Alarm2TxtID, alarm2_tOn, alarm2_tOff );
 
@@ -413,8 +456,8 @@ namespace OMServer
                                 if ( val.i32ValueID == i32ValueID )
                                 {
                                     val.UpdateAlarmSettings(
-                                   new Alarm( xAlarm1, dfAlarm1, Alarm1Type, Alarm1TxtID, alarm1_tOn, alarm1_tOff, E_ALARM_KIND.Alarm1 ),
-                                    new Alarm( xAlarm2, dfAlarm2, Alarm2Type, Alarm2TxtID, alarm2_tOn, alarm2_tOff, E_ALARM_KIND.Alarm2 ) );
+                                   new Alarm( xAlarm1, dfAlarm1, Alarm1Type, Alarm1TxtID, alarm1_tOn, alarm1_tOff, E_ALARM_KIND.ALARM_KIND_1 ),
+                                    new Alarm( xAlarm2, dfAlarm2, Alarm2Type, Alarm2TxtID, alarm2_tOn, alarm2_tOff, E_ALARM_KIND.ALARM_KIND_2 ) );
                                     return;
                                 }
                             }
@@ -514,7 +557,7 @@ namespace OMServer
         public static void AddEvent( string sMessage )
         {
             Console.WriteLine( string.Format( "Information:\n{0}\n", sMessage ) );
-            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.InformationMessage ) );
+            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.Information ) );
             if ( _xDoEventLogLogging )
             {
                 try
@@ -534,7 +577,7 @@ namespace OMServer
             {
                 try
                 {
-                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.InformationMessage );
+                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.Information );
                 }
                 catch ( Exception x )
                 {
@@ -550,7 +593,7 @@ namespace OMServer
         public static void AddError( string sMessage )
         {
             Console.WriteLine( string.Format( "Error:\n{0}\n", sMessage ) );
-            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.ErrorMessage ) );
+            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.Error ) );
             if ( _xDoEventLogLogging )
             {
                 try
@@ -570,7 +613,7 @@ namespace OMServer
             {
                 try
                 {
-                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.ErrorMessage );
+                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.Error );
                 }
                 catch ( Exception x )
                 {
@@ -601,7 +644,7 @@ namespace OMServer
         public static void AddWarning( string sMessage )
         {
             Console.WriteLine( string.Format( "Warning:\n{0}\n", sMessage ) );
-            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.WarningMessage ) );
+            Error.ErrorOccured( null, new ServerExceptionEventArgs( sMessage, E_SERVERERROR_KIND.Warning ) );
             if ( _xDoEventLogLogging )
             {
                 try
@@ -621,7 +664,7 @@ namespace OMServer
             {
                 try
                 {
-                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.WarningMessage );
+                    WriteToDatabase( sMessage, E_SERVERERROR_KIND.Warning );
                 }
                 catch ( Exception x )
                 {

@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
+using Modbus.Data;
 
 namespace Modbus
 {
@@ -23,6 +24,22 @@ namespace Modbus
 
 namespace Modbus.Data
 {
+    /// <summary>
+    /// Big-endian packing of register values in a frame.
+    /// </summary>
+    internal static class RegisterCodec
+    {
+        public static void Write(byte[] au8Frame, int i32Offset, ushort u16Value)
+        {
+            au8Frame[i32Offset] = (byte)(u16Value >> 8);
+            au8Frame[i32Offset + 1] = (byte)u16Value;
+        }
+
+        public static ushort Read(byte[] au8Frame, int i32Offset)
+        {
+            return (ushort)((au8Frame[i32Offset] << 8) | au8Frame[i32Offset + 1]);
+        }
+    }
 }
 
 namespace Modbus.Device
@@ -78,10 +95,8 @@ namespace Modbus.Device
             stream.ReadTimeout = ReadTimeout;
             ushort u16ID = ++_u16TransactionID;
             byte[] au8Frame = new byte[7 + au8Pdu.Length];
-            au8Frame[0] = (byte)(u16ID >> 8);
-            au8Frame[1] = (byte)u16ID;
-            au8Frame[4] = (byte)((au8Pdu.Length + 1) >> 8);
-            au8Frame[5] = (byte)(au8Pdu.Length + 1);
+            RegisterCodec.Write(au8Frame, 0, u16ID);
+            RegisterCodec.Write(au8Frame, 4, (ushort)(au8Pdu.Length + 1));
             au8Frame[6] = u8Slave;
             Array.Copy(au8Pdu, 0, au8Frame, 7, au8Pdu.Length);
             stream.Write(au8Frame, 0, au8Frame.Length);
@@ -89,9 +104,9 @@ namespace Modbus.Device
             while (true)
             {
                 byte[] au8Header = ReadExactly(stream, 7);
-                int i32Length = (au8Header[4] << 8) | au8Header[5];
+                int i32Length = RegisterCodec.Read(au8Header, 4);
                 byte[] au8Response = ReadExactly(stream, i32Length - 1);
-                if (((au8Header[0] << 8) | au8Header[1]) != u16ID)
+                if (RegisterCodec.Read(au8Header, 0) != u16ID)
                 {
                     continue; // answer to an earlier, timed-out request
                 }
@@ -142,14 +157,15 @@ namespace Modbus.Device
         /// </summary>
         public ushort[] ReadHoldingRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints)
         {
-            byte[] au8Response = Transport.Request(slaveAddress, new byte[]
-            {
-                3, (byte)(startAddress >> 8), (byte)startAddress, (byte)(numberOfPoints >> 8), (byte)numberOfPoints
-            });
+            byte[] au8Pdu = new byte[5];
+            au8Pdu[0] = 3;
+            RegisterCodec.Write(au8Pdu, 1, startAddress);
+            RegisterCodec.Write(au8Pdu, 3, numberOfPoints);
+            byte[] au8Response = Transport.Request(slaveAddress, au8Pdu);
             ushort[] au16Registers = new ushort[numberOfPoints];
             for (int i = 0; i < numberOfPoints; i++)
             {
-                au16Registers[i] = (ushort)((au8Response[2 + 2 * i] << 8) | au8Response[3 + 2 * i]);
+                au16Registers[i] = RegisterCodec.Read(au8Response, 2 + 2 * i);
             }
             return au16Registers;
         }
@@ -161,15 +177,12 @@ namespace Modbus.Device
         {
             byte[] au8Pdu = new byte[6 + 2 * data.Length];
             au8Pdu[0] = 16;
-            au8Pdu[1] = (byte)(startAddress >> 8);
-            au8Pdu[2] = (byte)startAddress;
-            au8Pdu[3] = (byte)(data.Length >> 8);
-            au8Pdu[4] = (byte)data.Length;
+            RegisterCodec.Write(au8Pdu, 1, startAddress);
+            RegisterCodec.Write(au8Pdu, 3, (ushort)data.Length);
             au8Pdu[5] = (byte)(2 * data.Length);
             for (int i = 0; i < data.Length; i++)
             {
-                au8Pdu[6 + 2 * i] = (byte)(data[i] >> 8);
-                au8Pdu[7 + 2 * i] = (byte)data[i];
+                RegisterCodec.Write(au8Pdu, 6 + 2 * i, data[i]);
             }
             Transport.Request(slaveAddress, au8Pdu);
         }

@@ -3632,7 +3632,6 @@ namespace ZallaLin.DB
                                            "GROUP BY CAST((`timestamp`/?Interval) AS UNSIGNED);" +
                                   "DELETE FROM `data` WHERE `data`.`valueID` = ?valueID AND `data`.`timestamp` >= ?start AND `data`.`timestamp` < ?end;" +
                                   "INSERT INTO `data` SELECT * FROM `temp_data_pack`; ";
-                cmd.Prepare();
                 cmd.Parameters.Add("?valueID", MySqlDbType.Int32);
                 cmd.Parameters.AddWithValue("?start", i64Start);
                 cmd.Parameters.AddWithValue("?end", i64End);

@@ -19,7 +19,7 @@ namespace ZallaLin.DB
 
 
             StringBuilder sbCommandString = new StringBuilder();
-            sbCommandString.Append("--database"); 
+            sbCommandString.Append("--databases"); 
             sbCommandString.Append(" ");
             sbCommandString.Append(QuoteArgument(sDbName));
             sbCommandString.Append(" ");
@@ -82,7 +82,7 @@ namespace ZallaLin.DB
             sbCommandString.Append(" ");
             sbCommandString.Append("\"");
             sbCommandString.Append(sPath);
-            sbCommandString.Append("\\");
+            sbCommandString.Append(Path.DirectorySeparatorChar);
             sbCommandString.Append(sFileName);
             sbCommandString.Append("\"");
 
