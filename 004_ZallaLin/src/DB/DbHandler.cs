@@ -77,8 +77,10 @@ namespace ZallaLin.DB
         {
             try
             {
-                this._sConnectionString = sConnectionString;
-                ConnectToDB(sConnectionString);
+                // WCF operations under Mono carry an ambient transaction; a connection enlisted in it
+                // never commits, so the handler's connections don't enlist.
+                this._sConnectionString = new MySqlConnectionStringBuilder(sConnectionString) { AutoEnlist = false }.ConnectionString;
+                ConnectToDB(this._sConnectionString);
                 this.ValueLoggingCycleTicks = 0;
                 this.ValueLoggingCycleFactor = 0;
                 // Checks, if the database needs to be updated to the current version and updates, if neccessary.  

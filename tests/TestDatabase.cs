@@ -1,0 +1,72 @@
+using System;
+using MySql.Data.MySqlClient;
+using Xunit;
+using ZallaLin;
+using ZallaLin.DB;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OMTests
+{
+    /// <summary>
+    /// A fresh schema for the tests, made the way the programs make one: DbHandler.CreateNewShema and
+    /// RunMySQLCreateScriptFile with OMConfig/CreateCSDatabase.sql, then DbHandler.Init on it.
+    /// </summary>
+    public static class TestDatabase
+    {
+        public const string sSchemaName = "omtest";
+
+        private static bool _xIsReady;
+
+        public static string ConnectionString(string sDatabase)
+        {
+            string sHost = "", sDb = "", sUser = "", sPassword = "";
+            int i32Port = 0, i32Cycle = 0, i32Factor = 0;
+            ConfigXML.ReadDbConfig(ref sHost, ref i32Port, ref sDb, ref sUser, ref sPassword, ref i32Cycle, ref i32Factor);
+            return "SERVER=" + sHost + ";PORT=" + i32Port + ";DATABASE=" + (sDatabase ?? sDb) + ";UID=" + sUser +
+                   ";PASSWORD=" + sPassword + ";allow user variables = true;CharSet = utf8;AutoEnlist=false;";
+        }
+
+        /// <summary>
+        /// Makes the test schema once and points DbHandler at it.
+        /// </summary>
+        public static void Use()
+        {
+            if (_xIsReady)
+            {
+                return;
+            }
+            DbHandler.Instance.Init(ConnectionString(null));
+            CreateSchema(sSchemaName);
+            DbHandler.Instance.Init(ConnectionString(sSchemaName), 0, 1);
+            _xIsReady = true;
+        }
+
+        public static void CreateSchema(string sSchema)
+        {
+            DbHandler.Instance.DeleteDatabase(sSchema);
+            using (MySqlConnection conn = DbHandler.Instance.CreateNewShema(sSchema))
+            {
+                IAsyncResult ar = DbHandler.Instance.RunMySQLCreateScriptFile(conn, sSchema, null, null, null, null);
+                ((AsyncDatabaseScript)ar.AsyncState).EndExecuteScript(ar);
+            }
+        }
+
+        /// <summary>
+        /// Runs one SQL statement with parameters on the test schema and returns the first column of the first row.
+        /// </summary>
+        public static object Scalar(string sSql, params object[] aParameters)
+        {
+            using (var conn = new MySqlConnection(ConnectionString(sSchemaName)))
+            {
+                conn.Open();
+                var cmd = new MySqlCommand(sSql, conn);
+                for (int i = 0; i < aParameters.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, aParameters[i]);
+                }
+                return cmd.ExecuteScalar();
+            }
+        }
+    }
+}
