@@ -95,7 +95,7 @@ namespace OMTests
         public void ValuePastItsThresholdRaisesAnAlarmAndNotifies()
         {
             using (var sinks = new NotificationSinks())
-            using (new DeviceStandIn())
+            using (var devices = new DeviceStandIn())
             {
                 ConfigXML.WriteMailConfiguration(true, "127.0.0.1", sinks.i32SmtpPort, false, "", "", "om@localhost", "Alarm");
                 ConfigXML.WriteActiveSMSConfiguration(true, "custom");
@@ -107,10 +107,22 @@ namespace OMTests
                     notification.Attach();
                     DbHandler.Instance.InsertMailRecipients("Alarmed", "alarmed@localhost", "en");
                     DbHandler.Instance.InsertSmsRecipients("Alarmed", "0999", "en");
-                    va5xx = AddDevice("127.0.0.3", 2, E_DEV_TYP.VA5xx, 100f,
+                    va5xx = AddDevice("127.0.0.3", 2, E_DEV_TYP.VA5xx, 200f,
                         Tuple.Create((byte)1, E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, VA5xxDef.START_ADR_FLOW_VAL));
+                    string sRegisters = Path.Combine(devices.sSamples, "va5xx.txt");
+                    bool xIsEdited = false;
 
-                    Assert.True(Poll(() => sinks.aSmsRequests.Count > 0 && sinks.aMails.Count > 0, va5xx));
+                    // once the flow below the threshold is stored, the register file is edited past it
+                    Assert.True(Poll(() =>
+                    {
+                        if (!xIsEdited && DataCount(va5xx.aOMValue[0]) > 0)
+                        {
+                            Assert.Empty(sinks.aMails);
+                            File.WriteAllText(sRegisters, File.ReadAllText(sRegisters).Replace("1100: f:123.4", "1100: f:250.0"));
+                            xIsEdited = true;
+                        }
+                        return sinks.aSmsRequests.Count > 0 && sinks.aMails.Count > 0;
+                    }, va5xx));
                 }
                 finally
                 {

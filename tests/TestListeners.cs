@@ -112,11 +112,21 @@ namespace OMTests
         public const int i32Port = 15502;
         private readonly Process _process;
 
+        /// <summary>
+        /// A copy of the sample register files that a test may edit.
+        /// </summary>
+        public readonly string sSamples = Path.Combine(Path.GetTempPath(), "omsamples-" + Guid.NewGuid().ToString("N"));
+
         public DeviceStandIn()
         {
             string sDir = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(sSamples);
+            foreach (string sFile in Directory.GetFiles(Path.Combine(sDir, "samples")))
+            {
+                File.Copy(sFile, Path.Combine(sSamples, Path.GetFileName(sFile)));
+            }
             _process = Process.Start(new ProcessStartInfo("mono",
-                "\"" + Path.Combine(sDir, "DeviceSim.exe") + "\" \"" + Path.Combine(sDir, "samples", "devices.txt") + "\" " + i32Port)
+                "\"" + Path.Combine(sDir, "DeviceSim.exe") + "\" \"" + Path.Combine(sSamples, "devices.txt") + "\" " + i32Port)
             {
                 UseShellExecute = false
             });
@@ -138,6 +148,7 @@ namespace OMTests
         {
             _process.Kill();
             _process.WaitForExit();
+            Directory.Delete(sSamples, true);
         }
     }
 }
