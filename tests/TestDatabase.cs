@@ -14,7 +14,10 @@ namespace OMTests
     /// </summary>
     public static class TestDatabase
     {
-        public const string sSchemaName = "omtest";
+        /// <summary>
+        /// The test schema; OM_TEST_SCHEMA names another one, so that two runs don't share it.
+        /// </summary>
+        public static readonly string sSchemaName = Environment.GetEnvironmentVariable("OM_TEST_SCHEMA") ?? "omtest";
 
         private static bool _xIsReady;
 
