@@ -19,6 +19,11 @@ namespace OMTests
         /// </summary>
         public static readonly string sSchemaName = Environment.GetEnvironmentVariable("OM_TEST_SCHEMA") ?? "omtest";
 
+        /// <summary>
+        /// Base of the ports the tests listen on.
+        /// </summary>
+        public static readonly int i32PortBase = int.Parse(Environment.GetEnvironmentVariable("OM_TEST_PORT_BASE") ?? "18700");
+
         private static bool _xIsReady;
 
         public static string ConnectionString(string sDatabase)

@@ -109,7 +109,10 @@ namespace OMTests
     /// </summary>
     public class DeviceStandIn : IDisposable
     {
-        public const int i32Port = 15502;
+        /// <summary>
+        /// The port of the stand-in; OM_TEST_PORT_BASE moves it (and the WCF host's), so that two runs don't share it.
+        /// </summary>
+        public static readonly int i32Port = TestDatabase.i32PortBase + 1;
         private readonly Process _process;
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace OMTests
     /// </summary>
     public static class WcfHost
     {
-        public const int i32Port = 18731;
+        public static readonly int i32Port = TestDatabase.i32PortBase + 2;
         private static ServiceHost _host;
 
         public static void Start()
