@@ -364,7 +364,7 @@ namespace OMClient
                 // edit.
                 if (this.dataGridViewAlarmTexts.CurrentCell.OwningColumn.Name != "alarmTextID")//we don't want any alarm text from db to be changed which might be used
                 {
-                    dbOperationType = E_DB_OPERATION_TYPE.INSERT;
+                    dbOperationType = E_DB_OPERATION_TYPE.insert;
                     this.EnableControls(true, true);
                     this.FocusFirstInputBox();
                 }
@@ -400,7 +400,7 @@ namespace OMClient
                     _i32AlarmTextID = Convert.ToInt32(dataGridViewAlarmTexts.CurrentRow.Cells["alarmTextID"].Value);
                     _i32ColumnIndex = dataGridViewAlarmTexts.CurrentCell.ColumnIndex;
 
-                    dbOperationType = E_DB_OPERATION_TYPE.UPDATE;
+                    dbOperationType = E_DB_OPERATION_TYPE.update;
                     // A cell without a translation (DBNull) gives an empty string here.
                     txtAlarmText.Text = dataGridViewAlarmTexts.CurrentCell.Value.ToString();
 					
@@ -453,7 +453,7 @@ namespace OMClient
                 }
                 else //can delete this alarm Text
                 {
-                    dbOperationType = E_DB_OPERATION_TYPE.DELETE;
+                    dbOperationType = E_DB_OPERATION_TYPE.delete;
 
                     StringBuilder stringBuilderMsg = new StringBuilder();
 
@@ -542,7 +542,7 @@ namespace OMClient
                         // call to the server.
                         if (!dataTable.Columns.Contains(alarmTextCultureConfiguration.SelectedCulture) )
                         {                          
-                            WcfQueryServer.Instance.AlarmCultureConfiguration(alarmTextCultureConfiguration.SelectedCulture, E_DB_OPERATION_TYPE.INSERT);
+                            WcfQueryServer.Instance.AlarmCultureConfiguration(alarmTextCultureConfiguration.SelectedCulture, E_DB_OPERATION_TYPE.insert);
 
                             UpdateConfigSection();
                         }

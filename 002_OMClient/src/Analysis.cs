@@ -677,9 +677,9 @@ namespace OMClient
 
         private bool IsUsage(ZallaLin.GaldeRio.E_UNIT_IDX eUnit)
         {
-            if (((eUnit >= E_UNIT_IDX.m3) && (eUnit <= E_UNIT_IDX.MWH)) || (eUnit == E_UNIT_IDX.CUBIC_METER) ||
-                (eUnit == E_UNIT_IDX.HOUR) || (eUnit == E_UNIT_IDX.NM_QUBIK) || (eUnit == E_UNIT_IDX.NQ_H) ||
-                (eUnit == E_UNIT_IDX.CUBIC_FEET))
+            if (((eUnit >= E_UNIT_IDX.UNIT_IDX_QUBICMETRE) && (eUnit <= E_UNIT_IDX.UNIT_IDX_NORMAL_CUBICFEET)) || (eUnit == E_UNIT_IDX.UNIT_IDX_KILOWATTS_HOUR) ||
+                (eUnit == E_UNIT_IDX.UNIT_IDX_WATTS_HOUR) ||
+                (eUnit == E_UNIT_IDX.UNIT_IDX_HOUR))
             {
                 return true;
             }

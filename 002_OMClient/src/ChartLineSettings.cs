@@ -518,7 +518,7 @@ namespace OMClient
                     }
 
                     // An ARGB format keeps the transparent chart background in the combo image.
-                    bitmaps[i] = new System.Drawing.Bitmap(this._dashStylePreviewChart.Size.Width, this._dashStylePreviewChart.Size.Height, PixelFormat.Format64bppArgb);
+                    bitmaps[i] = new System.Drawing.Bitmap(this._dashStylePreviewChart.Size.Width, this._dashStylePreviewChart.Size.Height, PixelFormat.Format32bppArgb);
                     this._dashStylePreviewChart.DrawToBitmap(bitmaps[i], new Rectangle(Point.Empty, bitmaps[i].Size));
                 }
             }
@@ -576,7 +576,7 @@ namespace OMClient
                         this._markerKindPreviewChart.Size = _markerKindPreviewChart.Legend.MarkerSize;
                     }
 
-                    bitmaps[i] = new System.Drawing.Bitmap(this._markerKindPreviewChart.Size.Width, this._markerKindPreviewChart.Size.Height, PixelFormat.Format64bppArgb);
+                    bitmaps[i] = new System.Drawing.Bitmap(this._markerKindPreviewChart.Size.Width, this._markerKindPreviewChart.Size.Height, PixelFormat.Format32bppArgb);
                     this._markerKindPreviewChart.DrawToBitmap(bitmaps[i], new Rectangle(Point.Empty, bitmaps[i].Size));
                 }
             }

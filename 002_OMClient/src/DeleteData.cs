@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using
 
 ZallaLin.Access;
-using
-
-ZallaLin.Query;
 
 namespace
 

@@ -1253,8 +1253,8 @@ namespace OMClient
                 {
                     try
                     {
-                        DateTime tTime;
-                        DateTime tEndTime;
+                        DateTime tTime = new DateTime();
+                        DateTime tEndTime = new DateTime();
 
                         //select database feed
                         List<string> lstSchemas = DbHandler.Instance.GetSchemas();
@@ -1263,7 +1263,7 @@ namespace OMClient
                         // get an empty FileName.
                         if (lstSchemas != null && lstSchemas.Contains(Settings.Default.sDbName) == true)
                         {
-                            DbHandler.Instance.GetDBStartEnd(out tTime, out tEndTime);
+                            DbHandler.Instance.GetDBStartEnd(ref tTime, ref tEndTime);
 
                             var transString = string.Empty;
                             var df = new DateTimeFormatInfo();

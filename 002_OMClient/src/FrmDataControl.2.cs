@@ -121,19 +121,7 @@ namespace OMClient
                     // The dictionary key names the raw column read for this kind: "Value", "Max
                     // Value" or "Min Value".
                     var dRawParsedValue = Math.Round(Convert.ToSingle(dataRaw.Rows[i][value.Key]), 2, MidpointRounding.AwayFromZero);
-                    // Values at or above _dfFactor are clamped to _dfFactor, rounded to 2
-                    // decimals, so the point is still plotted.
-                    if (dRawParsedValue < _dfFactor)
-                    {
-                        value.Value.Points.Add(new SeriesPoint(dataRaw.Rows[i]["Time"], dRawParsedValue));
-                    }
-                    else
-                    {
-                        dRawParsedValue = Math.Round(Convert.ToSingle(_dfFactor), 2, MidpointRounding.AwayFromZero);
-                        value.Value.Points.Add(new SeriesPoint(dataRaw.Rows[i]["Time"], dRawParsedValue));
-                    }
-
-
+                    value.Value.Points.Add(new SeriesPoint(dataRaw.Rows[i]["Time"], dRawParsedValue));
                 }
             }
 
@@ -210,7 +198,7 @@ namespace OMClient
 
             switch (ds300SeriesProperties.valueKind)
             {
-                case E_DB_VALUE_KIND.Unknown:
+                case E_DB_VALUE_KIND.None:
                     sValueCaptionSuffix = string.Empty;
                     break;
                 case E_DB_VALUE_KIND.Value:
@@ -260,9 +248,9 @@ namespace OMClient
                 if (chartControl.Series.Count != 0 && tabControlDisplayStyle.SelectedTab == tabPageTabularView)
                 {
                     // Set up Tabular View
-                    var properties = ViewHelper.GetProperties(_start, _end);
+                    var viewProperties = ViewHelper.GetProperties(_start, _end);
 
-                    var tabularData = properties.data;
+                    var tabularData = viewProperties.data;
 
                     var queryFormatConditions = new List<ViewHelper.FormatCondition>();
 
@@ -736,7 +724,7 @@ namespace OMClient
                         !(row.Field<int>("Value ID") ==
                           ds300Data.i32ValueID));
                 // Rebuilding the table from the filtered rows drops this value's raw rows.
-                _tableRaw = query.AsDataView().ToTable();
+                _tableRaw = query.Any() ? query.CopyToDataTable() : _tableRaw.Clone();
                 SetTabularRawDatasource(true);
             }
 
@@ -751,7 +739,7 @@ namespace OMClient
                         !(row.Field<int>("Value ID") ==
                           ds300Data.i32ValueID));
 
-                _tableStatistic = queryStatistic.AsDataView().ToTable();
+                _tableStatistic = queryStatistic.Any() ? queryStatistic.CopyToDataTable() : _tableStatistic.Clone();
 
                 UpdateStatisticData();
             }

@@ -11,6 +11,8 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;
 using OMClient.Charting;
 using ZallaLin;
+using DB = ZallaLin.DB;
+using GaldeRio = ZallaLin.GaldeRio;
 
 namespace OMClient
 {
@@ -208,9 +210,9 @@ namespace OMClient
                             var enDataValueKinds = new List<DB.E_DB_VALUE_KIND>();
                             // The order of kinds follows the flags: average, then maximum, then
                             // minimum.
-                            if (s.ds300SeriesProperties.xShowAverage) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.eAverage);
-                            if (s.ds300SeriesProperties.xShowMax) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.eMaximum);
-                            if (s.ds300SeriesProperties.xShowMin) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.eMinimum);
+                            if (s.ds300SeriesProperties.xShowAverage) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.Value);
+                            if (s.ds300SeriesProperties.xShowMax) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.Max);
+                            if (s.ds300SeriesProperties.xShowMin) enDataValueKinds.Add(DB.E_DB_VALUE_KIND.Min);
                             
                             if(s.dataRawTable != null)
                             {
@@ -349,7 +351,7 @@ namespace OMClient
                 _lastVisibleChartMin = 0;
                 _lastVisibleChartMax = 0;
 
-                RestoreAxisYProperties(xAutoRange: false);
+                RestoreAxisYProperties(xAutorange: false);
 
                 SetAxisXProperties(CurrentChartAxisX);
                 SetChartAxisProperties(CurrentChartAxisX, ((IXYDiagram2D)chartControl.Diagram).AxisY);
@@ -558,7 +560,7 @@ namespace OMClient
                     //https://support.devexpress.com/Admin/KB/Submit?articleNumber=A1079402
                     if(((double)diagram.AxisY.Range.MaxValue >= 1 || (double)diagram.AxisY.Range.MaxValue <= 0) && ((double)diagram.AxisY.Range.MinValue >= 1 || (double)diagram.AxisY.Range.MinValue <= 0))
                     {
-                        RestoreAxisYProperties(xAutoRange: false);
+                        RestoreAxisYProperties(xAutorange: false);
                     }
                 }
                 else if (chartControl.Diagram != null && chartControl.Diagram is SwiftPlotDiagram)
@@ -569,7 +571,7 @@ namespace OMClient
                     {
                         if ((double)diagram.AxisY.Range.MinValue >= 1 || (double)diagram.AxisY.Range.MinValue <= 0)
                         {
-                                RestoreAxisYProperties(xAutoRange: false);
+                                RestoreAxisYProperties(xAutorange: false);
                         }
                     }
                 }

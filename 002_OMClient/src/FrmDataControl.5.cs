@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
-using JALRAVIK;
 
-using JALRAVIK.Configuration.Structure;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
@@ -15,25 +13,11 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using OMClient.Charting;
-using OMClient.Configuration;
-using OMClient.Enums;
-using OMClient.Forms;
-using OMClient.Helper;
 using OMClient.Reports;
 using OMClient.SerializableForm;
-using OMClient.Themes;
-using OMClient.Trends;
-using OMClient.Trends.Configuration.Counters;
-using OMClient.Trends.Configuration.Properties;
-using OMClient.Util.Resources;
-using OMClient.Util.WFUtilities;
-using OMClient.WebServices;
 using ZallaLin.Access;
-using ZallaLin.Cell;
-using ZallaLin.GPS;
 using DevExpress.XtraBars;
 using OMClient.Properties;
-using OMClient.SerializableForm.Charting;
 
 
 /// <summary>

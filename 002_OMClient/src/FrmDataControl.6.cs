@@ -419,7 +419,7 @@ namespace OMClient{
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e){
             try{
-                ActiveForm.Close();
+                ParentForm.Close();
             }catch (Exception ex)
             { MessageBox.Show(ex.ToString(), ex.HelpLink); }
         }

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using OMClient.Charting;
-using OMClient.CustomDataGridEvent;
 using OMClient.SerializableForm;
 
 using ZallaLin.DB;
@@ -13,7 +12,6 @@ using ZallaLin;
 using ZallaLin.GaldeRio;
 
 using DevExpress.XtraCharts;
-using ZallaLin.Functions;
 using System.Globalization;
 
 namespace OMClient

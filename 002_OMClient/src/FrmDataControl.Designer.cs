@@ -1581,5 +1581,160 @@ namespace OMClient
             this.cmnuAddRemoveAll.ResumeLayout(false);
             this.ResumeLayout(false);
         }
+
+        #region Designer fields
+
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private System.Windows.Forms.TabControl tabControlDisplayStyle;
+        private System.Windows.Forms.TabPage tabPageChartView;
+        private DevExpress.XtraCharts.ChartControl chartControl;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripDiagram;
+        private System.Windows.Forms.ToolStripMenuItem scrollingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem xaxisScrollingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem yaxisScrollingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem zoomToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem xaxisZoomingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem yaxisZoomingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem resetYAxisScaleToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem applyCurrentTimespanChartToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem ShowMovingAverageToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripMenuItem switchToTableToolStripMenuItem;
+        private System.Windows.Forms.TabPage tabPageStatistic;
+        private DevExpress.XtraPrinting.Control.PrintControl printControlStatistic;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripStatistic;
+        private System.Windows.Forms.ToolStripMenuItem exportToolStripMnuItem;
+        private System.Windows.Forms.TabPage tabPageTabularView;
+        private DevExpress.XtraGrid.GridControl gridControlTabular;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripList;
+        private System.Windows.Forms.ToolStripMenuItem switchToChartToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripMenuItem applyCurrentTimespanTabularToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.ToolStripMenuItem exportToPDFToolStripMenuItem1;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridViewTabular;
+        private System.Windows.Forms.TabPage tabPageTabularViewRaw;
+        private DevExpress.XtraGrid.GridControl gridControlTabularRaw;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridViewTabularRaw;
+        private System.Windows.Forms.MenuStrip mnuData;
+        private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuExport;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripMenuItem DeleteDataToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuEdit;
+        private System.Windows.Forms.ToolStripMenuItem movingAverageToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuShowMovingAverage;
+        private System.Windows.Forms.ToolStripMenuItem mnuMovingAverageConfiguration;
+        private System.Windows.Forms.ToolStripMenuItem resetYAxisScaleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuViewAlarm;
+        private System.Windows.Forms.ToolStripMenuItem alarmsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mnuViewOverview;
+        private System.Windows.Forms.ToolStripMenuItem analysisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem extrasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem alarmTextsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem eMailRecipientsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sMSRecipientsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem databaseConfigurationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clientServerCommunicationConfigurationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem infoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem languageToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutOMViewerToolStripMenuItem;
+        private System.Windows.Forms.TabPage tabPageDay;
+        private DevExpress.XtraEditors.DateEdit dateTimePickerDay;
+        private System.Windows.Forms.Button btnNextDay;
+        private System.Windows.Forms.Button btnPreviousDay;
+        private System.Windows.Forms.Label lblDay;
+        private DevExpress.XtraBars.Docking.DockPanel ChartExplorer;
+        private DevExpress.XtraBars.Docking.ControlContainer dockPanel1_Container;
+        private System.Windows.Forms.Panel panelDevices;
+        private System.Windows.Forms.GroupBox groupBoxDevices;
+        private System.Windows.Forms.TreeView treeView;
+        private System.Windows.Forms.Panel panelScrollingOptions;
+        private System.Windows.Forms.GroupBox groupBoxScrollingOptions;
+        private System.Windows.Forms.CheckBox chkEnableAxisYZooming;
+        private System.Windows.Forms.CheckBox chkEnableAxisYScrolling;
+        private System.Windows.Forms.CheckBox chkEnableAxisXZooming;
+        private System.Windows.Forms.CheckBox chkEnableAxisXScrolling;
+        private System.Windows.Forms.Panel panelTabControlTimeSpan;
+        private System.Windows.Forms.TabControl tabControlTimeSpan;
+        private System.Windows.Forms.TabPage tabPageCalendarWeek;
+        private System.Windows.Forms.Button btnNextCalendarWeek;
+        private System.Windows.Forms.Button btnPreviousCalendarWeek;
+        private System.Windows.Forms.NumericUpDown numericUpDownCalendarWeekYear;
+        private System.Windows.Forms.NumericUpDown numericUpDownCalendarWeek;
+        private System.Windows.Forms.Label lblYear;
+        private System.Windows.Forms.Label lblCalendarWeek;
+        private System.Windows.Forms.TabPage tabPageMonth;
+        private System.Windows.Forms.NumericUpDown numericUpDownMonthYear;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnNextMonth;
+        private System.Windows.Forms.Button btnPreviousMonth;
+        private System.Windows.Forms.ComboBox cbMonth;
+        private System.Windows.Forms.Label lblMonth;
+        private System.Windows.Forms.TabPage tabPageCustom;
+        private System.Windows.Forms.Button btnNextCustomTimespan;
+        private DevExpress.XtraEditors.DateEdit dateTimePickerTo;
+        private DevExpress.XtraEditors.DateEdit dateTimePickerFrom;
+        private System.Windows.Forms.Button btnPreviousCustomTimespan;
+        private System.Windows.Forms.Label lblTo;
+        private System.Windows.Forms.Label lblFrom;
+        private System.Windows.Forms.TabPage tabPageRealTimeData;
+        private System.Windows.Forms.Button btnRealtimeStartStop;
+        private System.Windows.Forms.Label lblRealtimeRange;
+        private System.Windows.Forms.NumericUpDown numericUpDownRealtimeRange;
+        private System.Windows.Forms.Panel panelButtonApply;
+        private System.Windows.Forms.Button btnApplyRange;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeNode;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAddSeries;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemTemoveSeries;
+        private System.Windows.Forms.ToolStripSeparator toolStripTreenodeSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemLineSettings;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAxisYSettings;
+        private System.Windows.Forms.ToolStripSeparator toolStripTreenodeSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemConfigureAlarm;
+        private System.Windows.Forms.ImageList imageTreeViewMarkers;
+        private DevExpress.XtraBars.BarAndDockingController barAndDockingController1;
+        private DevExpress.XtraBars.Docking.DockManager dockManagerData;
+        private System.Windows.Forms.ToolStripPanel BottomToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel TopToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel RightToolStripPanel;
+        private System.Windows.Forms.ToolStripPanel LeftToolStripPanel;
+        private System.Windows.Forms.ToolStripContentPanel ContentPanel;
+        private System.Windows.Forms.MenuStrip miniToolStrip;
+        private System.Windows.Forms.ContextMenuStrip cmnuAddRemoveAll;
+        private System.Windows.Forms.ToolStripMenuItem tsmiAddAll;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRemoveAll;
+        private System.Windows.Forms.Button btnDefault;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
     }
 }

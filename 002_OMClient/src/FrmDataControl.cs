@@ -15,18 +15,13 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using OMClient.Charting;
-using OMClient.Model;
 using OMClient.Properties;
 using OMClient.SerializableForm;
 using ZallaLin;
 using ZallaLin.Access;
 using ZallaLin.DB;
 using ZallaLin.Forms;
-using ZallaLin.Localisation.DataManager;
-using ZallaLin.OMErrorHandler;
 using ZallaLin.GaldeRio;
-using ZallaLin.Presentation.Chart;
-using OMDialog;
 using System.Linq;
 
 namespace OMClient
@@ -36,8 +31,86 @@ namespace OMClient
     /// </summary>
     public partial class FrmDataControl : UserControl
     {
-        private double _dfFactor = 10d;
         private int _i32MaxPages = 1000;
+
+        #region Fields
+        /// <summary>
+        /// Width of the wait dialogs shown while data is read.
+        /// </summary>
+        private const int i32WaitDialogFormWidth = 268;
+
+        /// <summary>
+        /// Suffixes of the series and column names of the maximum and minimum values.
+        /// </summary>
+        private const string sMaxSuffix = " (Max)";
+        private const string sMinSuffix = " (Min)";
+
+        /// <summary>
+        /// Above this many points in one series, or in all series together, the chart is drawn as
+        /// SwiftPlot instead of a line with markers; the first is also the default real-time range.
+        /// </summary>
+        private const int _i32PointsPerSeriesAllowingSwitching = 600;
+        private const int _i32TotalPointsAllowingSwitching = 3000;
+
+        /// <summary>
+        /// Access data of the logged-in user.
+        /// </summary>
+        private AccessData _access;
+
+        /// <summary>
+        /// Selected time span; passed as out arguments, so fields.
+        /// </summary>
+        private DateTime _start;
+        private DateTime _end;
+
+        /// <summary>
+        /// Alarm threshold strips of the highlighted value and their colours.
+        /// </summary>
+        private Strip _topStrip;
+        private Strip _bottomStrip;
+        private Color _stripColorNormal;
+        private Color _stripColorPreAlarm;
+
+        /// <summary>
+        /// Current x-axis scale.
+        /// </summary>
+        private ChartAxisXZoomProperties _chartAxisXProperties;
+
+        /// <summary>
+        /// Last visible x-axis range (internal values) at a scroll.
+        /// </summary>
+        private double _lastVisibleChartMin;
+        private double _lastVisibleChartMax;
+
+        /// <summary>
+        /// Y-axis ranges by axis name, saved before the chart is rebuilt.
+        /// </summary>
+        private Dictionary<string, SerializableAxisRange> _rangeList;
+
+        /// <summary>
+        /// Where the chart view file was last saved.
+        /// </summary>
+        private string _sLastFileSaveLocation;
+
+        /// <summary>
+        /// View settings to restore once the control has a handle.
+        /// </summary>
+        private SerializableDataUI _serializableDataUI;
+
+        /// <summary>
+        /// Rows of all plotted values, and the statistic of each.
+        /// </summary>
+        private DataTable _tableRaw;
+        private DataTable _tableStatistic;
+
+        private ToolTipController _toolTipController;
+
+        private bool _xAutoRange;
+        private bool _xChartContainsGroupedData;
+        private bool _xFirstSeriesAdded;
+        private bool _xIsRealtime;
+        private bool _xStopRealtime;
+        #endregion
 
         /// <summary>
         /// Konstruktor
@@ -163,7 +236,7 @@ namespace OMClient
                         MarkerKind.Square,
                         2,
                         false,
-                        E_DB_VALUE_KIND.NONE,
+                        E_DB_VALUE_KIND.None,
                         true,
                         false,
                         false);
@@ -289,7 +362,7 @@ namespace OMClient
                         MarkerKind.Square,
                         2,
                         false,
-                        E_DB_VALUE_KIND.NONE,
+                        E_DB_VALUE_KIND.None,
                         true,
                         false,
                         false);

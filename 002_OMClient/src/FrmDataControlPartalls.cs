@@ -160,7 +160,7 @@ namespace OMClient
                         ds300SeriesProperties.xShowMin = chartLineSettings.ShowMin;
                         // The node's own series always shows raw values. Average, max and min are
                         // added as extra value kinds further below.
-                        ds300SeriesProperties.valueKind = E_DB_VALUE_KIND.RAW_VALUES;
+                        ds300SeriesProperties.valueKind = E_DB_VALUE_KIND.None;
                         // The node Tag is written back so that removal and reloading later see the
                         // same settings the user just picked.
                         treeView.SelectedNode.Tag = ds300SeriesProperties;
@@ -171,15 +171,15 @@ namespace OMClient
                             var valueKindList = new List<E_DB_VALUE_KIND>();
                             if (ds300SeriesProperties.xShowAverage)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.AVERAGE_VALUES);
+                                valueKindList.Add(E_DB_VALUE_KIND.Value);
                             }
                             if (ds300SeriesProperties.xShowMax)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.MAX_VALUES);
+                                valueKindList.Add(E_DB_VALUE_KIND.Max);
                             }
                             if (ds300SeriesProperties.xShowMin)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.MIN_VALUES);
+                                valueKindList.Add(E_DB_VALUE_KIND.Min);
                             }
                             // Zoom and scroll are switched off while the database series load and
                             // switched on again afterwards. If the load throws, they stay off,
@@ -242,8 +242,8 @@ namespace OMClient
             if (alarm1.xAlarm && alarm2.xAlarm)
             {
                 //grössergleich /kleinergleich währendem grösser /kleiner
-                if (( alarm1.alarmType==E_ALARM_TYPE.PLANT_MORE_EQUAL ||alarm1.alarmType==E_ALARM_TYPE.PLANT_MORE) &&
-                    ( alarm2.alarmType==E_ALARM_TYPE.PLANT_LESS_EQUAL||alarm2.alarmType==E_ALARM_TYPE.PLANT_LESS))
+                if (( alarm1.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL ||alarm1.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_GREATER) &&
+                    ( alarm2.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL||alarm2.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_LESS))
                 {
                     _topStrip.MinLimit.AxisValue = alarm1.fThresholdValue;
                     _topStrip.MaxLimit.Enabled = false;
@@ -264,8 +264,8 @@ namespace OMClient
                 }
 
                 //kleiner/kleinergleich währendem grössergleich/grösser
-                if ((alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS_EQUAL || alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS) &&
-                   (alarm2.alarmType == E_ALARM_TYPE.PLANT_MORE_EQUAL || alarm2.alarmType == E_ALARM_TYPE.PLANT_MORE))
+                if ((alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS) &&
+                   (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER))
                 {
                     _topStrip.MinLimit.AxisValue = alarm2.fThresholdValue;
                     _topStrip.MaxLimit.Enabled = false;
@@ -286,8 +286,8 @@ namespace OMClient
                 }
 
                 //alarm1>alarm2
-                if (( alarm1.alarmType==E_ALARM_TYPE.PLANT_MORE_EQUAL ||alarm1.alarmType==E_ALARM_TYPE.PLANT_MORE) &&
-                    ( alarm2.alarmType== E_ALARM_TYPE.PLANT_MORE_EQUAL|| alarm2.alarmType==E_ALARM_TYPE.PLANT_MORE))
+                if (( alarm1.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL ||alarm1.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_GREATER) &&
+                    ( alarm2.alarmType== E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL|| alarm2.alarmType==E_ALARM_TYPE.ALARM_TYPE_IS_GREATER))
                 {
                     // Both alarms are upper limits. For example, thresholds 80 and 60 give a
                     // normal band from 80 upwards and a pre-alarm band from 60 to 80.
@@ -350,8 +350,8 @@ namespace OMClient
                     }
                 }
 
-                if ((alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS_EQUAL || alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS) &&
-                    (alarm2.alarmType == E_ALARM_TYPE.PLANT_LESS_EQUAL || alarm2.alarmType == E_ALARM_TYPE.PLANT_LESS))
+                if ((alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS) &&
+                    (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS))
                 {
                     // Both alarms are lower limits. The pre-alarm band sits between the two
                     // thresholds and is drawn with the top band. MaxLimit takes alarm1 in both the
@@ -417,7 +417,7 @@ namespace OMClient
             else if (alarm1.xAlarm) //nur alarm1 aktiv
             {
 
-                if (alarm1.alarmType == E_ALARM_TYPE.PLANT_MORE_EQUAL || alarm1.alarmType == E_ALARM_TYPE.PLANT_MORE)
+                if (alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL || alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER)
                 {
                     _topStrip.MinLimit.AxisValue = alarm1.fThresholdValue;
                     _topStrip.MinLimit.Enabled = true;
@@ -430,7 +430,7 @@ namespace OMClient
                     return;
                 }
 
-                if (alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS_EQUAL || alarm1.alarmType == E_ALARM_TYPE.PLANT_LESS)
+                if (alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm1.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS)
                 {
                     _topStrip.Visible = false;
 
@@ -448,7 +448,7 @@ namespace OMClient
             else //nur alarm2 aktiv
             {
 
-                if (alarm2.alarmType == E_ALARM_TYPE.PLANT_MORE_EQUAL || alarm2.alarmType == E_ALARM_TYPE.PLANT_MORE)
+                if (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER)
                 {
                     _topStrip.MinLimit.AxisValue = alarm2.fThresholdValue;
                     _topStrip.MinLimit.Enabled = true;
@@ -461,7 +461,7 @@ namespace OMClient
                     return;
                 }
 
-                if (alarm2.alarmType == E_ALARM_TYPE.PLANT_LESS_EQUAL || alarm2.alarmType == E_ALARM_TYPE.PLANT_LESS)
+                if (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS)
                 {
                     _topStrip.Visible = false;
 
@@ -507,7 +507,7 @@ namespace OMClient
                                                                         ds300SeriesProperties.markerKind,
                                                                         ds300SeriesProperties.i32Thickness,
                                                                         ds300SeriesProperties.xHighlightAlarms,
-                                                                        ds300SeriesProperties.valueKind = E_DB_VALUE_KIND.RAW_VALUES,
+                                                                        ds300SeriesProperties.valueKind = E_DB_VALUE_KIND.None,
                                                                         ds300SeriesProperties.xShowAverage, ds300SeriesProperties.xShowMax, ds300SeriesProperties.xShowMin);
                 treeView.SelectedNode.Tag = newDS300SeriesProperties;
                 gridControlTabularRaw.EndUpdate();

@@ -4,7 +4,6 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Native;
 using DevExpress.XtraGrid.Columns;
 using OMClient.Charting;
-using OMClient.Procotol.LifeCycle;
 using ZallaLin.DB;
 using ZallaLin.GaldeRio;
 using System;
@@ -76,12 +75,12 @@ namespace OMClient
                         {
                             switch (((DS300SeriesProperties)series.Tag).valueKind)
                             {
-                                case E_DB_VALUE_KIND.E_DB_NONE:
+                                case E_DB_VALUE_KIND.None:
                                 {
                                     UpdateSeriesStyle(series, chartLineSettings.DashStyle, chartLineSettings.Thickness, chartLineSettings.Color,
                                         chartLineSettings.MarkerKind);
                                     var tag1 = tag;
-                                    tag1.valueKind = E_DB_VALUE_KIND.E_DB_NONE;
+                                    tag1.valueKind = E_DB_VALUE_KIND.None;
                                     series.Tag = tag1;
 
                                     // Update AxisY
@@ -93,7 +92,7 @@ namespace OMClient
 
                                     break;
                                 }
-                                case E_DB_VALUE_KIND.E_DB_AVERAGE:
+                                case E_DB_VALUE_KIND.Value:
                                     if (!chartLineSettings.ShowAverage)
                                     {
                                         chartControl.Series.Remove(series);
@@ -103,11 +102,11 @@ namespace OMClient
                                         UpdateSeriesStyle(series,
                                             chartLineSettings.DashStyle, chartLineSettings.Thickness, chartLineSettings.Color, chartLineSettings.MarkerKind);
                                         var tag1 = tag;
-                                        tag1.valueKind = E_DB_VALUE_KIND.E_DB_AVERAGE;
+                                        tag1.valueKind = E_DB_VALUE_KIND.Value;
                                         series.Tag = tag1;
                                     }
                                     break;
-                                case E_DB_VALUE_KIND.E_DB_MAX:
+                                case E_DB_VALUE_KIND.Max:
                                     if (!chartLineSettings.ShowMax)
                                     {
                                         chartControl.Series.Remove(series);
@@ -118,11 +117,11 @@ namespace OMClient
                                             series, DashStyle.Dot, chartLineSettings.Thickness,
                                             chartLineSettings.Color, chartLineSettings.MarkerKind);
                                         var tag1 = tag;
-                                        tag1.valueKind = E_DB_VALUE_KIND.E_DB_MAX;
+                                        tag1.valueKind = E_DB_VALUE_KIND.Max;
                                         series.Tag = tag1;
                                     }
                                     break;
-                                case E_DB_VALUE_KIND.E_DB_MIN:
+                                case E_DB_VALUE_KIND.Min:
                                     if (!chartLineSettings.ShowMin)
                                     {
                                         chartControl.Series.Remove(series);
@@ -133,7 +132,7 @@ namespace OMClient
                                             series, DashStyle.Dot, chartLineSettings.Thickness,
                                             chartLineSettings.Color, chartLineSettings.MarkerKind);
                                         var tag1 = tag;
-                                        tag1.valueKind = E_DB_VALUE_KIND.E_DB_MIN;
+                                        tag1.valueKind = E_DB_VALUE_KIND.Min;
                                         series.Tag = tag1;
                                     }
                                     break;
@@ -153,7 +152,7 @@ namespace OMClient
                             var found = false;
                             foreach (Series serie in series2Change)
                             {
-                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.E_DB_AVERAGE)
+                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.Value)
                                 {
                                     found = true;
 
@@ -169,7 +168,7 @@ namespace OMClient
 
                             if (!found)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.E_DB_AVERAGE);
+                                valueKindList.Add(E_DB_VALUE_KIND.Value);
                             }
                         }
 
@@ -179,7 +178,7 @@ namespace OMClient
                             var found = false;
                             foreach (Series serie in series2Change)
                             {
-                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.E_DB_MAX)
+                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.Max)
                                 {
                                     found = true;
                                     break;
@@ -187,7 +186,7 @@ namespace OMClient
                             }
                             if (!found)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.E_DB_MAX);
+                                valueKindList.Add(E_DB_VALUE_KIND.Max);
                             }
                         }
 
@@ -197,7 +196,7 @@ namespace OMClient
                             var found = false;
                             foreach (Series serie in series2Change)
                             {
-                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.E_DB_MIN)
+                                if (((DS300SeriesProperties)serie.Tag).valueKind == E_DB_VALUE_KIND.Min)
                                 {
                                     found = true;
                                     break;
@@ -205,7 +204,7 @@ namespace OMClient
                             }
                             if (!found)
                             {
-                                valueKindList.Add(E_DB_VALUE_KIND.E_DB_MIN);
+                                valueKindList.Add(E_DB_VALUE_KIND.Min);
                             }
                         }
 

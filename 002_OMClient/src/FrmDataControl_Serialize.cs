@@ -491,7 +491,7 @@ namespace OMClient
                 foreach (Series series in chartControl.Series)
                 {
                     var tag = (Charting.DS300SeriesProperties)series.Tag;
-                    if (tag.valueKind == E_DB_VALUE_KIND.E_DB_AVERAGE)
+                    if (tag.valueKind == E_DB_VALUE_KIND.Value)
                     {
                         ActivateMovingAverage(series);
                     }

@@ -107,7 +107,7 @@ namespace OMClient
         {
             try
             {
-                dbOperationType = E_DB_OPERATION_TYPE.DBOT_INSERT;
+                dbOperationType = E_DB_OPERATION_TYPE.insert;
                 EnableControls(true, true);
 
                 FocusFirstInputBox();
@@ -160,7 +160,7 @@ namespace OMClient
             // turns the next Accept into an update of that row.
             _i32RecipientID = Convert.ToInt32(dataGridViewConfiguredMailRecipients.CurrentRow.Cells["RecipientID"].Value);
 
-            dbOperationType = E_DB_OPERATION_TYPE.DBOT_UPDATE;
+            dbOperationType = E_DB_OPERATION_TYPE.update;
             txtName.Text = dataGridViewConfiguredMailRecipients.CurrentRow.Cells["name"].Value.ToString();
             txtMailAddress.Text = dataGridViewConfiguredMailRecipients.CurrentRow.Cells["eMailAddress"].Value.ToString();
             cbCulture.SelectedItem = dataGridViewConfiguredMailRecipients.CurrentRow.Cells["alarmTextCulture"].Value.ToString();
@@ -178,7 +178,7 @@ namespace OMClient
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                dbOperationType = E_DB_OPERATION_TYPE.DBOT_DELETE;
+                dbOperationType = E_DB_OPERATION_TYPE.delete;
 
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(Properties.Resources.AreYouSureYouWantToDeleteTheSelectedMailCo);

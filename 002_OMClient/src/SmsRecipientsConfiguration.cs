@@ -7,7 +7,6 @@ using ZallaLin.Access;
 using ZallaLin.Forms;
 using ZallaLin.DB;
 using OMClient.XML;
-using ZallaLin.OmServer;
 
 namespace OMClient
 {
@@ -126,7 +125,7 @@ namespace OMClient
             {
                 // The operation type is kept in a field and read later by btnAccept_Click, so the
                 // mode chosen here decides what Accept sends.
-                dbOperationType = E_DB_OPERATION_TYPE.XE_ADD;
+                dbOperationType = E_DB_OPERATION_TYPE.insert;
 
                 // Clearing the text boxes gives an empty form for the new entry. The culture combo
                 // keeps its current selection.
@@ -181,7 +180,7 @@ namespace OMClient
             // Edit and delete send this id to the server; after an add it still holds the id of
             // the last row shown, because XE_ADD is set without resetting it.
             _i32SmsID = Convert.ToInt32(dataGridViewConfiguredSmsRecipients.CurrentRow.Cells["RecipientID"].Value);
-            dbOperationType = E_DB_OPERATION_TYPE.XE_EDIT;
+            dbOperationType = E_DB_OPERATION_TYPE.update;
 
             txtName.Text = dataGridViewConfiguredSmsRecipients.CurrentRow.Cells["name"].Value.ToString();
             txtMobilePhoneNumber.Text = dataGridViewConfiguredSmsRecipients.CurrentRow.Cells["phoneNumber"].Value.ToString();
@@ -197,7 +196,7 @@ namespace OMClient
                 Cursor.Current = Cursors.WaitCursor;
                 // XE_DELETE stays set after this handler, including when the user cancels. Only
                 // btnAdd_Click and UpdateConfigSection change it again.
-                dbOperationType = E_DB_OPERATION_TYPE.XE_DELETE;
+                dbOperationType = E_DB_OPERATION_TYPE.delete;
 
                 var message = new StringBuilder();
                 message.AppendLine(Resources.AreYouSureYouWantToDeleteTheSelectedSMSCon);

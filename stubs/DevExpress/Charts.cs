@@ -171,10 +171,10 @@ namespace DevExpress.XtraCharts
 
     /// <summary>
     /// A chart on Windows Forms: holds series, a diagram with axes and a legend, and draws the
-    /// series as simple lines. The diagram exists while series exist: it is created when the
-    /// first series is committed (outside Series.BeginUpdate/EndUpdate), as a SwiftPlotDiagram
-    /// for swift plot views and an XYDiagram for line views, and replaced when a series changes
-    /// to a view of the other kind.
+    /// series as simple lines. The diagram exists while series exist: it is created for the
+    /// first series, as a SwiftPlotDiagram for swift plot views and an XYDiagram for line views,
+    /// kept while Series.BeginUpdate/EndUpdate replace the series, and replaced when a series
+    /// changes to a view of the other kind.
     /// </summary>
     public class ChartControl : Control, ISupportInitialize
     {
@@ -191,13 +191,13 @@ namespace DevExpress.XtraCharts
         public SeriesCollection Series { get; }
 
         /// <summary>
-        /// The diagram of the committed series, or null while there are none.
+        /// The diagram of the series, or null while there are none (outside an update).
         /// </summary>
         public Diagram Diagram
         {
             get
             {
-                if (!Series._xUpdating)
+                if (!Series._xUpdating || _diagram == null)
                 {
                     UpdateDiagram();
                 }

@@ -4,7 +4,6 @@ using OMServerGUI.Config;
 using System.Security.Principal;
 using OMServerGUI.Modbus;
 using ZallaLin.DB;
-using OMServerGUI.Config.EMV2;
 using System.Threading;
 using ZallaLin;
 using System.Text;
@@ -98,7 +97,12 @@ namespace OMServerGUI
                 {
                     try
                     {
-                        ConfigXML.ReadDbConfig(ref sHostName, ref i32Port, ref sDbName, ref sUsername, ref sPassword, ref i32Interval, ref i32Factor);
+                        // On a retry the dialog opens with the values read last, so a missing or
+                        // incomplete file does not fail again before the dialog is reached.
+                        if (!bRetry)
+                        {
+                            ConfigXML.ReadDbConfig(ref sHostName, ref i32Port, ref sDbName, ref sUsername, ref sPassword, ref i32Interval, ref i32Factor);
+                        }
 
                         // A port of zero or below counts as unset, so a fresh configuration opens
                         // the dialog first.

@@ -10,7 +10,6 @@ namespace OMClient.Properties {
             get { return singleton; }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public OMClient.SerializableForm.SerializableFrmMainControl SerializableFrmMain {
@@ -22,7 +21,6 @@ namespace OMClient.Properties {
             }
         }
 
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public OMClient.SerializableForm.SerializableMovingAverageProperties SerializableMovingAverage {
@@ -34,19 +32,17 @@ namespace OMClient.Properties {
             }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public global::System.IO.Stream DockStream {
             get {
-                return ((global::System.IO.Stream)(this["dockStream"]));
+                return ((global::System.IO.Stream)(this["DockStream"]));
             }
             set {
-                this["dockStream"] = value;
+                this["DockStream"] = value;
             }
         }
 
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public OMClient.SerializableForm.SerializableAnalysis SerializedAnalysis {
@@ -58,7 +54,6 @@ namespace OMClient.Properties {
             }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public global::System.IO.Stream SerializedAnalysisTrees {
@@ -70,7 +65,6 @@ namespace OMClient.Properties {
             }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public OMClient.SerializableForm.SerializableDataUI SerializedChartUI {
@@ -82,7 +76,6 @@ namespace OMClient.Properties {
             }
         }
         
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         [global::System.Configuration.SettingsSerializeAs(System.Configuration.SettingsSerializeAs.Binary)]
         [global::System.Configuration.UserScopedSetting()]
         public global::System.IO.Stream SerializedChartTreeView {

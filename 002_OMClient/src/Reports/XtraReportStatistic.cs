@@ -7,6 +7,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using OMClient.Properties;
 using ZallaLin;
+using GaldeRio = ZallaLin.GaldeRio;
 using ZallaLin.Extensions;
 
 namespace OMClient.Reports

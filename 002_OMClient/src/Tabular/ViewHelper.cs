@@ -27,22 +27,22 @@ namespace OMClient.Tabular
                 // is still returned.
                 switch (alarm.alarmType)
                 {
-                    case E_ALARM_TYPE.ABOVE:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_GREATER:
                         sfc.Condition = FormatConditionEnum.Greater;
                         break;
-                    case E_ALARM_TYPE.BELOW:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL:
                         sfc.Condition = FormatConditionEnum.GreaterOrEqual;
                         break;
-                    case E_ALARM_TYPE.EQUAL:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_EQUAL:
                         sfc.Condition = FormatConditionEnum.Equal;
                         break;
-                    case E_ALARM_TYPE.UNEQUAL:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_NOT_EQUAL:
                         sfc.Condition = FormatConditionEnum.NotEqual;
                         break;
-                    case E_ALARM_TYPE.GRADIENT_PLUS:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL:
                         sfc.Condition = FormatConditionEnum.LessOrEqual;
                         break;
-                    case E_ALARM_TYPE.GRADIENT_MINUS:
+                    case E_ALARM_TYPE.ALARM_TYPE_IS_LESS:
                         sfc.Condition = FormatConditionEnum.Less;
                         break;
                 }

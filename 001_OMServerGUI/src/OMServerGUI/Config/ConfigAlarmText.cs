@@ -10,7 +10,6 @@ using ZallaLin.Forms;
 using ZallaLin.DB;
 using OMServerGUI.Properties;
 using OMServerGUI.XML;
-using ZallaLin.Support;
 
 namespace OMServerGUI.Config
 {
@@ -347,7 +346,7 @@ namespace OMServerGUI.Config
 				// Add only arms an insert when a culture column is current; the culture is taken
 				// from _i32ColumnIndex, which CellEnter set when that cell was entered.
 				if (this.dataGridViewAlarmTexts.CurrentCell.OwningColumn.Name != "alarmTextID") {
-					this.dbOperationType = E_DB_OPERATION_TYPE.e_DB_OPERATION_INSERT;
+					this.dbOperationType = E_DB_OPERATION_TYPE.insert;
 					this.EnableAndClearControls(true, true);
 					this.FocusFirstInputBox();
 				}
@@ -375,7 +374,7 @@ namespace OMServerGUI.Config
 			if (this.dataGridViewAlarmTexts.CurrentCell.OwningColumn.Name != "alarmTextID") {
 				this._i32AlarmTextID = Convert.ToInt32(this.dataGridViewAlarmTexts.CurrentRow.Cells["alarmTextID"].Value);
 				this._i32ColumnIndex = this.dataGridViewAlarmTexts.CurrentCell.ColumnIndex;
-				this.dbOperationType = E_DB_OPERATION_TYPE.e_DB_OPERATION_UPDATE;
+				this.dbOperationType = E_DB_OPERATION_TYPE.update;
 				this.txtAlarmText.Text = this.dataGridViewAlarmTexts.CurrentCell.Value.ToString();
 			} else if (!this._xIsPleaseSelectAValidColumnHintShown) {
 				MessageBox.Show("Please select a column different from 'alarmTextID'.", "Column Alarm Text ID", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -417,7 +416,7 @@ namespace OMServerGUI.Config
 					return;
 				}
 
-				this.dbOperationType = E_DB_OPERATION_TYPE.e_DB_OPERATION_DELETE;
+				this.dbOperationType = E_DB_OPERATION_TYPE.delete;
 				StringBuilder warning = new StringBuilder();
 				warning.AppendLine("Are you sure you want to delete this row?");
 				warning.AppendLine();
@@ -491,10 +490,10 @@ namespace OMServerGUI.Config
 					}
 
 					switch (this.dbOperationType) {
-						case E_DB_OPERATION_TYPE.e_DB_OPERATION_INSERT:
+						case E_DB_OPERATION_TYPE.insert:
 							DbHandler.Instance.InsertAlarmdef(this.dataGridViewAlarmTexts.Columns[this._i32ColumnIndex].Name, this.txtAlarmText.Text);
 							break;
-						case E_DB_OPERATION_TYPE.e_DB_OPERATION_UPDATE:
+						case E_DB_OPERATION_TYPE.update:
 							DbHandler.Instance.UpdateAlarmDefText(this._i32AlarmTextID, this.dataGridViewAlarmTexts.Columns[this._i32ColumnIndex].Name, this.txtAlarmText.Text);
 							break;
 						default:
@@ -570,7 +569,7 @@ namespace OMServerGUI.Config
 		private void btnAddCulture_Click(object sender, EventArgs e)
 		{
 			try {
-				using (ConfigAlarmTextCulture cConfigAlarmTextCulture = new ConfigAlarmTextCulture()) {
+				using (OMClient.AlarmTextCultureConfiguration cConfigAlarmTextCulture = new OMClient.AlarmTextCultureConfiguration()) {
 					if (cConfigAlarmTextCulture.ShowDialog() == DialogResult.OK) {
 						// Duplicate check runs against the bound table's columns, one per culture
 						// plus the ID; the grid is not rebound after the insert, so the new column

@@ -8,7 +8,6 @@ using MySql.Data.MySqlClient;
 using ZallaLin;
 using ZallaLin.DB;
 using ZallaLin.Forms;
-using ZallaLin.Logging;
 
 using OMServerGUI.Properties;
 using OMServerGUI.XML;

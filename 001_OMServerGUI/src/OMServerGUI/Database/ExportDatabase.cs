@@ -249,6 +249,8 @@ namespace OMServerGUI.Database
                     // Directory.Exists and shows the error below.
                     if (Directory.Exists(outputDir))
                     {
+                        Properties.Settings.Default.ManualMySQLDumpLastFilePath = txtOutputPath.Text;
+
                         // Subscribe before starting the dump so a completion raised right after
                         // CreateDumpNoWait is not missed.
                         MySQLDump.DumpCreated += ManualMySQLDump_DumpCreated;
@@ -331,7 +333,15 @@ namespace OMServerGUI.Database
                 // form from reacting to later dumps.
                 MySQLDump.DumpCreated -= ManualMySQLDump_DumpCreated;
 
-                MessageBox.Show("Export successful!");
+                if (e.Value.i32ExitCode == 0)
+                {
+                    MessageBox.Show("Export successful!");
+                }
+                else
+                {
+                    MessageBox.Show(string.Format("Export failed! mysqldump ended with exit code {0}.{1}{2}", e.Value.i32ExitCode, Environment.NewLine, e.Value.sError),
+                        Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 Close();
             }
             catch (Exception ex)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ZallaLin;
+using GaldeRio = ZallaLin.GaldeRio;
 using OMServerGUI.XML;
 using OMServerGUI.Properties;
 using ZallaLin.Forms;
@@ -318,7 +319,7 @@ namespace OMServerGUI.Modbus
 
         /// <summary>
         /// Reads the type column of the selected row. If nothing is selected or the name is not
-        /// recognised, it falls back to DS300. DS400 and DS500 both map to DS4xx.
+        /// recognised, it falls back to DS300. DS400 and DS500 both map to OTHER (DS400/DS500).
         /// </summary>
         public GaldeRio.E_DEV_TYP GetDeviceType()
         {
@@ -331,11 +332,11 @@ namespace OMServerGUI.Modbus
                 }
                 if (listViewDevices.SelectedItems[0].SubItems[1].Text == NAMING.DEVICE_DS400)
                 {
-                    e_TYP = GaldeRio.E_DEV_TYP.DS4xx;
+                    e_TYP = GaldeRio.E_DEV_TYP.OTHER;
                 }
                 if (listViewDevices.SelectedItems[0].SubItems[1].Text == NAMING.DEVICE_DS500)
                 {
-                    e_TYP = GaldeRio.E_DEV_TYP.DS4xx;       // DS500 is identical with DS4xx
+                    e_TYP = GaldeRio.E_DEV_TYP.OTHER;       // DS500 is identical with DS4xx
                 }
                 if (listViewDevices.SelectedItems[0].SubItems[1].Text == NAMING.SENS_VA5xx)
                 {

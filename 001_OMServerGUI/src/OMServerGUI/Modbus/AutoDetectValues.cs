@@ -150,7 +150,7 @@ namespace OMServerGUI.Modbus
 
         this.ClearValues();
       
-        DataTable devices = DbHandler.Instance.GetDeviceWithAreaName(ZallaLin.GaldeRio.E_DEV_TYP.Heating);
+        DataTable devices = DbHandler.Instance.GetDeviceWithAreaName(ZallaLin.GaldeRio.E_DEV_TYP.OTHER);
 
         #region Generate Items
         //iterate through all devices
@@ -203,7 +203,7 @@ namespace OMServerGUI.Modbus
 
                   // Rows are listed only for value slots that have both a unit and a value number
                   // set; empty slots on a channel produce no row.
-                  if (this._aChannel[(byte)a].tValue[(byte)b].eUnit != E_UNIT.NoUnit && this._aChannel[(byte)a].tValue[(byte)b].eValue != E_VALUENO.NoValueNo)
+                  if (this._aChannel[(byte)a].tValue[(byte)b].eUnit != ZallaLin.GaldeRio.E_UNIT_IDX.UNIT_IDX_NONE_UNIT && this._aChannel[(byte)a].tValue[(byte)b].eValue != DS500.E_VALUE_IDX.NONE)
                   {
                     // Value slots 0-3 take their label from asValueStatus1 and slots 4-7 from
                     // asValueStatus2, both indexed by channel * 4 + slot within the half. Example:

@@ -186,19 +186,19 @@ namespace OMServerGUI.Modbus
             switch ((char)((ai16Data[7] & 0xFF00) >> 8))
             {
                 case 'E':
-                    data.eChannel = E_CHANNEL_TYPE.CHAN_TYPE_E;
+                    data.eChannel = E_CHANNEL_TYPE.CHANNEL_E;
                     break;
                 case 'F':
-                    data.eChannel = E_CHANNEL_TYPE.CHAN_TYPE_F;
+                    data.eChannel = E_CHANNEL_TYPE.CHANNEL_F;
                     break;
                 case 'G':
-                    data.eChannel = E_CHANNEL_TYPE.CHAN_TYPE_G;
+                    data.eChannel = E_CHANNEL_TYPE.CHANNEL_G;
                     break;
                 case 'I':
-                    data.eChannel = E_CHANNEL_TYPE.CHAN_TYPE_I;
+                    data.eChannel = E_CHANNEL_TYPE.CHANNEL_I;
                     break;
                 default:
-                    data.eChannel = E_CHANNEL_TYPE.CHAN_TYPE_UNDEF;
+                    data.eChannel = E_CHANNEL_TYPE.CHANNEL_UNDEF;
                     break;
             }
         }
@@ -235,7 +235,7 @@ namespace OMServerGUI.Modbus
                  
                 // Runs on the UI thread; each device read blocks the dialog until it answers or
                 // times out.
-                DataTable tbl = DbHandler.Instance.GetDeviceWithAreaName(E_DEV_TYP.MODBUS_DS300);
+                DataTable tbl = DbHandler.Instance.GetDeviceWithAreaName(E_DEV_TYP.DS300);
                 foreach (DataRow row in tbl.Rows)
                 {
                     string sIp = IpUtils.Int32IPv4ToDottedDecimalString(System.Convert.ToInt32(row["IPAddress"]));

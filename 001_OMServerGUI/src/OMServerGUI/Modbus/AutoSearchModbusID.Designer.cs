@@ -319,7 +319,7 @@ namespace OMServerGUI.Modbus
 
 				for (Byte bi = (Byte) numUpDownStart.Value; bi <= (Byte) numUpDownEnd.Value; bi++)
 				{
-					if (this._eTyp == E_DEV_TYP.eDS300)
+					if (this._eTyp == E_DEV_TYP.DS300)
 					{
 						try
 						{

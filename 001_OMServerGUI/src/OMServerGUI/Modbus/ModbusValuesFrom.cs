@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using OMServerGUI.XML;
 using OMServerGUI.Properties;
 using ZallaLin;
+using GaldeRio = ZallaLin.GaldeRio;
 
 namespace OMServerGUI.Modbus
 {
@@ -43,7 +44,7 @@ namespace OMServerGUI.Modbus
             }
             if (this.rbDeviceOther.Checked)
             {
-                eDevTyp = GaldeRio.E_DEV_TYP.DS4xx;
+                eDevTyp = GaldeRio.E_DEV_TYP.OTHER;
             }
             if (this.rbVA5xx.Checked)
             {

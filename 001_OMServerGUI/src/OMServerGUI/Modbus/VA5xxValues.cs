@@ -3,13 +3,8 @@ using System.Windows.Forms;
 using Modbus.Device;
 
 using ZallaLin;
-using ZallaLin.ConnectionStatus;
-using ZallaLin.Logging;
-using ZallaLin.LanguageStringMgr;
-using OMServerGUI.IOModules;
 using ZallaLin.DB;
 
-using OMServerGUI.Modbus.XML;
 
 namespace OMServerGUI.Modbus
 {

@@ -48,22 +48,22 @@ namespace OMServerGUI.Modbus
         /// direction.
         /// </summary>
         VA5xxValue[] values = new VA5xxValue[ ]{
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_MEAS_CURR, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 }
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_MIXED, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 }
                                   };
 
         /// <summary>
@@ -71,35 +71,35 @@ namespace OMServerGUI.Modbus
         /// directions and the consumption sums.
         /// </summary>
         VA5xxValue[] values_bi = new VA5xxValue[ ]{
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3         , eTyp = E_DISPL_VAL_DATA_TYPE.TYP_MEAS_CURR, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3         , eTyp = E_DISPL_VAL_DATA_TYPE.TYP_MEAS_CURR, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumpSum, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3         , eTyp = E_DISPL_VAL_DATA_TYPE.TYP_MEAS_CURR, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumpSum, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.M3         , eTyp = E_DISPL_VAL_DATA_TYPE.TYP_MEAS_CURR, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eVelocity, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M_S, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 3 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eFlow, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3_H, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMin    , eUnit = E_UNIT_IDX.M3, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eConsumption, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eMax    , eUnit = E_UNIT_IDX.M3, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.eTemp, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.DEG_C, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 },
-                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.ePress, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.eActual, eUnit = E_UNIT_IDX.BAR, eTyp = E_DISPL_VAL_DATA_TYPE.TYP_REAL32, byPointPos = 2 }
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE         , eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_MIXED, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE         , eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_MIXED, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPT_SUM, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE         , eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_MIXED, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPT_SUM, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE         , eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_MIXED, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 0, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.VELOCITY, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_METRE_PER_SECOND, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 3 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.FLOW, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_CUBICMETRE_PER_HOUR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.GREEN    , eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.CONSUMPTION, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.BLUE    , eUnit = E_UNIT_IDX.UNIT_IDX_QUBICMETRE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.TEMPERATURE, u16SubValue = 3, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_CENTIGRADE, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 1, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 },
+                                      new VA5xxValue{eCat = VA5xxDef.E_VA5xxValues.PRESSURE, u16SubValue = 2, eDir = VA5xxDef.E_VA5xxDir.NO, eUnit = E_UNIT_IDX.UNIT_IDX_BAR, eTyp = E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, byPointPos = 2 }
                                   };
 
         private TcpClient _client;
@@ -193,10 +193,10 @@ namespace OMServerGUI.Modbus
         /// </summary>
         private bool IsAverage(VA5xxDef.E_VA5xxValues eCat, ushort u16SubValue)
         {
-            if (eCat == VA5xxDef.E_VA5xxValues.eVelocity && u16SubValue == 3 ||
-                eCat == VA5xxDef.E_VA5xxValues.eFlow && u16SubValue == 3 ||
-                eCat == VA5xxDef.E_VA5xxValues.eConsumption && u16SubValue == 2 ||
-                eCat == VA5xxDef.E_VA5xxValues.eTemp && u16SubValue == 3)
+            if (eCat == VA5xxDef.E_VA5xxValues.VELOCITY && u16SubValue == 3 ||
+                eCat == VA5xxDef.E_VA5xxValues.FLOW && u16SubValue == 3 ||
+                eCat == VA5xxDef.E_VA5xxValues.CONSUMPTION && u16SubValue == 2 ||
+                eCat == VA5xxDef.E_VA5xxValues.TEMPERATURE && u16SubValue == 3)
                 return true;
             return false;
         }
@@ -207,14 +207,14 @@ namespace OMServerGUI.Modbus
         /// </summary>
         private bool IsMinMax(VA5xxDef.E_VA5xxValues eCat, ushort u16SubValue)
         {
-            if (eCat == VA5xxDef.E_VA5xxValues.eVelocity && u16SubValue == 1 ||
-                eCat == VA5xxDef.E_VA5xxValues.eVelocity && u16SubValue == 2 ||
-                eCat == VA5xxDef.E_VA5xxValues.eFlow && u16SubValue == 1 ||
-                eCat == VA5xxDef.E_VA5xxValues.eFlow && u16SubValue == 2 ||
-                eCat == VA5xxDef.E_VA5xxValues.eTemp && u16SubValue == 1 ||
-                eCat == VA5xxDef.E_VA5xxValues.eTemp && u16SubValue == 2 ||
-                eCat == VA5xxDef.E_VA5xxValues.ePress && u16SubValue == 1 ||
-                eCat == VA5xxDef.E_VA5xxValues.ePress && u16SubValue == 2)                
+            if (eCat == VA5xxDef.E_VA5xxValues.VELOCITY && u16SubValue == 1 ||
+                eCat == VA5xxDef.E_VA5xxValues.VELOCITY && u16SubValue == 2 ||
+                eCat == VA5xxDef.E_VA5xxValues.FLOW && u16SubValue == 1 ||
+                eCat == VA5xxDef.E_VA5xxValues.FLOW && u16SubValue == 2 ||
+                eCat == VA5xxDef.E_VA5xxValues.TEMPERATURE && u16SubValue == 1 ||
+                eCat == VA5xxDef.E_VA5xxValues.TEMPERATURE && u16SubValue == 2 ||
+                eCat == VA5xxDef.E_VA5xxValues.PRESSURE && u16SubValue == 1 ||
+                eCat == VA5xxDef.E_VA5xxValues.PRESSURE && u16SubValue == 2)                
                 return true;
             return false;
         }
@@ -302,7 +302,7 @@ namespace OMServerGUI.Modbus
                             foreach (VA5xxValue dat in values_bi)
                             {
                                 // check whether the Optionboard exist
-                                if (dat.eCat == VA5xxDef.E_VA5xxValues.ePress)
+                                if (dat.eCat == VA5xxDef.E_VA5xxValues.PRESSURE)
                                     if ((uOptionBoard & uOptBoardPress) != uOptBoardPress)
                                         continue;
 
@@ -328,7 +328,7 @@ namespace OMServerGUI.Modbus
                                 dat.i32DeviceID = (int)dr["deviceID"];  
                                 // Only non-actual directions get the direction text appended to
                                 // the name.
-                                if (dat.eDir == VA5xxDef.E_VA5xxDir.eActual)
+                                if (dat.eDir == VA5xxDef.E_VA5xxDir.NO)
                                     szName = dat.sName;
                                 else
                                     szName = dat.sName + " " + dat.eDir.ToDescription();
@@ -345,7 +345,7 @@ namespace OMServerGUI.Modbus
                             {
                                 // check whether the Optionboard exist
 
-                                if (dat.eCat == VA5xxDef.E_VA5xxValues.ePress)
+                                if (dat.eCat == VA5xxDef.E_VA5xxValues.PRESSURE)
                                     if ((uOptionBoard & uOptBoardPress) != uOptBoardPress)
                                         continue;
 
@@ -365,7 +365,7 @@ namespace OMServerGUI.Modbus
 
                                 // additional data
                                 dat.i32DeviceID = (int)dr["deviceID"];
-                                if (dat.eDir == VA5xxDef.E_VA5xxDir.eActual)
+                                if (dat.eDir == VA5xxDef.E_VA5xxDir.NO)
                                     szName = dat.sName;
                                 else
                                     szName = dat.sName + " " + dat.eDir.ToDescription();
@@ -400,22 +400,22 @@ namespace OMServerGUI.Modbus
             string szInfo = string.Empty;
             switch (val.eCat)
             {
-                case VA5xxDef.E_VA5xxValues.eFlow:
+                case VA5xxDef.E_VA5xxValues.FLOW:
                     szInfo = ((VA5xxDef.E_FLOW)val.u16SubValue).ToDescription();
                     break;
-                case VA5xxDef.E_VA5xxValues.eConsumption:
+                case VA5xxDef.E_VA5xxValues.CONSUMPTION:
                     szInfo = ((VA5xxDef.E_CONSUMPTION)val.u16SubValue).ToDescription();
                     break;
-                case VA5xxDef.E_VA5xxValues.eConsumpSum:
+                case VA5xxDef.E_VA5xxValues.CONSUMPT_SUM:
                     szInfo = ((VA5xxDef.E_CONSUMP_SUM)val.u16SubValue).ToDescription();
                     break;
-                case VA5xxDef.E_VA5xxValues.eVelocity:
+                case VA5xxDef.E_VA5xxValues.VELOCITY:
                     szInfo = ((VA5xxDef.E_VELOCITY)val.u16SubValue).ToDescription();
                     break;
-                case VA5xxDef.E_VA5xxValues.eTemp:
+                case VA5xxDef.E_VA5xxValues.TEMPERATURE:
                     szInfo = ((VA5xxDef.E_TEMP)val.u16SubValue).ToDescription();
                     break;
-                case VA5xxDef.E_VA5xxValues.ePress:
+                case VA5xxDef.E_VA5xxValues.PRESSURE:
                     szInfo = ((VA5xxDef.E_PRESS)val.u16SubValue).ToDescription();
                     break;
                 default:

@@ -1,0 +1,273 @@
+extern alias OMClientExe;
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using Xunit;
+using ZallaLin.Access;
+using ZallaLin.DB;
+using ZallaLin.GaldeRio;
+using Client = OMClientExe::OMClient;
+
+namespace OMTests
+{
+    /// <summary>
+    /// The chart view of the client (FrmDataControl) on values stored through DbHandler: a timer answers
+    /// message boxes and dialogs (with OK, or as the test says), the control's own handlers do the jobs.
+    /// </summary>
+    public class ChartViewTests : IDisposable
+    {
+        private static readonly DateTime _day = new DateTime(2024, 3, 5);
+        private readonly List<string> _asMessages = new List<string>();
+        private readonly HashSet<Form> _seen = new HashSet<Form>();
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly Form _form = new Form { Width = 1200, Height = 800 };
+        private readonly Client.FrmDataControl _control;
+        private readonly OMDevice _device;
+        private Action<Form> _dialogHandler = form => form.DialogResult = DialogResult.OK;
+
+        /// <summary>
+        /// A device with a value in bar (24 hourly points on _day, 20 .. 43, and one on each side of the day)
+        /// and one in °C (half past each hour, 3.0 .. 5.3), shown in the chart view of the user admin.
+        /// </summary>
+        public ChartViewTests()
+        {
+            TestDatabase.Use();
+            _timer.Tick += OnTimer;
+            _timer.Start();
+            Application.ThreadException += OnThreadException;
+            _device = DeviceDataTests.AddDevice(E_DEV_TYP.VA5xx,
+                Tuple.Create((byte)1, E_UNIT_IDX.UNIT_IDX_BAR, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0),
+                Tuple.Create((byte)2, E_UNIT_IDX.UNIT_IDX_CENTIGRADE, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0));
+            DbHandler.Instance.InsertAreaUser(_device.i32AreaID, "admin");
+            for (int i = 0; i < 24; i++)
+            {
+                DbHandler.Instance.InsertData(_device.aOMValue[0].i32ValueID, _day.AddHours(i), 20f + i, 19f + i, 21f + i, i == 5, false);
+                DbHandler.Instance.InsertData(_device.aOMValue[1].i32ValueID, _day.AddHours(i).AddMinutes(30), 3f + i / 10f, 2f, 6f, false, false);
+            }
+            DbHandler.Instance.InsertData(_device.aOMValue[0].i32ValueID, _day.AddMinutes(-1), 99f, 99f, 99f, false, false);
+            DbHandler.Instance.InsertData(_device.aOMValue[0].i32ValueID, _day.AddDays(1), 99f, 99f, 99f, false, false);
+            DbHandler.Instance.GetDeviceConfig(out ModbusData.Instance.aDevice);
+
+            var access = new AccessData();
+            DbHandler.Instance.GetAccessData("admin", ref access);
+            _control = new Client.FrmDataControl(ref access) { Dock = DockStyle.Fill };
+            _form.Controls.Add(_control);
+            _form.Show();
+            Get<DateEdit>("dateTimePickerDay").DateTime = _day;
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            _timer.Dispose();
+            Application.ThreadException -= OnThreadException;
+        }
+
+        /// <summary>
+        /// Closes message boxes, keeping their texts, and gives each dialog to the dialog handler.
+        /// </summary>
+        private void OnTimer(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    _asMessages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                    form.Close();
+                }
+                else if (form.Modal && form.Visible && !_seen.Add(form))
+                {
+                    _dialogHandler(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dialogs' Load reads the logo beside the running program, which here is the test host in the SDK's folder.
+        /// </summary>
+        private void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            if (!(e.Exception is TypeInitializationException))
+            {
+                _asMessages.Add(e.Exception.ToString());
+            }
+        }
+
+        private T Get<T>(string sField, object o = null)
+        {
+            o = o ?? _control;
+            return (T)o.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private object Call(string sMethod, params object[] aArgs)
+        {
+            return _control.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
+                .Single(m => m.Name == sMethod && m.GetParameters().Length == aArgs.Length).Invoke(_control, aArgs);
+        }
+
+        private void Click(string sHandler)
+        {
+            Call(sHandler, null, EventArgs.Empty);
+        }
+
+        private ChartControl Chart
+        {
+            get { return Get<ChartControl>("chartControl"); }
+        }
+
+        private void Select(string sTab)
+        {
+            TabPage page = Get<TabPage>(sTab);
+            ((TabControl)page.Parent).SelectedTab = page;
+        }
+
+        /// <summary>
+        /// Selects the tree node of the device (i32Value &lt; 0) or of one of its values.
+        /// </summary>
+        private TreeNode Node(int i32Value = -1)
+        {
+            TreeView treeView = Get<TreeView>("treeView");
+            TreeNode device = treeView.Nodes.Cast<TreeNode>().Single(area => (int)area.Tag == _device.i32AreaID).Nodes[0];
+            treeView.SelectedNode = i32Value < 0 ? device : device.Nodes[i32Value];
+            return treeView.SelectedNode;
+        }
+
+        private static string Points(Series series)
+        {
+            return string.Join(" ", series.Points.Select(p => p.DateTimeArgument.ToString("HH:mm") + "=" + p.Values[0]));
+        }
+
+        [Fact]
+        public void SeriesHoldTheStoredPointsOfTheirRangeAndGoWithTheirValues()
+        {
+            Node(0);
+            Click("toolStripMenuItemAddSeries_Click");
+            Series series = Chart.Series.Single();
+            Assert.Equal("Value 1", series.Name);
+            Assert.Equal(string.Join(" ", Enumerable.Range(0, 24).Select(i => i.ToString("00") + ":00=" + (20 + i))), Points(series));
+
+            Click("toolStripMenuItemRemoveSeries_Click");
+            Assert.Empty(Chart.Series);
+            Assert.Equal(3, Node(0).ImageIndex);
+
+            Node();
+            Click("tsmiAddAll_Click");
+            Assert.Equal(new[] { "Value 1", "Value 2" }, Chart.Series.Select(s => s.Name));
+            Assert.Equal(new[] { "UNIT_IDX_BAR", "UNIT_IDX_CENTIGRADE" }, Chart.Series.Select(s => ((XYDiagram2DSeriesViewBase)s.View).AxisY.Name));
+            Node();
+            Click("tsmiRemoveAll_Click");
+            Assert.Empty(Chart.Series);
+            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+        }
+
+        [Fact]
+        public void TimeSpansPickTheirStartAndEnd()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+            try
+            {
+                Node(0);
+                Click("toolStripMenuItemAddSeries_Click");
+                Func<string> span = () => Get<DateTime>("_start").ToString("s") + " " + Get<DateTime>("_end").ToString("yyyy-MM-ddTHH:mm:ss.fff") + " " + Chart.Series[0].Points.Count;
+
+                Select("tabPageDay");
+                Click("btnNextDay_Click");
+                Assert.Equal("2024-03-06T00:00:00 2024-03-06T23:59:59.999 1", span());
+                Click("btnPreviousDay_Click");
+                Assert.Equal("2024-03-05T00:00:00 2024-03-05T23:59:59.999 24", span());
+
+                Select("tabPageCalendarWeek");
+                Get<NumericUpDown>("numericUpDownCalendarWeekYear").Value = 2024;
+                Get<NumericUpDown>("numericUpDownCalendarWeek").Value = 11;
+                Click("btnPreviousCalendarWeek_Click");
+                Assert.Equal("2024-03-04T00:00:00 2024-03-10T23:59:59.999 26", span());
+
+                Select("tabPageMonth");
+                Get<NumericUpDown>("numericUpDownMonthYear").Value = 2024;
+                Get<ComboBox>("cbMonth").SelectedIndex = 3;
+                Click("btnPreviousMonth_Click");
+                Assert.Equal("2024-03-01T00:00:00 2024-03-31T23:59:59.999 26", span());
+
+                Select("tabPageCustom");
+                Get<DateEdit>("dateTimePickerFrom").DateTime = _day.AddHours(6);
+                Get<DateEdit>("dateTimePickerTo").DateTime = _day.AddHours(9);
+                Click("btnApplyRange_Click");
+                Assert.Equal("2024-03-05T06:00:00 2024-03-05T09:00:00.000 4", span());
+                Click("btnNextCustomTimespan_Click");
+                Assert.Equal("2024-03-05T09:00:00 2024-03-05T12:00:00.000 4", span());
+
+                Click("btnDefault_Click");
+                var dbStart = new DateTime(Convert.ToInt64(TestDatabase.Scalar("SELECT MIN(timestamp) FROM data")));
+                var dbEnd = new DateTime(Convert.ToInt64(TestDatabase.Scalar("SELECT MAX(timestamp) FROM data")));
+                Assert.Equal(new[] { dbStart, dbEnd }, new[] { Get<DateTime>("_start"), Get<DateTime>("_end") });
+                Assert.Equal(Get<DateEdit>("dateTimePickerTo").DateTime, dbEnd);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
+            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+        }
+
+        [Fact]
+        public void RealtimeCallbackAddsThePushedValue()
+        {
+            Select("tabPageRealTimeData");
+            Node(1);
+            Click("toolStripMenuItemAddSeries_Click");
+            Assert.IsType<SwiftPlotDiagram>(Chart.Diagram);
+            Series series = Chart.Series.Single();
+            Assert.Empty(series.Points);
+
+            // The server pushes its ModbusData on a WCF thread; the client's callback raises ModbusValueChangedEvent.
+            ModbusData.Instance.aDevice.Single(x => x.i32DeviceID == _device.i32DeviceID).aOMValue[1].Value = 4.25f;
+            var callback = (ZallaLin.WCF.ICommunicationCallback)Activator.CreateInstance(
+                typeof(Client.Main).Assembly.GetType("OMClient.WcfCommunicationCallback"), true);
+            DateTime before = DateTime.Now;
+            var thread = new Thread(() => callback.ValueChanged(ModbusData.Instance));
+            thread.Start();
+            while (thread.IsAlive)
+            {
+                Application.DoEvents();
+            }
+            Assert.Equal(4.25, series.Points.Single().Values[0]);
+            Assert.InRange(series.Points.Single().DateTimeArgument, before, DateTime.Now);
+
+            // Back to stored data: the chart stops listening.
+            Select("tabPageDay");
+            Click("btnApplyRange_Click");
+            Assert.IsType<XYDiagram>(Chart.Diagram);
+            Assert.Equal(24, Chart.Series.Single().Points.Count);
+            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+        }
+
+        [Fact]
+        public void StatisticTabShowsAverageMinimumMaximumAndAlarmCountsOfTheStoredData()
+        {
+            int i32ValueID = _device.aOMValue[0].i32ValueID;
+            DbHandler.Instance.InsertAlarmAct(i32ValueID, E_ALARM_KIND.ALARM_KIND_1, _day.AddHours(5));
+            DbHandler.Instance.InsertAlarmAct(i32ValueID, E_ALARM_KIND.ALARM_KIND_1, _day.AddHours(7));
+            DbHandler.Instance.InsertAlarmAct(i32ValueID, E_ALARM_KIND.ALARM_KIND_2, _day.AddHours(8));
+            DbHandler.Instance.InsertAlarmAct(i32ValueID, E_ALARM_KIND.ALARM_KIND_2, _day.AddDays(2));
+            Select("tabPageStatistic");
+            Node(0);
+            Click("toolStripMenuItemAddSeries_Click");
+
+            DataRow row = Get<DataTable>("_tableStatistic").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { i32ValueID, 31.5, 19f, _day.Ticks, 44f, _day.AddHours(23).Ticks, 2, 1 },
+                new[] { "Value ID", "Avg_Value", "Min Value", "ts_min", "Max Value", "ts_max", "alarm1_cnt", "alarm2_cnt" }
+                    .Select(sColumn => row[sColumn] is ulong ? (long)(ulong)row[sColumn] : row[sColumn]));
+            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+        }
+    }
+}

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZallaLin;
+using ZallaLin.DB;
+using ZallaLin.GaldeRio;
+
+namespace OMTests
+{
+    /// <summary>
+    /// The jobs of the administration tool (001), driven through its forms' own handlers under Xvfb. The
+    /// modal windows they open are answered by a timer: a message box gets OK, the login admin/admin, the
+    /// culture picker the culture "fi"; any other dialog is closed.
+    /// </summary>
+    public class ServerGuiTests : IDisposable
+    {
+        private static readonly string _sConfigPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\OMConfig\OMConfig.xml";
+        private readonly byte[] _au8Config;
+        private readonly List<string> _asMessages = new List<string>();
+        private readonly List<string> _asDialogs = new List<string>();
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public ServerGuiTests()
+        {
+            TestDatabase.Use();
+            _au8Config = File.ReadAllBytes(_sConfigPath);
+            _timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(Answer);
+            _timer.Start();
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+            File.WriteAllBytes(_sConfigPath, _au8Config);
+        }
+
+        private void Answer(Form form)
+        {
+            _asDialogs.Add(form.GetType().Name);
+            if (form is OMServerGUI.Login)
+            {
+                Get<TextBox>(form, "txtUserName").Text = "admin";
+                Get<TextBox>(form, "txtPassword").Text = "admin";
+            }
+            else if (form.GetType().Name == "AlarmTextCultureConfiguration")
+            {
+                ComboBox cultures = Get<ComboBox>(form, "cbCultures");
+                cultures.SelectedItem = cultures.Items.Cast<KeyValuePair<string, string>>().Single(x => x.Key == "fi");
+            }
+            else if (form.GetType().Name == "MessageBoxForm")
+            {
+                _asMessages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+            }
+            else
+            {
+                form.Close();
+                return;
+            }
+            Button button = form.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "OK" || x.Text == "Add");
+            if (button != null)
+            {
+                button.PerformClick();
+            }
+            else
+            {
+                form.Close();
+            }
+        }
+
+        private static T Get<T>(object form, string sField)
+        {
+            return (T)form.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Click(object form, string sHandler)
+        {
+            form.GetType().GetMethod(sHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void PumpUntil(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 60000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public void MainWindowMenuOpensEachDialog()
+        {
+            using (var form = new OMServerGUI.AdministrationForm(true, true))
+            {
+                form.Show();
+                foreach (ToolStripMenuItem item in Get<MenuStrip>(form, "menuStripMain").Items.Cast<ToolStripMenuItem>().Skip(1)
+                    .SelectMany(menu => menu.DropDownItems.Cast<ToolStripMenuItem>()))
+                {
+                    item.PerformClick();
+                }
+            }
+            Assert.Equal(new[] { "ConfigurationDatabaseForm", "ConfigurationSMSGateway", "ConfigAlarmText", "DeleteData", "PackDatabase", "ExportDatabase",
+                "TestDatabaseMemory", "AutoDetectDevice", "ModbusValuesFrom" }, _asDialogs.Distinct());
+        }
+
+        [Fact]
+        public void DatabaseConfigurationOkWritesTheConfigurationFile()
+        {
+            using (var form = new OMServerGUI.Config.ConfigurationDatabaseForm("127.0.0.1", 3306, "omdb", "omuser", "ompass", 1000, 10))
+            {
+                Get<TextBox>(form, "txtDatabaseName").Text = "otherdb";
+                Get<NumericUpDown>(form, "numUpDownFactor").Value = 7;
+                Click(form, "btnOk_Click");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            string sHost = "", sDb = "", sUser = "", sPassword = "";
+            int i32Port = 0, i32Cycle = 0, i32Factor = 0;
+            ConfigXML.ReadDbConfig(ref sHost, ref i32Port, ref sDb, ref sUser, ref sPassword, ref i32Cycle, ref i32Factor);
+            Assert.Equal(new object[] { "127.0.0.1", 3306, "otherdb", "omuser", "ompass", 1000, 7 }, new object[] { sHost, i32Port, sDb, sUser, sPassword, i32Cycle, i32Factor });
+        }
+
+        [Fact]
+        public void SmsGatewayOkStoresTheChosenGateway()
+        {
+            using (var form = new OMServerGUI.Config.ConfigurationSMSGateway(true))
+            {
+                Get<CheckBox>(form, "chkActive").Checked = true;
+                Get<ComboBox>(form, "cbActiveConfiguration").SelectedIndex = 2;
+                Click(form, "btnOk_Click");
+            }
+            bool xActive = false;
+            string sProvider = "";
+            ConfigXML.ReadActiveSMSConfiguration(ref xActive, ref sProvider);
+            Assert.True(xActive);
+            Assert.Equal("smstrade", sProvider);
+        }
+
+        [Fact]
+        public void AlarmTextsGetATextAndACulture()
+        {
+            using (var form = new OMServerGUI.Config.ConfigAlarmText(true))
+            {
+                form.Show();
+                DataGridView grid = Get<DataGridView>(form, "dataGridViewAlarmTexts");
+                grid.CurrentCell = grid.Rows[0].Cells["en"];
+                Click(form, "btnAdd_Click");
+                Get<TextBox>(form, "txtAlarmText").Text = "Pressure too high";
+                Click(form, "btnAccept_Click");
+                Click(form, "btnAddCulture_Click");
+            }
+            DataTable texts = DbHandler.Instance.GetAlarmText();
+            Assert.Contains(texts.Rows.Cast<DataRow>(), row => (string)row["en"] == "Pressure too high");
+            Assert.True(texts.Columns.Contains("fi"));
+        }
+
+        [Fact]
+        public void DeleteDataDeletesTheOlderRowsOfTheChosenDatabase()
+        {
+            int i32ValueID = DeviceDataTests.AddDevice(E_DEV_TYP.VA5xx,
+                Tuple.Create((byte)1, E_UNIT_IDX.UNIT_IDX_BAR, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0)).aOMValue[0].i32ValueID;
+            DbHandler.Instance.InsertData(i32ValueID, new DateTime(2020, 1, 1), 1, 1, 1, false, false);
+            DbHandler.Instance.InsertData(i32ValueID, new DateTime(2024, 1, 1), 2, 2, 2, false, false);
+            using (var form = new OMServerGUI.Database.DeleteData())
+            {
+                form.Show();
+                Get<ComboBox>(form, "cbSchemes").SelectedItem = TestDatabase.sSchemaName;
+                Get<DateTimePicker>(form, "dateTimePickerRangeEnd").Value = new DateTime(2022, 1, 1);
+                Click(form, "btnOk_Click");
+                PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 2);
+            }
+            Assert.EndsWith(" affected.", _asMessages[1]);
+            Assert.Equal(2.0, Convert.ToDouble(TestDatabase.Scalar("SELECT value FROM data WHERE valueID = @p0", i32ValueID)));
+        }
+
+        [Fact]
+        public void PackDatabasePacksTheChosenValue()
+        {
+            int i32ValueID = DeviceDataTests.AddDevice(E_DEV_TYP.VA5xx,
+                Tuple.Create((byte)1, E_UNIT_IDX.UNIT_IDX_BAR, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0)).aOMValue[0].i32ValueID;
+            DateTime dtDay = new DateTime(2023, 5, 1);
+            for (int i = 0; i < 3; i++)
+            {
+                DbHandler.Instance.InsertData(i32ValueID, dtDay.AddMinutes(i * 10), i, i, i, false, false);
+            }
+            using (var form = new OMServerGUI.Database.PackDatabase())
+            {
+                form.Show();
+                Get<ComboBox>(form, "cbSchemes").SelectedItem = TestDatabase.sSchemaName;
+                Get<DateTimePicker>(form, "dateTimePickerStart").Value = dtDay;
+                Get<DateTimePicker>(form, "dateTimePickerEnd").Value = dtDay;
+                CheckedListBox values = Get<CheckedListBox>(form, "checkedListBoxValues");
+                values.SetItemChecked(values.Items.Cast<KeyValuePair<int, string>>().ToList().FindIndex(x => x.Key == i32ValueID), true);
+                Click(form, "btnOk_Click");
+                PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 1);
+            }
+            Assert.Equal(1.0, Convert.ToDouble(TestDatabase.Scalar("SELECT value FROM data WHERE valueID = @p0", i32ValueID)));
+        }
+
+        [Fact]
+        public void ExportDatabaseWritesADumpThatImportsBack()
+        {
+            string sSchema = TestDatabase.sSchemaName + "_export";
+            string sFile = Path.Combine(Path.GetTempPath(), sSchema + "_" + Guid.NewGuid().ToString("N") + ".sql");
+            TestDatabase.CreateSchema(sSchema);
+            try
+            {
+                var form = new OMServerGUI.Database.ExportDatabase();
+                form.Show();
+                Get<ComboBox>(form, "cbSchemes").SelectedItem = sSchema;
+                Get<TextBox>(form, "txtOutputPath").Text = sFile;
+                Click(form, "btnOk_Click");
+                PumpUntil(() => form.IsDisposed);
+                Assert.Equal("Export successful!", _asMessages.Single());
+                Assert.Contains("CREATE TABLE `alarmdef`", File.ReadAllText(sFile));
+
+                DbHandler.Instance.DeleteDatabase(sSchema);
+                using (var admin = new OMServerGUI.AdministrationForm(true, true))
+                {
+                    admin.Show();
+                    admin.GetType().GetMethod("ImportDatabase", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(admin, new object[] { sFile });
+                    PumpUntil(() => Get<object>(admin, "_waitForScript") == null);
+                }
+                Assert.Equal(new[] { "Export successful!", "Script executed" }, _asMessages);
+                Assert.Contains(sSchema, DbHandler.Instance.GetSchemas());
+            }
+            finally
+            {
+                DbHandler.Instance.DeleteDatabase(sSchema);
+                File.Delete(sFile);
+            }
+        }
+
+        [Fact]
+        public void TestDatabaseMemoryShowsTheDaysLeft()
+        {
+            using (var form = new OMServerGUI.Test.TestDatabaseMemory())
+            {
+                Click(form, "btnCalculate_Click");
+                Assert.Matches("^([0-9]+|∞)$", Get<TextBox>(form, "txtDaysLeft").Text);
+            }
+        }
+
+        [Fact]
+        public void CreatedDatabaseIsListedAndDeletedOne()
+        {
+            string sSchema = TestDatabase.sSchemaName + "_new";
+            DbHandler.Instance.DeleteDatabase(sSchema);
+            using (var form = new OMServerGUI.AdministrationForm(true, true))
+            {
+                form.Show();
+                Get<TextBox>(form, "txtSchemaName").Text = sSchema;
+                Click(form, "btnCreateDatabase_Click");
+                PumpUntil(() => Get<object>(form, "_waitForScript") == null);
+                Assert.Contains(sSchema, DbHandler.Instance.GetSchemas());
+
+                Get<ListBox>(form, "listBoxSchemas").SelectedItem = sSchema;
+                Click(form, "btnDeleteDatabase_Click");
+            }
+            Assert.DoesNotContain(sSchema, DbHandler.Instance.GetSchemas());
+        }
+
+        [Fact]
+        public void FailedLoginGivesNo()
+        {
+            using (var form = new OMServerGUI.Login())
+            {
+                Get<TextBox>(form, "txtUserName").Text = "admin";
+                Get<TextBox>(form, "txtPassword").Text = "Admin";
+                Click(form, "btnOk_Click");
+                Assert.Equal(DialogResult.No, form.DialogResult);
+            }
+        }
+    }
+}
