@@ -30,6 +30,10 @@ namespace OMServerGUI
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemModbus;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDetectDevices;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDetectValues;
+        private System.Windows.Forms.TreeView treeViewAdministration;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.Button btnEdit;
+        private System.Windows.Forms.Button btnDelete;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -76,8 +80,13 @@ namespace OMServerGUI
             this.toolStripMenuItemModbus = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemDetectDevices = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemDetectValues = new System.Windows.Forms.ToolStripMenuItem();
+            this.treeViewAdministration = new System.Windows.Forms.TreeView();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.btnEdit = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
             this.menuStripMain.SuspendLayout();
             this.tabControlMain.SuspendLayout();
+            this.tabPageAdministration.SuspendLayout();
             this.tabPageDatabases.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -200,6 +209,10 @@ namespace OMServerGUI
             // 
             // tabPageAdministration
             // 
+            this.tabPageAdministration.Controls.Add(this.treeViewAdministration);
+            this.tabPageAdministration.Controls.Add(this.btnAdd);
+            this.tabPageAdministration.Controls.Add(this.btnEdit);
+            this.tabPageAdministration.Controls.Add(this.btnDelete);
             this.tabPageAdministration.Location = new System.Drawing.Point(4, 22);
             this.tabPageAdministration.Name = "tabPageAdministration";
             this.tabPageAdministration.Padding = new System.Windows.Forms.Padding(3);
@@ -207,6 +220,51 @@ namespace OMServerGUI
             this.tabPageAdministration.TabIndex = 0;
             this.tabPageAdministration.Text = "Areas, devices, values and users";
             this.tabPageAdministration.UseVisualStyleBackColor = true;
+            // 
+            // treeViewAdministration
+            // 
+            this.treeViewAdministration.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.treeViewAdministration.HideSelection = false;
+            this.treeViewAdministration.Location = new System.Drawing.Point(6, 6);
+            this.treeViewAdministration.Name = "treeViewAdministration";
+            this.treeViewAdministration.Size = new System.Drawing.Size(400, 290);
+            this.treeViewAdministration.TabIndex = 0;
+            this.treeViewAdministration.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewAdministration_AfterSelect);
+            // 
+            // btnAdd
+            // 
+            this.btnAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnAdd.Location = new System.Drawing.Point(415, 6);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(155, 23);
+            this.btnAdd.TabIndex = 1;
+            this.btnAdd.Text = "Add area ...";
+            this.btnAdd.UseVisualStyleBackColor = true;
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            // 
+            // btnEdit
+            // 
+            this.btnEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnEdit.Location = new System.Drawing.Point(415, 35);
+            this.btnEdit.Name = "btnEdit";
+            this.btnEdit.Size = new System.Drawing.Size(155, 23);
+            this.btnEdit.TabIndex = 2;
+            this.btnEdit.Text = "Edit ...";
+            this.btnEdit.UseVisualStyleBackColor = true;
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnDelete.Location = new System.Drawing.Point(415, 64);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(155, 23);
+            this.btnDelete.TabIndex = 3;
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // tabPageDatabases
             // 
@@ -304,6 +362,7 @@ namespace OMServerGUI
             this.menuStripMain.ResumeLayout(false);
             this.menuStripMain.PerformLayout();
             this.tabControlMain.ResumeLayout(false);
+            this.tabPageAdministration.ResumeLayout(false);
             this.tabPageDatabases.ResumeLayout(false);
             this.tabPageDatabases.PerformLayout();
             this.ResumeLayout(false);

@@ -70,11 +70,6 @@ namespace OMServerGUI.Modbus
             for (int c = 1; c < t.SubItems.Count; c++)
               lvi.SubItems.Add(t.SubItems[c].Text);
 
-            // This loop appends every sub-item again, including sub-item 0, so restored rows carry
-            // more sub-items than rows built by a search.
-            foreach (ListViewItem.ListViewSubItem lvsi in t.SubItems)
-              lvi.SubItems.Add(lvsi.Text);
-            
             lvi.Group = group;
           }
         }
@@ -268,6 +263,7 @@ namespace OMServerGUI.Modbus
       for (int i = 0; i < this.listViewValues.Items.Count; i++)
       {
         _aDestination[i] = ((ListViewItem)this.listViewValues.Items[i].Clone());
+        _aDestination[i].Group = this.listViewValues.Items[i].Group;
       }
     }
  

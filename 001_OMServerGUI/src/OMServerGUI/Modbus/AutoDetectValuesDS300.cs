@@ -244,7 +244,7 @@ namespace OMServerGUI.Modbus
                                                     sIp, 502, row["modbusID"]);
                     // The group is added before the zero-address check, so a device without an
                     // address still appears as an empty group.
-                    ListViewGroup group = listViewValues.Groups.Add(iGroup.ToString(), sDevice);
+                    ListViewGroup group = listViewValues.Groups.Add((iGroup++).ToString(), sDevice);
                     
                     if (System.Convert.ToInt32(row["IPAddress"]) == 0)
                     {
@@ -307,11 +307,6 @@ namespace OMServerGUI.Modbus
 
                         _data.Add(data);
                     }
-
-                    // The group key only advances for devices that got past the zero-address
-                    // check, connection and count read; a skipped device leaves the counter
-                    // unchanged.
-                    iGroup++;
                 }
 
                 // e) Aktionsfelder aktivieren
@@ -352,6 +347,7 @@ namespace OMServerGUI.Modbus
             for (int i = 0; i < listViewValues.Items.Count; i++)
             {
                 _aDestination[i] = (listViewValues.Items[i].Clone() as ListViewItem);    
+                _aDestination[i].Group = listViewValues.Items[i].Group;
             }
         }
 

@@ -299,7 +299,7 @@ namespace OMServerGUI.Modbus
                         {
                             // A set bidirectional bit selects values_bi, which lists min and max
                             // directions instead of the actual direction.
-                            foreach (VA5xxValue dat in values_bi)
+                            foreach (VA5xxValue dat in values_bi.Select(CopyOf))
                             {
                                 // check whether the Optionboard exist
                                 if (dat.eCat == VA5xxDef.E_VA5xxValues.PRESSURE)
@@ -341,7 +341,7 @@ namespace OMServerGUI.Modbus
                         }
                         else
                         {
-                            foreach (VA5xxValue dat in values)
+                            foreach (VA5xxValue dat in values.Select(CopyOf))
                             {
                                 // check whether the Optionboard exist
 
@@ -389,6 +389,15 @@ namespace OMServerGUI.Modbus
             }
         }
 
+
+        /// <summary>
+        /// A copy of an entry of values or values_bi, so that each listed entry keeps the ID of its own device.
+        /// </summary>
+        private static VA5xxValue CopyOf(VA5xxValue dat)
+        {
+            return new VA5xxValue { eCat = dat.eCat, u16SubValue = dat.u16SubValue, eDir = dat.eDir, sName = dat.sName, byDisplayNr = dat.byDisplayNr, eUnit = dat.eUnit,
+                sUnit = dat.sUnit, eTyp = dat.eTyp, byPointPos = dat.byPointPos, byPage = dat.byPage, byLine = dat.byLine, byChannel = dat.byChannel, sChannelName = dat.sChannelName };
+        }
 
         /// <summary>
         /// The sub value is cast to the enum of its category to get the text. The name is the
