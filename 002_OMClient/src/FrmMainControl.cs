@@ -282,6 +282,11 @@ namespace OMClient
                     {
                         device.FormBorderStyle = FormBorderStyle.None;
                     }
+                    // Mono draws the frame of a child window only as it is added to its parent: add it again at its place.
+                    int i32ChildIndex = picBackground.Controls.GetChildIndex(device);
+                    picBackground.Controls.Remove(device);
+                    picBackground.Controls.Add(device);
+                    picBackground.Controls.SetChildIndex(device, i32ChildIndex);
                 }
             }
             catch (Exception except)
@@ -596,13 +601,13 @@ namespace OMClient
         private void OpenFile()
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
-            int i32LastIndex = _sLastFileSaveLocation.LastIndexOf('\\');
+            int i32LastIndex = _sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             //Show initial folder for load dialog which is either the folder that is in use or the personal folder.
             string sFileName, sInitialPath;
             if (i32LastIndex > 0)
             {
-                sFileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf('\\') + 1);
-                sInitialPath = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf('\\'));
+                sFileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+                sInitialPath = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             }
             else
             {
@@ -691,13 +696,13 @@ namespace OMClient
             try
             {
                 SaveFileDialog fileDialog = new SaveFileDialog();
-                int i32LastIndex = _sLastFileSaveLocation.LastIndexOf('\\');
+                int i32LastIndex = _sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                 //Show initial folder for save dialog which is either the folder that is in use or the personal folder.
                 string sFileName, sInitialPath;
                 if (i32LastIndex > 0)
                 {
-                    sFileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf('\\') + 1);
-                    sInitialPath = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf('\\'));
+                    sFileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+                    sInitialPath = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 }
                 else
                 {

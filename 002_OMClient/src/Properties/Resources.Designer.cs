@@ -659,7 +659,7 @@ namespace OMClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Übersicht.pdf.
+        ///   Looks up a localized string similar to Übersicht.cssh.
         /// </summary>
         internal static string InitialOverviewFileName {
             get {
