@@ -142,10 +142,7 @@ namespace OMClient
                 if (!String.IsNullOrEmpty(sLock))
                 {
                     var builder = new StringBuilder();
-                    builder.AppendLine(Properties.Resources.AlarmsTemplateIsAlreadyLockedBy);
-                    builder.Append(Environment.NewLine);
-                    builder.Append(sLock);
-                    builder.Append(Environment.NewLine);
+                    builder.AppendLine(String.Format(Properties.Resources.AlarmsTemplateIsAlreadyLockedBy, sLock, sLock));
 
                     MessageBox.Show(builder.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -157,9 +154,8 @@ namespace OMClient
                     {
                         EnableControls(true);
                         EnableControlsForEdit(true);
-                    }
-                    else
                         MessageBox.Show(this, Properties.Resources.YouAreNowAllowedToChangeTheConfiguration, Properties.Resources.SuccessfullyLocked, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
                 else
                     MessageBox.Show(Properties.Resources.AlarmsCouldNotBeLocked, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -194,6 +190,9 @@ namespace OMClient
             {
                 MessageBox.Show(this, ex.Message, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            // Set here and not on the button: Mono closes the dialog as soon as its DialogResult is
+            // set, so FormClosed would unlock before the configuration above is sent.
+            DialogResult = DialogResult.OK;
         }
 
 

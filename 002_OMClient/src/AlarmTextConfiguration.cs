@@ -543,15 +543,14 @@ namespace OMClient
                         if (!dataTable.Columns.Contains(alarmTextCultureConfiguration.SelectedCulture) )
                         {                          
                             WcfQueryServer.Instance.AlarmCultureConfiguration(alarmTextCultureConfiguration.SelectedCulture, E_DB_OPERATION_TYPE.insert);
+                            dataGridViewAlarmTexts.DataSource = DbHandler.Instance.GetAlarmText();
 
                             UpdateConfigSection();
                         }
                         else
                         {
                             StringBuilder stringBuilderMessage = new StringBuilder();
-                            stringBuilderMessage.Append(Resources.CannotAddCulture);
-                            stringBuilderMessage.Append(" ");
-                            stringBuilderMessage.AppendLine(alarmTextCultureConfiguration.SelectedCulture);
+                            stringBuilderMessage.AppendLine(String.Format(Resources.CannotAddCulture, alarmTextCultureConfiguration.SelectedCulture));
                             stringBuilderMessage.Append(Resources.CultureAlreadyExists);
                             
                             MessageBox.Show(stringBuilderMessage.ToString(),
@@ -723,10 +722,7 @@ namespace OMClient
                 if (!String.IsNullOrEmpty(sLockName))
                 {
                     StringBuilder stringBuilder = new StringBuilder();
-                    stringBuilder.AppendLine(Resources.AlarmsTemplateIsAlreadyLockedBy);
-                    stringBuilder.Append(Environment.NewLine);
-                    stringBuilder.Append(sLockName);
-                    stringBuilder.Append(Environment.NewLine);
+                    stringBuilder.AppendLine(String.Format(Resources.AlarmsTemplateIsAlreadyLockedBy, sLockName, sLockName));
 
                     MessageBox.Show(stringBuilder.ToString(), Resources.Error,
                           MessageBoxButtons.OK, MessageBoxIcon.Error);

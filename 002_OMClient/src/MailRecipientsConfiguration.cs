@@ -324,10 +324,7 @@ namespace OMClient
                 if (!string.IsNullOrEmpty(sAlreadyLocked))
                 {
                     StringBuilder sb = new StringBuilder();
-                    sb.AppendLine(Properties.Resources.AlarmsTemplateIsAlreadyLockedBy);
-                    sb.Append(Environment.NewLine);
-                    sb.Append(sAlreadyLocked);
-                    sb.Append(Environment.NewLine);
+                    sb.AppendLine(string.Format(Properties.Resources.AlarmsTemplateIsAlreadyLockedBy, sAlreadyLocked, sAlreadyLocked));
                     MessageBox.Show(sb.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else if (WcfQueryServer.Instance.Lock(_access.user.sUserName))

@@ -369,9 +369,7 @@ namespace OMClient
                 {
                     var message = new StringBuilder();
 
-                    message.AppendLine(Resources.AlarmsTemplateIsAlreadyLockedBy);
-                    message.Append(Environment.NewLine);
-                    message.Append(lockedBy);
+                    message.AppendLine(string.Format(Resources.AlarmsTemplateIsAlreadyLockedBy, lockedBy, lockedBy));
 
                     MessageBox.Show(message.ToString(), Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }

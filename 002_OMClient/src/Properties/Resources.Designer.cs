@@ -159,7 +159,7 @@ namespace OMClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Möchten Sie die Sprache wirklich löschen?.
+        ///   Looks up a localized string similar to Möchten Sie diese Zeile wirklich löschen?.
         /// </summary>
         internal static string AreYouSureYouWantToDeleteThisRow {
             get {
