@@ -28,9 +28,10 @@ namespace OMTests
         private static readonly DateTime _day = new DateTime(2024, 3, 5);
         private readonly List<string> _asMessages = new List<string>();
         private readonly HashSet<Form> _seen = new HashSet<Form>();
+        private readonly HashSet<Form> _handled = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly Form _form = new Form { Width = 1200, Height = 800 };
-        private readonly Client.FrmDataControl _control;
+        private Client.FrmDataControl _control;
         private readonly OMDevice _device;
         private Action<Form> _dialogHandler = form => form.DialogResult = DialogResult.OK;
 
@@ -57,11 +58,20 @@ namespace OMTests
             DbHandler.Instance.InsertData(_device.aOMValue[0].i32ValueID, _day.AddDays(1), 99f, 99f, 99f, false, false);
             DbHandler.Instance.GetDeviceConfig(out ModbusData.Instance.aDevice);
 
+            NewControl();
+            _form.Show();
+        }
+
+        /// <summary>
+        /// Puts a new chart view into the window, as Main does.
+        /// </summary>
+        private void NewControl()
+        {
             var access = new AccessData();
             DbHandler.Instance.GetAccessData("admin", ref access);
+            _control?.Dispose();
             _control = new Client.FrmDataControl(ref access) { Dock = DockStyle.Fill };
             _form.Controls.Add(_control);
-            _form.Show();
             Get<DateEdit>("dateTimePickerDay").DateTime = _day;
         }
 
@@ -81,10 +91,10 @@ namespace OMTests
             {
                 if (form.GetType().Name == "MessageBoxForm")
                 {
-                    _asMessages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                    form.Close();
+                    _asMessages.Add(Get<string>("msgbox_text", form));
+                    Get<Button[]>("buttons", form)[(int)Get<MessageBoxDefaultButton>("msgbox_default", form) / 256].PerformClick();
                 }
-                else if (form.Modal && form.Visible && !_seen.Add(form))
+                else if (form.Modal && form.Visible && !_seen.Add(form) && _handled.Add(form))
                 {
                     _dialogHandler(form);
                 }
@@ -92,20 +102,43 @@ namespace OMTests
         }
 
         /// <summary>
-        /// The dialogs' Load reads the logo beside the running program, which here is the test host in the SDK's folder.
+        /// An exception a handler lets out is shown like the ones the handlers show themselves.
         /// </summary>
         private void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            if (!(e.Exception is TypeInitializationException))
-            {
-                _asMessages.Add(e.Exception.ToString());
-            }
+            _asMessages.Add(e.Exception.ToString());
         }
 
-        private T Get<T>(string sField, object o = null)
+        /// <summary>
+        /// The handlers show an exception's text in a message box; questions of the dialogs may be asked.
+        /// </summary>
+        private void AssertNoErrorShown()
+        {
+            Assert.False(_asMessages.Any(s => s.Contains("Exception")), string.Join("\n", _asMessages));
+        }
+
+        private T Get<T>(string sField, object o = null, Type type = null)
         {
             o = o ?? _control;
-            return (T)o.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return (T)(type ?? o.GetType()).GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Answers Mono's file dialog with a file name, as a user types it and presses Open or Save.
+        /// </summary>
+        private void ChooseFile(Form form, string sFile)
+        {
+            var dialog = Get<FileDialog>("owner", form);
+            _asMessages.Add("offered " + Path.Combine(dialog.InitialDirectory, Get<ComboBox>("fileNameComboBox", dialog, typeof(FileDialog)).Text));
+            if (sFile == null)
+            {
+                form.Close();
+                return;
+            }
+            Get<ComboBox>("fileNameComboBox", dialog, typeof(FileDialog)).Text = sFile;
+            // Outside the timer's tick, so that the timer answers the dialog's questions.
+            form.BeginInvoke((MethodInvoker)(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dialog, new object[] { null, EventArgs.Empty })));
         }
 
         private object Call(string sMethod, params object[] aArgs)
@@ -166,7 +199,7 @@ namespace OMTests
             Node();
             Click("tsmiRemoveAll_Click");
             Assert.Empty(Chart.Series);
-            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+            AssertNoErrorShown();
         }
 
         [Fact]
@@ -216,7 +249,7 @@ namespace OMTests
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
             }
-            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+            AssertNoErrorShown();
         }
 
         [Fact]
@@ -248,7 +281,7 @@ namespace OMTests
             Click("btnApplyRange_Click");
             Assert.IsType<XYDiagram>(Chart.Diagram);
             Assert.Equal(24, Chart.Series.Single().Points.Count);
-            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+            AssertNoErrorShown();
         }
 
         [Fact]
@@ -267,7 +300,119 @@ namespace OMTests
             Assert.Equal(new object[] { i32ValueID, 31.5, 19f, _day.Ticks, 44f, _day.AddHours(23).Ticks, 2, 1 },
                 new[] { "Value ID", "Avg_Value", "Min Value", "ts_min", "Max Value", "ts_max", "alarm1_cnt", "alarm2_cnt" }
                     .Select(sColumn => row[sColumn] is ulong ? (long)(ulong)row[sColumn] : row[sColumn]));
-            Assert.True(_asMessages.Count == 0, string.Join("\n", _asMessages));
+
+            // Exported with the chart (the question's default answer): the report opens in a preview.
+            int i32Forms = Application.OpenForms.Count;
+            Click("toolStripMenuExport_Click");
+            Assert.Contains("Mit Grafik?", _asMessages);
+            Assert.Equal(i32Forms + 1, Application.OpenForms.Count);
+            Application.OpenForms[i32Forms].Close();
+            AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void TabularViewInterpolatesTheSeries()
+        {
+            Node();
+            Click("tsmiAddAll_Click");
+            Select("tabPageTabularView");
+
+            // A day in 720 rows of two minutes; the bar value is stored on the hour, the °C value at half past.
+            var table = (DataTable)Get<DevExpress.XtraGrid.GridControl>("gridControlTabular").DataSource;
+            Func<int, string> row = i32Minutes => string.Join(" ", table.Rows.Cast<DataRow>()
+                .Single(r => (DateTime)r["Time"] == _day.AddMinutes(i32Minutes)).ItemArray.Skip(1).Select(o => Math.Round((double)o, 3)));
+            Assert.Equal(3, table.Columns.Count);
+            Assert.Equal("20.5 3", row(30));
+            Assert.Equal("21 3.05", row(60));
+            Assert.Equal("42.2 5.17", row(22 * 60 + 12));
+            AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void ChartFileSavedAndOpenedRestoresSeriesAndSettings()
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), "ChartViewTests" + TestDatabase.i32PortBase + ".csch");
+            File.Delete(sFile);
+            _dialogHandler = form =>
+            {
+                Get<NumericUpDown>("numericUpDownThickness", form).Value = 3;
+                Get<CheckBox>("chkShowMax", form).Checked = true;
+                form.DialogResult = DialogResult.OK;
+            };
+            Node(0);
+            Click("toolStripMenuItemAddSeries_Click");
+            Select("tabPageCalendarWeek");
+            Get<NumericUpDown>("numericUpDownCalendarWeekYear").Value = 2024;
+            Get<NumericUpDown>("numericUpDownCalendarWeek").Value = 10;
+            Get<CheckBox>("chkEnableAxisYZooming").Checked = !Get<CheckBox>("chkEnableAxisYZooming").Checked;
+            bool xYZooming = Get<CheckBox>("chkEnableAxisYZooming").Checked;
+            _dialogHandler = form => ChooseFile(form, sFile);
+            Click("saveAsToolStripMenuItem_Click");
+            Assert.True(File.Exists(sFile));
+
+            NewControl();
+            Assert.Empty(Chart.Series);
+            Click("openToolStripMenuItem_Click");
+            Assert.Equal(new[] { "Value 1", "Value 1 (Max)" }, Chart.Series.Select(s => s.Name));
+            Assert.Equal(new[] { 3, 3 }, Chart.Series.Select(s => ((XYDiagram2DSeriesViewBase)s.View).LineStyle.Thickness));
+            Assert.Equal(new[] { 20d, 21d }, Chart.Series.Select(s => s.Points[1].Values[0]));
+            Assert.Equal(Get<TabPage>("tabPageCalendarWeek"), Get<TabControl>("tabControlTimeSpan").SelectedTab);
+            Assert.Equal(10, Get<NumericUpDown>("numericUpDownCalendarWeek").Value);
+            Assert.Equal(xYZooming, Get<CheckBox>("chkEnableAxisYZooming").Checked);
+            Assert.Equal(sFile, Get<string>("_sLastFileSaveLocation"));
+
+            // Save as offers the file opened last; before, the dialogs offered the default name in the user's folder.
+            _dialogHandler = form => ChooseFile(form, null);
+            Click("saveAsToolStripMenuItem_Click");
+            string sDefault = "offered " + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Diagramm.csch");
+            Assert.Equal(new[] { sDefault, sDefault, "offered " + sFile }, _asMessages.Where(s => s.StartsWith("offered")));
+            File.Delete(sFile);
+            AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void MovingAverageFollowsItsSettings()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Client.Main).Assembly
+                .GetType("OMClient.Properties.ExtendedSettings").GetProperty("Settings").GetValue(null);
+            object oSaved = settings["SerializableMovingAverage"];
+            settings["SerializableMovingAverage"] = null;
+            ToolStripMenuItem show = Get<ToolStripMenuItem>("mnuShowMovingAverage");
+            show.Checked = false;
+            try
+            {
+                Node(0);
+                Click("toolStripMenuItemAddSeries_Click");
+                Func<int, Action<Form>> configure = i32Points => form =>
+                {
+                    Get<ComboBox>("cbMovingAverageType", form).SelectedValue = typeof(ExponentialMovingAverage);
+                    Get<ComboBox>("cbMovingAverageKind", form).SelectedValue = MovingAverageKind.Both;
+                    Get<NumericUpDown>("numericUpDownPointsCount", form).Value = i32Points;
+                    Get<NumericUpDown>("numericUpDownEnvelope", form).Value = 20;
+                    form.DialogResult = DialogResult.OK;
+                };
+                Func<IList<Indicator>> indicators = () => ((XYDiagram2DSeriesViewBase)Chart.Series.Single().View).Indicators;
+
+                // Configured while hidden: the first run has no stored settings.
+                _dialogHandler = configure(5);
+                Click("mnuMovingAverageConfiguration_Click");
+                Assert.Empty(indicators());
+                show.Checked = true;
+                var average = (MovingAverage)indicators().Single();
+                Assert.Equal("ExponentialMovingAverage Both 5 20", average.GetType().Name + " " + average.Kind + " " + average.PointsCount + " " + average.EnvelopePercent);
+
+                // Configured while shown.
+                _dialogHandler = configure(8);
+                Click("mnuMovingAverageConfiguration_Click");
+                Assert.Equal(8, ((MovingAverage)indicators().Single()).PointsCount);
+                show.Checked = false;
+                Assert.Empty(indicators());
+            }
+            finally
+            {
+                settings["SerializableMovingAverage"] = oSaved;
+            }
+            AssertNoErrorShown();
         }
     }
 }

@@ -32,7 +32,7 @@ namespace OMClient
         {
             // The type is read before the dialog opens so it can be compared with the one the
             // dialog returns.
-            Type tmpType = Properties.ExtendedSettings.Settings.SerializableMovingAverage.MovingAverageType;
+            Type tmpType = (Properties.ExtendedSettings.Settings.SerializableMovingAverage ?? new SerializableMovingAverageProperties()).MovingAverageType;
             var form = new MovingAverageConfiguration();
             DialogResult res = form.ShowDialog();
             if(res==DialogResult.OK
@@ -272,10 +272,10 @@ namespace OMClient
                             // Printable width is the page minus the side margins. For example, an
                             // 850 wide page with 100 on each side gives 650.
                             int chartwith = report.PageWidth - report.Margins.Left - report.Margins.Right;
-                            // The height takes off the top margin, report header and page footer
+                            // The height takes off the top margin, page header and page footer
                             // bands, so the chart fills what is left of the first page.
                             int chartheight = report.PageHeight - Convert.ToInt32(report.Bands[BandKind.TopMargin].HeightF) 
-                                                                - Convert.ToInt32(report.Bands[BandKind.ReportHeader].HeightF)
+                                                                - Convert.ToInt32(report.Bands[BandKind.PageHeader].HeightF)
                                                                 - Convert.ToInt32(report.Bands[BandKind.PageFooter].HeightF);
 
                             chart.SizeF = new Size(chartwith, chartheight);

@@ -481,7 +481,7 @@ namespace OMClient{
                     DS300SeriesProperties ds300Series = (DS300SeriesProperties)series.Tag;
                     ZallaLin.GaldeRio.OMValue ds300Data = ZallaLin.GaldeRio.ModbusData.Instance.aDevice[ds300Series.i32Ds300Index].aOMValue[ds300Series.i32ValueIndex];
 
-                    string sValue = @"Value";
+                    string sValue = ds300Series.valueKind == ZallaLin.DB.E_DB_VALUE_KIND.Max ? @"Max Value" : ds300Series.valueKind == ZallaLin.DB.E_DB_VALUE_KIND.Min ? @"Min Value" : @"Value";
                     string sValueID = @"Value ID";
 
                     var rowsQuery = from DataRow rows

@@ -182,7 +182,7 @@ namespace OMClient
                 string initialDirectory;
 
                 // Default filename and path
-                var lastIndexOf = _sLastFileSaveLocation.LastIndexOf('\\');
+                var lastIndexOf = _sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar);
                 if (lastIndexOf <= 0)
                 {
                     fileName = Properties.Resources.InitialDiagramFileName;
@@ -190,8 +190,8 @@ namespace OMClient
                 }
                 else
                 {
-                    fileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf('\\') + 1);
-                    initialDirectory = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf('\\'));
+                    fileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    initialDirectory = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar));
                 }
                 sfd.FileName = fileName;
                 sfd.InitialDirectory = initialDirectory;
@@ -233,7 +233,7 @@ namespace OMClient
                 string initialDirectory;
 
                 // Default filename and path
-                var lastIndexOf = _sLastFileSaveLocation.LastIndexOf('\\');
+                var lastIndexOf = _sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar);
                 if (lastIndexOf <= 0)
                 {
                     fileName = Properties.Resources.InitialDiagramFileName;
@@ -241,8 +241,8 @@ namespace OMClient
                 }
                 else
                 {
-                    fileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf('\\') + 1);
-                    initialDirectory = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf('\\'));
+                    fileName = _sLastFileSaveLocation.Substring(_sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                    initialDirectory = _sLastFileSaveLocation.Substring(0, _sLastFileSaveLocation.LastIndexOf(Path.DirectorySeparatorChar));
                 }
                 openFileDialog.FileName = fileName;
                 openFileDialog.InitialDirectory = initialDirectory;

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress controls (here: the chart control, series, views and indicators of
 // DevExpress.XtraCharts), which no registry serves. Plain Windows Forms code with only the types and members
-// the client uses; the chart draws its series as simple lines and a legend, nothing more.
+// the client uses; the chart draws its series, their moving averages and alarm strips as simple lines and
+// bands, and a legend.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -171,9 +172,9 @@ namespace DevExpress.XtraCharts
 
     /// <summary>
     /// A chart on Windows Forms: holds series, a diagram with axes and a legend, and draws the
-    /// series as simple lines. The diagram exists while series exist: it is created for the
-    /// first series, as a SwiftPlotDiagram for swift plot views and an XYDiagram for line views,
-    /// kept while Series.BeginUpdate/EndUpdate replace the series, and replaced when a series
+    /// series as simple lines. The diagram exists while series exist: it follows the view of the
+    /// first series, a SwiftPlotDiagram for swift plot views and an XYDiagram for line views, is
+    /// kept while Series.BeginUpdate/EndUpdate replace the series, and is replaced when a series
     /// changes to a view of the other kind.
     /// </summary>
     public class ChartControl : Control, ISupportInitialize
@@ -191,13 +192,13 @@ namespace DevExpress.XtraCharts
         public SeriesCollection Series { get; }
 
         /// <summary>
-        /// The diagram of the series, or null while there are none (outside an update).
+        /// The diagram of the series, or null while there are none (an update keeps the last one).
         /// </summary>
         public Diagram Diagram
         {
             get
             {
-                if (!Series._xUpdating || _diagram == null)
+                if (!Series._xUpdating || Series.Count > 0)
                 {
                     UpdateDiagram();
                 }
@@ -332,7 +333,7 @@ namespace DevExpress.XtraCharts
             {
                 _diagram = null;
             }
-            else if (_diagram == null)
+            else if (_diagram == null || _diagram.GetType() != DiagramTypeOf(Series[0].View))
             {
                 SetDiagram(Series[0].View);
             }
@@ -481,6 +482,10 @@ namespace DevExpress.XtraCharts
             g.DrawRectangle(Pens.Gray, _rcPlot);
             GraphicsState state = g.Save();
             g.SetClip(_rcPlot);
+            foreach (Axis2D axisY in Series.Select(series => series.EffectiveAxisY).Where(axis => axis != null).Distinct())
+            {
+                DrawStrips(g, axisY);
+            }
             foreach (Series series in Series)
             {
                 var view = series.View as XYDiagram2DSeriesViewBase;
@@ -488,20 +493,19 @@ namespace DevExpress.XtraCharts
                 {
                     continue;
                 }
-                var ltPoints = new List<PointF>();
-                foreach (SeriesPoint point in series.Points)
+                double[] adValues = series.Points.Select(point => point.Values.Length > 0 ? point.Values[0] : double.NaN).ToArray();
+                DrawLine(g, diagram, series, adValues, SeriesColor(series), view.LineStyle);
+                foreach (MovingAverage average in view.Indicators.OfType<MovingAverage>().Where(average => average.Visible))
                 {
-                    PointF pt;
-                    if (TryMapPoint(diagram, series, point, out pt))
+                    double[] adAverage = average.Calculate(adValues);
+                    if (average.Kind != MovingAverageKind.Envelope)
                     {
-                        ltPoints.Add(pt);
+                        DrawLine(g, diagram, series, adAverage, average.Color, average.LineStyle);
                     }
-                }
-                if (ltPoints.Count > 1)
-                {
-                    using (Pen pen = CreatePen(SeriesColor(series), view.LineStyle))
+                    if (average.Kind != MovingAverageKind.Regular)
                     {
-                        g.DrawLines(pen, ltPoints.ToArray());
+                        DrawLine(g, diagram, series, adAverage.Select(d => d * (1 + average.EnvelopePercent / 100)).ToArray(), average.Color, average.LineStyle);
+                        DrawLine(g, diagram, series, adAverage.Select(d => d * (1 - average.EnvelopePercent / 100)).ToArray(), average.Color, average.LineStyle);
                     }
                 }
             }
@@ -551,18 +555,63 @@ namespace DevExpress.XtraCharts
                 : Convert.ToDouble(oValue, CultureInfo.InvariantCulture).ToString("G5", CultureInfo.CurrentCulture);
         }
 
+        /// <summary>
+        /// Fills the visible strips of a Y axis across the plot, pale; an end without limit is the plot's edge.
+        /// </summary>
+        private void DrawStrips(Graphics g, Axis2D axisY)
+        {
+            double dMin = RangeBase.ToInternal(axisY.Range.MinValue);
+            double dMax = RangeBase.ToInternal(axisY.Range.MaxValue);
+            foreach (Strip strip in axisY.Strips.Where(strip => strip.Visible))
+            {
+                double dFrom = strip.MinLimit.Enabled ? Scale(RangeBase.ToInternal(strip.MinLimit.AxisValue), dMin, dMax, _rcPlot.Bottom, _rcPlot.Top) : _rcPlot.Bottom;
+                double dTo = strip.MaxLimit.Enabled ? Scale(RangeBase.ToInternal(strip.MaxLimit.AxisValue), dMin, dMax, _rcPlot.Bottom, _rcPlot.Top) : _rcPlot.Top;
+                using (var brush = new SolidBrush(Color.FromArgb(60, strip.Color)))
+                {
+                    g.FillRectangle(brush, _rcPlot.Left, (float)Math.Min(dFrom, dTo), _rcPlot.Width, (float)Math.Abs(dFrom - dTo));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws a line through the points of a series with the given values in place of theirs.
+        /// </summary>
+        private void DrawLine(Graphics g, XYDiagram2D diagram, Series series, double[] adValues, Color color, LineStyle lineStyle)
+        {
+            var ltPoints = new List<PointF>();
+            for (int i = 0; i < adValues.Length; i++)
+            {
+                PointF pt;
+                if (TryMapPoint(diagram, series, series.Points[i].ArgumentInternal, adValues[i], out pt))
+                {
+                    ltPoints.Add(pt);
+                }
+            }
+            if (ltPoints.Count > 1)
+            {
+                using (Pen pen = CreatePen(color, lineStyle))
+                {
+                    g.DrawLines(pen, ltPoints.ToArray());
+                }
+            }
+        }
+
         private bool TryMapPoint(XYDiagram2D diagram, Series series, SeriesPoint point, out PointF pt)
+        {
+            return TryMapPoint(diagram, series, point.ArgumentInternal, point.Values.Length > 0 ? point.Values[0] : double.NaN, out pt);
+        }
+
+        private bool TryMapPoint(XYDiagram2D diagram, Series series, double dX, double dY, out PointF pt)
         {
             pt = PointF.Empty;
             Axis2D axisY = series.EffectiveAxisY;
-            double dX = point.ArgumentInternal;
-            if (axisY == null || point.Values.Length == 0 || double.IsNaN(dX) || double.IsNaN(point.Values[0]))
+            if (axisY == null || double.IsNaN(dX) || double.IsNaN(dY))
             {
                 return false;
             }
             pt = new PointF(
                 (float)Scale(dX, RangeBase.ToInternal(diagram.AxisX.Range.MinValue), RangeBase.ToInternal(diagram.AxisX.Range.MaxValue), _rcPlot.Left, _rcPlot.Right),
-                (float)Scale(point.Values[0], RangeBase.ToInternal(axisY.Range.MinValue), RangeBase.ToInternal(axisY.Range.MaxValue), _rcPlot.Bottom, _rcPlot.Top));
+                (float)Scale(dY, RangeBase.ToInternal(axisY.Range.MinValue), RangeBase.ToInternal(axisY.Range.MaxValue), _rcPlot.Bottom, _rcPlot.Top));
             return true;
         }
 
@@ -1093,7 +1142,12 @@ namespace DevExpress.XtraCharts
     {
         private Axis2D _axisY;
 
-        public List<Indicator> Indicators { get; } = new List<Indicator>();
+        protected XYDiagram2DSeriesViewBase()
+        {
+            Indicators = new IndicatorCollection(this);
+        }
+
+        public IndicatorCollection Indicators { get; }
         public LineStyle LineStyle { get; } = new LineStyle();
 
         /// <summary>
@@ -1180,7 +1234,7 @@ namespace DevExpress.XtraCharts
     #region indicators
 
     /// <summary>
-    /// An indicator kept with a series view; the stand-in does not draw indicators.
+    /// An indicator kept with a series view; the chart draws the moving averages among them.
     /// </summary>
     public abstract class Indicator
     {
@@ -1192,6 +1246,31 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>
+    /// The indicators of a series view; a change redraws the chart.
+    /// </summary>
+    public class IndicatorCollection : Collection<Indicator>
+    {
+        private readonly SeriesViewBase _view;
+
+        internal IndicatorCollection(SeriesViewBase view)
+        {
+            _view = view;
+        }
+
+        protected override void InsertItem(int i32Index, Indicator indicator)
+        {
+            base.InsertItem(i32Index, indicator);
+            _view._series?._chart?.Invalidate();
+        }
+
+        protected override void RemoveItem(int i32Index)
+        {
+            base.RemoveItem(i32Index);
+            _view._series?._chart?.Invalidate();
+        }
+    }
+
+    /// <summary>
     /// A moving average over a number of points, with an optional envelope.
     /// </summary>
     public abstract class MovingAverage : Indicator
@@ -1199,6 +1278,21 @@ namespace DevExpress.XtraCharts
         public MovingAverageKind Kind { get; set; }
         public int PointsCount { get; set; } = 10;
         public double EnvelopePercent { get; set; } = 10;
+
+        /// <summary>
+        /// The average at each point; NaN where fewer than PointsCount points precede it.
+        /// </summary>
+        internal abstract double[] Calculate(double[] adValues);
+
+        /// <summary>
+        /// The mean of the last PointsCount values at each point, weighed by weight(1 .. PointsCount), oldest first.
+        /// </summary>
+        internal double[] Weighted(double[] adValues, Func<int, double> weight)
+        {
+            int i32Points = Math.Max(1, PointsCount);
+            return adValues.Select((d, i) => i + 1 < i32Points ? double.NaN
+                : Enumerable.Range(1, i32Points).Sum(j => weight(j) * adValues[i + j - i32Points]) / Enumerable.Range(1, i32Points).Sum(weight)).ToArray();
+        }
     }
 
     /// <summary>
@@ -1206,6 +1300,10 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public class SimpleMovingAverage : MovingAverage
     {
+        internal override double[] Calculate(double[] adValues)
+        {
+            return Weighted(adValues, j => 1d);
+        }
     }
 
     /// <summary>
@@ -1213,6 +1311,16 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public class ExponentialMovingAverage : MovingAverage
     {
+        internal override double[] Calculate(double[] adValues)
+        {
+            double dAlpha = 2d / (Math.Max(1, PointsCount) + 1);
+            var adAverage = new double[adValues.Length];
+            for (int i = 0; i < adValues.Length; i++)
+            {
+                adAverage[i] = i == 0 ? adValues[0] : dAlpha * adValues[i] + (1 - dAlpha) * adAverage[i - 1];
+            }
+            return adAverage;
+        }
     }
 
     /// <summary>
@@ -1220,6 +1328,10 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public class WeightedMovingAverage : MovingAverage
     {
+        internal override double[] Calculate(double[] adValues)
+        {
+            return Weighted(adValues, j => j);
+        }
     }
 
     /// <summary>
@@ -1227,6 +1339,11 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public class TriangularMovingAverage : MovingAverage
     {
+        internal override double[] Calculate(double[] adValues)
+        {
+            double[] adMean = Weighted(adValues, j => 1d);
+            return Weighted(adMean, j => 1d);
+        }
     }
 
     #endregion

@@ -122,12 +122,17 @@ namespace DevExpress.Utils
         private readonly ToolTip _toolTip = new ToolTip();
 
         /// <summary>
-        /// Shows the text at a screen point over the active form; without an active form nothing
-        /// is shown.
+        /// Shows the text at a screen point over the active form, else over the shown form that
+        /// holds the point; without such a form nothing is shown.
         /// </summary>
         public void ShowHint(string sText, Point screenPoint)
         {
             Form form = Form.ActiveForm;
+            for (int i = Application.OpenForms.Count - 1; form == null && i >= 0; i--)
+            {
+                Form openForm = Application.OpenForms[i];
+                form = openForm.Visible && openForm.Bounds.Contains(screenPoint) ? openForm : null;
+            }
             if (form != null)
             {
                 _toolTip.Show(sText, form, form.PointToClient(screenPoint), 5000);

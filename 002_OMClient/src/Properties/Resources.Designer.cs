@@ -650,7 +650,7 @@ namespace OMClient.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Diagramm.pdf.
+        ///   Looks up a localized string similar to Diagramm.csch.
         /// </summary>
         internal static string InitialDiagramFileName {
             get {
