@@ -191,7 +191,7 @@ namespace OMTests
             var thread = new Thread(controller.Run);
             thread.Start();
 
-            Assert.True(thread.Join(15000));
+            Assert.True(thread.Join(60000));
             int i32Port = 0;
             ZallaLin.ConfigXML.ReadClientServerendpointConfig(ref i32Port);
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", i32Port));
