@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.InteropServices;
 using MySql.Data.MySqlClient;
 using Xunit;
 using ZallaLin;
@@ -26,6 +28,9 @@ namespace OMTests
 
         private static bool _xIsReady;
 
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int i32Argc, string[] asArgv);
+
         public static string ConnectionString(string sDatabase)
         {
             string sHost = "", sDb = "", sUser = "", sPassword = "";
@@ -44,6 +49,10 @@ namespace OMTests
             {
                 return;
             }
+            // The client's dialogs read the logo beside the running program (Application.ExecutablePath, the first
+            // command-line argument), here the test host in the SDK's folder: the client's exe in the test output,
+            // beside Logo/, becomes the running program.
+            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OMClient.exe") });
             DbHandler.Instance.Init(ConnectionString(null));
             CreateSchema(sSchemaName);
             DbHandler.Instance.Init(ConnectionString(sSchemaName), 0, 1);

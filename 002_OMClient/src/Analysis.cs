@@ -675,11 +675,14 @@ namespace OMClient
             return dt;
         }
 
+        /// <summary>
+        /// True for the usage value of a channel (its flow or power, e.g. m³/h, kW), false for its counter
+        /// (VA5xxDef.aConsumptUnits, e.g. m³, kWh): the counter becomes ValueID, which is counted and priced
+        /// (ConfigPrice lists the counters), the usage value ValueID_usage, which gives min/max/avg.
+        /// </summary>
         private bool IsUsage(ZallaLin.GaldeRio.E_UNIT_IDX eUnit)
         {
-            if (((eUnit >= E_UNIT_IDX.UNIT_IDX_QUBICMETRE) && (eUnit <= E_UNIT_IDX.UNIT_IDX_NORMAL_CUBICFEET)) || (eUnit == E_UNIT_IDX.UNIT_IDX_KILOWATTS_HOUR) ||
-                (eUnit == E_UNIT_IDX.UNIT_IDX_WATTS_HOUR) ||
-                (eUnit == E_UNIT_IDX.UNIT_IDX_HOUR))
+            if (!VA5xxDef.aConsumptUnits.Contains(eUnit))
             {
                 return true;
             }
@@ -1013,6 +1016,7 @@ namespace OMClient
                 _sLastFileSaveLocation = serializableAnalysis.LastFileSaveLocation;
                 _aPriceDef = serializableAnalysis.PricePerUnitDualTariff;
                 _aShiftDef = serializableAnalysis.ShiftDef;
+                UpdateCheckboxView();
             }
         }
 

@@ -1,14 +1,17 @@
 using System;
+using System.Data;
 using System.Drawing.Printing;
 using System.Globalization;
+using System.Linq;
 using DevExpress.XtraReports.UI;
 
 namespace OMClient.Reports
 {
     /// <summary>
     /// Consumption report over the rows of the `analysis` table: per value its area, device, unit
-    /// and shift, then the usage of each period (tariff 1 in the first line, tariff 2 in the
-    /// second). The subclasses give the number of periods and their captions.
+    /// and shift, then for each period the counter at its start and end, the usage of tariff 1 and 2
+    /// (with their cost in the last column) and minimum, maximum and average of the usage value, one
+    /// line each. The subclasses give the number of periods and their captions.
     /// </summary>
     public abstract class XtraReportAnalysis : XtraReport
     {
@@ -20,6 +23,13 @@ namespace OMClient.Reports
         private readonly XRLabel _xrCurrency = new XRLabel { Name = "xrCurrency" };
         private readonly XRTable _xrHeader = new XRTable();
         private readonly int _i32Periods;
+
+        /// <summary>
+        /// The seven fields of each period in the analysis table (DbHandler.createTableAnalysis), one report line
+        /// each, and their captions.
+        /// </summary>
+        private static readonly string[] _asFields = { "ValUsageStartCnt", "ValUsageEndCnt", "ValUsageTariff1", "ValUsageTariff2", "ValMin", "ValMax", "ValAvg" };
+        private static readonly string[] _asFieldCaptions = { "Zählerstand Anfang", "Zählerstand Ende", "Verbrauch Tarif 1", "Verbrauch Tarif 2", "Minimum", "Maximum", "Mittelwert" };
         #endregion
 
         #region Constructor
@@ -29,25 +39,35 @@ namespace OMClient.Reports
             Landscape = true;
             PageWidth = 1169;
             PageHeight = 827;
-            XRTableRow xrHeaderRow = NewRow("Bereich", "Gerät", "Messgröße", "Einheit", "Schicht", "Tarif");
-            XRTableRow xrTariff1 = NewRow("AreaName", "DeviceName", "ValueName_usage", "unit_usage", "ShiftName", null);
-            XRTableRow xrTariff2 = NewRow(null, null, null, null, null, null);
-            xrTariff1.Cells[5].Text = "1";
-            xrTariff2.Cells[5].Text = "2";
-            for (int i = 1; i <= i32Periods; i++)
+            XRTableRow xrHeaderRow = new XRTableRow();
+            foreach (string sCaption in new[] { "Bereich", "Gerät", "Messgröße", "Einheit", "Schicht", "" })
+            {
+                xrHeaderRow.Cells.Add(new XRTableCell { Text = sCaption });
+            }
+            XRTable xrDetail = new XRTable();
+            for (int f = 0; f < _asFields.Length; f++)
+            {
+                // the first line names the counted value, the minimum line the usage value of min/max/avg
+                XRTableRow xrRow = f == 0 ? NewRow("AreaName", "DeviceName", "ValueName", "unit_usage", "ShiftName", null)
+                    : NewRow(null, null, f == 4 ? "ValueName_usage" : null, null, null, null);
+                xrRow.Cells[5].Text = _asFieldCaptions[f];
+                for (int i = 1; i <= i32Periods; i++)
+                {
+                    xrRow.Cells.Add(NewRow(String.Format("{0}_{1:00}", _asFields[f], i)).Cells[0]);
+                }
+                xrRow.Cells.Add(NewRow(f == 2 || f == 3 ? "Cost" + (f - 1) : null).Cells[0]);
+                xrDetail.Rows.Add(xrRow);
+            }
+            for (int i = 0; i <= i32Periods; i++)
             {
                 xrHeaderRow.Cells.Add(new XRTableCell());
-                xrTariff1.Cells.Add(NewRow(String.Format("ValUsageTariff1_{0:00}", i)).Cells[0]);
-                xrTariff2.Cells.Add(NewRow(String.Format("ValUsageTariff2_{0:00}", i)).Cells[0]);
             }
             _xrHeader.Rows.Add(xrHeaderRow);
-            _xrHeader.BeforePrint += xrHeader_BeforePrint;
-            XRTable xrDetail = new XRTable();
-            xrDetail.Rows.Add(xrTariff1);
-            xrDetail.Rows.Add(xrTariff2);
-            Bands.Add(new ReportHeaderBand { HeightF = 100, Controls = { _xrTitle, _xrTimeSpan, _xrFileName, _xrExecutionTime, _xrCurrency } });
+            ReportHeaderBand reportHeader = new ReportHeaderBand { HeightF = 100, Controls = { _xrTitle, _xrTimeSpan, _xrFileName, _xrExecutionTime, _xrCurrency } };
+            reportHeader.BeforePrint += reportHeader_BeforePrint;
+            Bands.Add(reportHeader);
             Bands.Add(new PageHeaderBand { HeightF = 25, Controls = { _xrHeader } });
-            Bands.Add(new DetailBand { HeightF = 40, Controls = { xrDetail } });
+            Bands.Add(new DetailBand { HeightF = 140, Controls = { xrDetail } });
             Bands.Add(new PageFooterBand { HeightF = 25, Controls = { new XRPageInfo() } });
         }
         #endregion
@@ -101,14 +121,18 @@ namespace OMClient.Reports
                 XRTableCell xrCell = new XRTableCell();
                 if (sDataMember != null)
                 {
-                    xrCell.DataBindings.Add(new XRBinding("Text", null, sDataMember));
+                    xrCell.DataBindings.Add(new XRBinding("Text", null, sDataMember, "{0:#,0.##}"));
                 }
                 xrRow.Cells.Add(xrCell);
             }
             return xrRow;
         }
 
-        private void xrHeader_BeforePrint(object sender, PrintEventArgs e)
+        /// <summary>
+        /// Fills the texts of the report header and the column captions, and adds to the data the cost of each
+        /// tariff: its usage over all periods times its price per unit.
+        /// </summary>
+        private void reportHeader_BeforePrint(object sender, PrintEventArgs e)
         {
             DateTimeFormatInfo dateTimeFormat = CultureInfo.CurrentUICulture.DateTimeFormat;
             _xrTitle.Text = GetTitle();
@@ -116,6 +140,13 @@ namespace OMClient.Reports
             for (int i = 0; i < _i32Periods; i++)
             {
                 _xrHeader.Rows[0].Cells[6 + i].Text = Custom ? Convert.ToString(i + 1) : GetPeriodCaption(i);
+            }
+            _xrHeader.Rows[0].Cells[6 + _i32Periods].Text = "Kosten [" + Currency + "]";
+            DataTable table = DataSource as DataTable;
+            for (int t = 1; t <= 2 && table != null && !table.Columns.Contains("Cost" + t); t++)
+            {
+                string[] asUsages = Enumerable.Range(1, 12).Select(i => String.Format("ISNULL(ValUsageTariff{0}_{1:00}, 0)", t, i)).ToArray();
+                table.Columns.Add("Cost" + t, typeof(double), "(" + String.Join(" + ", asUsages) + ") * Tarif" + t + "_PricePerUnit");
             }
         }
         #endregion
