@@ -63,9 +63,21 @@ namespace OMTests
             TestDatabase.Use();
             if (_host == null)
             {
-                _host = new ServiceHost(typeof(WcfCommunication), new Uri("net.tcp://localhost:" + i32Port));
-                _host.AddServiceEndpoint(typeof(ICommunication), new NetTcpBinding(SecurityMode.None), "OnlineMonitoring");
-                _host.Open();
+                // Opened without the test thread's synchronization context (a form may have installed
+                // one), as the server opens it on a thread of its own: else its operations wait for a
+                // message loop that no test runs.
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(null);
+                try
+                {
+                    _host = new ServiceHost(typeof(WcfCommunication), new Uri("net.tcp://localhost:" + i32Port));
+                    _host.AddServiceEndpoint(typeof(ICommunication), new NetTcpBinding(SecurityMode.None), "OnlineMonitoring");
+                    _host.Open();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
             }
         }
     }
