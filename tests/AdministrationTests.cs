@@ -12,6 +12,8 @@ using ZallaLin.Access;
 using ZallaLin.DB;
 using ZallaLin.GaldeRio;
 
+using static OMTests.FormDriver;
+
 namespace OMTests
 {
     /// <summary>
@@ -72,16 +74,6 @@ namespace OMTests
                     break;
             }
             form.DialogResult = DialogResult.OK;
-        }
-
-        private static T Get<T>(object form, string sField)
-        {
-            return (T)form.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Click(object form, string sHandler)
-        {
-            form.GetType().GetMethod(sHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>

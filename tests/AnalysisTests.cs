@@ -18,6 +18,8 @@ using ZallaLin.DB;
 using ZallaLin.GaldeRio;
 using Client = OMClientExe::OMClient;
 
+using static OMTests.FormDriver;
+
 namespace OMTests
 {
     /// <summary>
@@ -86,16 +88,6 @@ namespace OMTests
                 Settings(_asSettings[i]).Save();
             }
             File.Delete(_sFileName);
-        }
-
-        private static T Get<T>(object form, string sField)
-        {
-            return (T)form.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static object Call(object form, string sMethod, params object[] aoArguments)
-        {
-            return form.GetType().GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, aoArguments);
         }
 
         /// <summary>

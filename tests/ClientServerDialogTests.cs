@@ -17,6 +17,8 @@ using ZallaLin.GaldeRio;
 using ZallaLin.WCF;
 using Client = OMClientExe::OMClient;
 
+using static OMTests.FormDriver;
+
 namespace OMTests
 {
     /// <summary>
@@ -76,21 +78,6 @@ namespace OMTests
         private object Wcf(string sMethod, params object[] aoArguments)
         {
             return _wcfQueryServer.GetType().GetMethod(sMethod).Invoke(_wcfQueryServer, aoArguments);
-        }
-
-        private static T Get<T>(object form, string sField)
-        {
-            return (T)form.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Call(object form, string sMethod, params object[] aoArguments)
-        {
-            form.GetType().GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, aoArguments);
-        }
-
-        private static void Click(object form, string sHandler)
-        {
-            Call(form, sHandler, null, EventArgs.Empty);
         }
 
         private static bool PumpUntil(Func<bool> condition)

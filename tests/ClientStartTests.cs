@@ -16,6 +16,8 @@ using ZallaLin.GaldeRio;
 using ZallaLin.WCF;
 using Client = OMClientExe::OMClient;
 
+using static OMTests.FormDriver;
+
 namespace OMTests
 {
     /// <summary>
@@ -41,16 +43,6 @@ namespace OMTests
         public void Dispose()
         {
             _timer.Dispose();
-        }
-
-        private static T Get<T>(object form, string sField)
-        {
-            return (T)form.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Click(object form, string sHandler)
-        {
-            form.GetType().GetMethod(sHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         private static void PumpUntil(Func<bool> condition)
