@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -133,6 +134,30 @@ namespace OMTests
                 Assert.Contains(sinks.aMails, mail => mail.Contains("alarmed@localhost") && mail.Contains("1 - Alarm"));
                 Assert.Contains(sinks.aSmsRequests, request => request.Contains("to=0999") && request.Contains("1 - Alarm"));
                 Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM alarm_act JOIN value USING (ValueID) WHERE deviceID = @p0", va5xx.i32DeviceID)));
+            }
+        }
+
+        [Fact]
+        public void EverySmsReachesTheGateway()
+        {
+            using (var sinks = new NotificationSinks())
+            {
+                ConfigXML.WriteActiveSMSConfiguration(true, "custom");
+                ConfigXML.WriteCustomSMSConfiguration("http://127.0.0.1:" + sinks.i32HttpPort + "/sms?to=%%TO%%&text=%%CONTENT%%");
+                try
+                {
+                    // more messages than one gateway host keeps connections for
+                    var smser = new Smser();
+                    for (int i = 0; i < 3; i++)
+                    {
+                        smser.SendAlarmSMS(new KeyValuePair<string, string>("0999", "Alarm " + i));
+                    }
+                }
+                finally
+                {
+                    ConfigXML.WriteActiveSMSConfiguration(false, "custom");
+                }
+                Assert.Equal(3, sinks.aSmsRequests.Count);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using OMServer;
 using Xunit;
@@ -72,6 +73,9 @@ namespace OMTests
                 {
                     _host = new ServiceHost(typeof(WcfCommunication), new Uri("net.tcp://localhost:" + i32Port));
                     _host.AddServiceEndpoint(typeof(ICommunication), new NetTcpBinding(SecurityMode.None), "OnlineMonitoring");
+                    // Mono accepts no more than 10 sessions at once by default, and this one process keeps the
+                    // session of every client the tests start (the client program closes none it replaces).
+                    _host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 100 });
                     _host.Open();
                 }
                 finally

@@ -150,8 +150,8 @@ namespace ZallaLin
                 {
                     var req = WebRequest.Create(connection);
                     // Any HTTP or network failure is passed on to the caller. The response is not
-                    // read or closed.
-                    req.GetResponse();
+                    // read; it is closed, so that its connection is free for the next message.
+                    req.GetResponse().Close();
                 }
                 catch
                 {
@@ -180,7 +180,7 @@ namespace ZallaLin
                 try
                 {
                     var req = WebRequest.Create(connection);
-                    req.GetResponse();
+                    req.GetResponse().Close();
                 }
                 catch
                 {
