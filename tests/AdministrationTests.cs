@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZallaLin;
@@ -158,12 +156,7 @@ namespace OMTests
             Open();
             Select("device", "Doomed");
             Click(_form, "btnDelete_Click");
-            Stopwatch watch = Stopwatch.StartNew();
-            while (Get<object>(_form, "_waitForm") != null && watch.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            PumpUntil(() => Get<object>(_form, "_waitForm") == null, 60000);
 
             Assert.DoesNotContain(DbHandler.Instance.GetDevices().Select(), x => Convert.ToInt32(x["deviceID"]) == i32DeviceID);
             Assert.Empty(ValuesOf(i32DeviceID));

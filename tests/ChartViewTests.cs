@@ -119,8 +119,7 @@ namespace OMTests
 
         private T Get<T>(string sField, object o = null, Type type = null)
         {
-            o = o ?? _control;
-            return (T)(type ?? o.GetType()).GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return FormDriver.Get<T>(o ?? _control, sField, type);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ extern alias OMClientExe;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -78,17 +77,6 @@ namespace OMTests
         private object Wcf(string sMethod, params object[] aoArguments)
         {
             return _wcfQueryServer.GetType().GetMethod(sMethod).Invoke(_wcfQueryServer, aoArguments);
-        }
-
-        private static bool PumpUntil(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return condition();
         }
 
         /// <summary>

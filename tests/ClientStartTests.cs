@@ -3,11 +3,9 @@ extern alias OMClientExe;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZallaLin.Access;
@@ -43,16 +41,6 @@ namespace OMTests
         public void Dispose()
         {
             _timer.Dispose();
-        }
-
-        private static void PumpUntil(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 20000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

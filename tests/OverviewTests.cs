@@ -16,6 +16,8 @@ using ZallaLin.Extensions;
 using ZallaLin.GaldeRio;
 using Client = OMClientExe::OMClient;
 
+using static OMTests.FormDriver;
+
 namespace OMTests
 {
     /// <summary>
@@ -119,16 +121,6 @@ namespace OMTests
                     Get<Button>(form, "btnOK").PerformClick();
                 }
             }
-        }
-
-        private static T Get<T>(object o, string sField, Type type = null)
-        {
-            return (T)(type ?? o.GetType()).GetField(sField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static object Call(object o, string sMethod, params object[] aArgs)
-        {
-            return o.GetType().GetMethod(sMethod, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, aArgs);
         }
 
         private void Click(string sHandler)

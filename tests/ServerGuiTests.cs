@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZallaLin;
@@ -58,7 +55,7 @@ namespace OMTests
             }
             else if (form.GetType().Name == "MessageBoxForm")
             {
-                _asMessages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                _asMessages.Add(Get<string>(form, "msgbox_text"));
             }
             else
             {
@@ -74,17 +71,6 @@ namespace OMTests
             {
                 form.Close();
             }
-        }
-
-        private static void PumpUntil(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 60000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
         }
 
         [Fact]
@@ -166,7 +152,7 @@ namespace OMTests
                 Get<ComboBox>(form, "cbSchemes").SelectedItem = TestDatabase.sSchemaName;
                 Get<DateTimePicker>(form, "dateTimePickerRangeEnd").Value = new DateTime(2022, 1, 1);
                 Click(form, "btnOk_Click");
-                PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 2);
+                Assert.True(PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 2, 60000));
             }
             Assert.EndsWith(" affected.", _asMessages[1]);
             Assert.Equal(2.0, Convert.ToDouble(TestDatabase.Scalar("SELECT value FROM data WHERE valueID = @p0", i32ValueID)));
@@ -191,7 +177,7 @@ namespace OMTests
                 CheckedListBox values = Get<CheckedListBox>(form, "checkedListBoxValues");
                 values.SetItemChecked(values.Items.Cast<KeyValuePair<int, string>>().ToList().FindIndex(x => x.Key == i32ValueID), true);
                 Click(form, "btnOk_Click");
-                PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 1);
+                Assert.True(PumpUntil(() => Get<object>(form, "_waitForm") == null && _asMessages.Count == 1, 60000));
             }
             Assert.Equal(1.0, Convert.ToDouble(TestDatabase.Scalar("SELECT value FROM data WHERE valueID = @p0", i32ValueID)));
         }
@@ -209,7 +195,7 @@ namespace OMTests
                 Get<ComboBox>(form, "cbSchemes").SelectedItem = sSchema;
                 Get<TextBox>(form, "txtOutputPath").Text = sFile;
                 Click(form, "btnOk_Click");
-                PumpUntil(() => form.IsDisposed);
+                Assert.True(PumpUntil(() => form.IsDisposed, 60000));
                 Assert.Equal("Export successful!", _asMessages.Single());
                 Assert.Contains("CREATE TABLE `alarmdef`", File.ReadAllText(sFile));
 
@@ -217,8 +203,8 @@ namespace OMTests
                 using (var admin = new OMServerGUI.AdministrationForm(true, true))
                 {
                     admin.Show();
-                    admin.GetType().GetMethod("ImportDatabase", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(admin, new object[] { sFile });
-                    PumpUntil(() => Get<object>(admin, "_waitForScript") == null);
+                    Call(admin, "ImportDatabase", sFile);
+                    Assert.True(PumpUntil(() => Get<object>(admin, "_waitForScript") == null, 60000));
                 }
                 Assert.Equal(new[] { "Export successful!", "Script executed" }, _asMessages);
                 Assert.Contains(sSchema, DbHandler.Instance.GetSchemas());
@@ -250,7 +236,7 @@ namespace OMTests
                 form.Show();
                 Get<TextBox>(form, "txtSchemaName").Text = sSchema;
                 Click(form, "btnCreateDatabase_Click");
-                PumpUntil(() => Get<object>(form, "_waitForScript") == null);
+                Assert.True(PumpUntil(() => Get<object>(form, "_waitForScript") == null, 60000));
                 Assert.Contains(sSchema, DbHandler.Instance.GetSchemas());
 
                 Get<ListBox>(form, "listBoxSchemas").SelectedItem = sSchema;
