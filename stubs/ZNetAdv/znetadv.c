@@ -4,7 +4,7 @@
  * The "network" searched is the device list of the device stand-in (stubs/DeviceSim/samples/devices.txt
  * format: ip modbusId type registerfile mac), named by the environment variable ZNETADV_DEVICES, else
  * stubs/DeviceSim/samples/devices.txt relative to the working directory.
- * Built by stubs/DeviceSim/DeviceSim.csproj: gcc -shared -fPIC -o libZNetAdv.so znetadv.c
+ * Built by ZNetAdv.targets beside DeviceSim.exe and OMServerGUI.exe: gcc -shared -fPIC -o libZNetAdv.so znetadv.c
  * (Mono resolves DllImport("ZNetAdv.dll") to libZNetAdv.so).
  */
 #include <stdint.h>

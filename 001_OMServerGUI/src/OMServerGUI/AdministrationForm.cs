@@ -265,7 +265,7 @@ namespace OMServerGUI
                         eDevTyp = autoDetectDevice.GetDeviceType();
                     }
                 }
-                if (sIp.Length > 0)
+                if (sIp.Length > 0 && eDevTyp == E_DEV_TYP.DS300)
                 {
                     OpenDialog(() => new AutoSearchModbusID(sIp, eDevTyp));
                 }
