@@ -348,7 +348,7 @@ namespace OMClient
                 {
                     // The fallback name is a relative path, so both lookups depend on the working
                     // directory.
-                    sPathHelpFile = "Manual_OMClient__en.pdf";
+                    sPathHelpFile = "Manual_OMClient_en.pdf";
                 }
                 
                 // Open the file
