@@ -32,6 +32,9 @@ namespace OMTests
     {
         private readonly List<string> _asMessages = new List<string>();
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+        // A timer of its own answers the message boxes, also those that a dialog answered in _timer's Tick shows
+        // (Mono runs no Tick of a timer while its last one runs)
+        private readonly System.Windows.Forms.Timer _timerMessages = new System.Windows.Forms.Timer { Interval = 100 };
         private readonly CultureInfo _cultureSaved = Thread.CurrentThread.CurrentCulture;
         private readonly string[] _asSettings = { "SerializedAnalysis", "SerializedAnalysisTrees", "AnalysisLastFileSaveLocation" };
         private readonly object[] _aoSettingsSaved;
@@ -45,19 +48,14 @@ namespace OMTests
         {
             TestDatabase.Use();
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
-            _timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible).ToList().ForEach(form =>
+            _timer.Tick += (sender, e) => ModalForms(false).ForEach(form => _answerDialog(form));
+            _timerMessages.Tick += (sender, e) => ModalForms(true).ForEach(form =>
             {
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    _asMessages.Add(Get<string>(form, "msgbox_text"));
-                    form.Close();
-                }
-                else
-                {
-                    _answerDialog(form);
-                }
+                _asMessages.Add(Get<string>(form, "msgbox_text"));
+                form.DialogResult = DialogResult.OK;
             });
             _timer.Start();
+            _timerMessages.Start();
             // each analysis starts without the settings of earlier runs; Dispose puts them back
             _aoSettingsSaved = _asSettings.Select(sName => Settings(sName)[sName]).ToArray();
             Settings("SerializedAnalysis")["SerializedAnalysis"] = Settings("SerializedAnalysisTrees")["SerializedAnalysisTrees"] = null;
@@ -81,6 +79,7 @@ namespace OMTests
         public void Dispose()
         {
             _timer.Dispose();
+            _timerMessages.Dispose();
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = _cultureSaved;
             for (int i = 0; i < _asSettings.Length; i++)
             {
@@ -88,6 +87,14 @@ namespace OMTests
                 Settings(_asSettings[i]).Save();
             }
             File.Delete(_sFileName);
+        }
+
+        /// <summary>
+        /// The open modal forms: the message boxes, or the other dialogs.
+        /// </summary>
+        private static List<Form> ModalForms(bool xMessageBoxes)
+        {
+            return Application.OpenForms.Cast<Form>().Where(form => form.Modal && form.Visible && (form.GetType().Name == "MessageBoxForm") == xMessageBoxes).ToList();
         }
 
         /// <summary>
@@ -127,9 +134,10 @@ namespace OMTests
         }
 
         /// <summary>
-        /// Defines three shifts of eight hours from 06:00 in the shift dialog and chooses the shift report.
+        /// Defines three shifts of eight hours from 06:00 in the shift dialog and chooses the shift report;
+        /// with xRefusedFirst, OK is pressed first on the three new shifts of 00:00-00:00, which the dialog refuses.
         /// </summary>
-        private void DefineShifts(Client.Analysis analysis)
+        private void DefineShifts(Client.Analysis analysis, bool xRefusedFirst = false)
         {
             _answerDialog = form =>
             {
@@ -137,10 +145,11 @@ namespace OMTests
                 {
                     Get<NumericUpDown>(form, "numericUpDownShift").Value = 3;
                     string[] asTimes = { "06:00", "14:00", "14:00", "22:00", "22:00", "06:00" };
-                    for (int i = 0; i < asTimes.Length; i++)
+                    for (int i = 0; i < asTimes.Length && !xRefusedFirst; i++)
                     {
                         Edit(form, i / 2, i % 2 == 0 ? "SHIFT_START" : "SHIFT_END", asTimes[i]);
                     }
+                    xRefusedFirst = false;
                 }
                 Get<Button>(form, "btnOK").PerformClick();
             };
@@ -230,6 +239,19 @@ namespace OMTests
                 Assert.Equal(new double[] { 1204, 1284, 1352 }, ltRows.Select(row => Math.Round(Day(row, "ValUsageStartCnt", 0), 1)));
             }
             Assert.Empty(_asMessages);
+        }
+
+        [Fact]
+        public void ShiftDialogRefusesInvalidShiftsAndTakesValidOnesAtTheFirstOK()
+        {
+            using (Client.Analysis analysis = NewAnalysis())
+            {
+                DefineShifts(analysis, true);
+
+                Assert.Equal(new[] { "06:00:00-14:00:00", "14:00:00-22:00:00", "22:00:00-06:00:00" },
+                    Get<List<Client.SerializableForm.ShiftDefinition>>(analysis, "_aShiftDef").Select(shift => shift.tsStart + "-" + shift.tsEnd));
+            }
+            Assert.Equal(new[] { "Ungültige Schichtdefinition." }, _asMessages);
         }
 
         [Fact]

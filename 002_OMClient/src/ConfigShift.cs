@@ -230,7 +230,6 @@ namespace OMClient
             // btnOK
             // 
             resources.ApplyResources(this.btnOK, "btnOK");
-            this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
@@ -460,9 +459,9 @@ namespace OMClient
         {
             try
             {
-                // The Click handler runs before the close that DialogResult.OK triggers.
-                // FormClosing therefore validates this freshly built list and not the one passed
-                // to the constructor.
+                // DialogResult.OK is set at the end of this handler and not on the button, so the
+                // close runs after this list is built: FormClosing therefore validates this freshly
+                // built list and not the one passed to the constructor.
                 _aShiftDefs = new List<OMClient.SerializableForm.ShiftDefinition>();
                 OMClient.SerializableForm.ShiftDefinition sShD;
                 bool bStart = true;
@@ -516,6 +515,8 @@ namespace OMClient
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            // Set here and not on the button: Mono closes the dialog as soon as its DialogResult is set.
+            DialogResult = DialogResult.OK;
         }
 
         private void gridView_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)

@@ -53,7 +53,7 @@ namespace OMClient
             try
             {
                 Settings.Default.Save();
-                Form.ActiveForm.Close();
+                ParentForm.Close();
             }
             catch (Exception except)
             {
