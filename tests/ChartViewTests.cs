@@ -413,5 +413,32 @@ namespace OMTests
             }
             AssertNoErrorShown();
         }
+
+        [Fact]
+        public void WheelNarrowsTheSpanThatIsThenAppliedAndAlarmPointsAreRed()
+        {
+            Node(0);
+            Click("toolStripMenuItemAddSeries_Click");
+            Assert.True(Get<CheckBox>("chkEnableAxisXZooming").Checked);
+            Chart.Refresh();
+
+            // The wheel forward over the middle of the chart; the client's Zoom handler adapts the axis.
+            FormDriver.Call(Chart, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, Chart.Width / 2, Chart.Height / 2, 120));
+            AxisRange range = ((XYDiagram2D)Chart.Diagram).AxisX.Range;
+            DateTime start = Convert.ToDateTime(range.MinValue);
+            DateTime end = Convert.ToDateTime(range.MaxValue);
+            Assert.InRange(end - start, TimeSpan.FromHours(12), TimeSpan.FromHours(22));
+
+            Click("applyCurrentTimespanToolStripMenuItemChart_Click");
+            Assert.Equal(new[] { start, end }, new[] { Get<DateTime>("_start"), Get<DateTime>("_end") });
+            Assert.True(Chart.Series.Single().Points.All(p => p.DateTimeArgument >= start && p.DateTimeArgument <= end));
+
+            // The row at hour 5 has an alarm flag.
+            var colors = new Dictionary<int, System.Drawing.Color>();
+            Chart.CustomDrawSeriesPoint += (sender, e) => colors[e.SeriesPoint.DateTimeArgument.Hour] = e.SeriesDrawOptions.Color;
+            Chart.Refresh();
+            Assert.Equal(new[] { System.Drawing.Color.Red, System.Drawing.Color.Green }, new[] { colors[5], colors[6] });
+            AssertNoErrorShown();
+        }
     }
 }

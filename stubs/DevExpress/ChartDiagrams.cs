@@ -183,6 +183,66 @@ namespace DevExpress.XtraCharts
                 _diagram._chart.Invalidate();
             }
         }
+
+        /// <summary>
+        /// A value as an internal number of the axis: a number as it is, a date in units of DateTimeGridAlignment
+        /// counted from the first of January of the year in which the scrolling range begins.
+        /// </summary>
+        internal double ToInternal(object oValue)
+        {
+            return oValue is DateTime ? (RangeBase.ToInternal(oValue) - DateOrigin) / DaysPerGridUnit : RangeBase.ToInternal(oValue);
+        }
+
+        /// <summary>
+        /// The date of an internal number of the axis.
+        /// </summary>
+        internal DateTime ToDateTime(double dInternal)
+        {
+            return DateTime.FromOADate(DateOrigin + dInternal * DaysPerGridUnit);
+        }
+
+        /// <summary>
+        /// The date internal numbers count from, as an OLE automation date.
+        /// </summary>
+        private double DateOrigin
+        {
+            get
+            {
+                object oStart = Range.ScrollingRange.MinValue;
+                return oStart is DateTime ? new DateTime(((DateTime)oStart).Year, 1, 1).ToOADate() : 0d;
+            }
+        }
+
+        /// <summary>
+        /// Days in one unit of DateTimeGridAlignment; a month is a twelfth of a year of 365 days.
+        /// </summary>
+        private double DaysPerGridUnit
+        {
+            get
+            {
+                switch (DateTimeGridAlignment)
+                {
+                    case DateTimeMeasurementUnit.Millisecond:
+                        return 1d / 86400000;
+                    case DateTimeMeasurementUnit.Second:
+                        return 1d / 86400;
+                    case DateTimeMeasurementUnit.Minute:
+                        return 1d / 1440;
+                    case DateTimeMeasurementUnit.Hour:
+                        return 1d / 24;
+                    case DateTimeMeasurementUnit.Week:
+                        return 7d;
+                    case DateTimeMeasurementUnit.Month:
+                        return 365d / 12;
+                    case DateTimeMeasurementUnit.Quarter:
+                        return 365d / 4;
+                    case DateTimeMeasurementUnit.Year:
+                        return 365d;
+                    default:
+                        return 1d;
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -374,12 +434,14 @@ namespace DevExpress.XtraCharts
 
     /// <summary>
     /// Minimum and maximum of an axis. While Auto is on they follow the data of the axis;
-    /// setting a limit turns Auto off. Numbers are kept as boxed doubles, dates as DateTime;
-    /// the internal form is a double (dates as OLE automation dates).
+    /// setting a limit turns Auto off. Numbers are kept as boxed doubles, dates as DateTime.
+    /// The stand-in draws with doubles (dates as OLE automation dates); the internal numbers the
+    /// client reads and sets count dates in units of the axis's DateTimeGridAlignment (see
+    /// Axis2D.ToInternal).
     /// </summary>
     public abstract class RangeBase
     {
-        private readonly Axis2D _axis;
+        internal readonly Axis2D _axis;
         private object _oMin;
         private object _oMax;
         private bool _xAuto = true;
@@ -422,14 +484,20 @@ namespace DevExpress.XtraCharts
             }
         }
 
+        /// <summary>
+        /// The minimum as an internal number of the axis.
+        /// </summary>
         public double MinValueInternal
         {
-            get { return ToInternal(MinValue); }
+            get { return _axis.ToInternal(MinValue); }
         }
 
+        /// <summary>
+        /// The maximum as an internal number of the axis.
+        /// </summary>
         public double MaxValueInternal
         {
-            get { return ToInternal(MaxValue); }
+            get { return _axis.ToInternal(MaxValue); }
         }
 
         public void SetMinMaxValues(object oMin, object oMax)
@@ -493,16 +561,43 @@ namespace DevExpress.XtraCharts
         /// </summary>
         public ScrollingRange ScrollingRange { get; }
 
+        /// <summary>
+        /// Sets both limits from internal numbers of the axis.
+        /// </summary>
         public void SetInternalMinMaxValues(double dMin, double dMax)
         {
             if (MinValue is DateTime)
             {
-                SetMinMaxValues(DateTime.FromOADate(dMin), DateTime.FromOADate(dMax));
+                SetMinMaxValues(_axis.ToDateTime(dMin), _axis.ToDateTime(dMax));
             }
             else
             {
                 SetMinMaxValues(dMin, dMax);
             }
+        }
+
+        /// <summary>
+        /// Scales the range by dFactor around the point at dAt (0 the minimum, 1 the maximum) and
+        /// shifts it by dShift of its width, kept within the whole range: the scrolling range
+        /// together with this range. Returns whether the range changed.
+        /// </summary>
+        internal bool Move(double dShift, double dAt, double dFactor)
+        {
+            double dOldMin = ToInternal(MinValue);
+            double dOldMax = ToInternal(MaxValue);
+            double dLow = Math.Min(dOldMin, ToInternal(ScrollingRange.MinValue));
+            double dHigh = Math.Max(dOldMax, ToInternal(ScrollingRange.MaxValue));
+            double dWidth = dOldMax - dOldMin;
+            double dPivot = dOldMin + dAt * dWidth;
+            double dNewWidth = Math.Min(dWidth * dFactor, dHigh - dLow);
+            double dMin = Math.Max(dLow, Math.Min(dPivot - (dPivot - dOldMin) * dFactor + dShift * dWidth, dHigh - dNewWidth));
+            if (Math.Abs(dMin - dOldMin) + Math.Abs(dMin + dNewWidth - dOldMax) <= dWidth * 1e-9)
+            {
+                return false;
+            }
+            bool xDateTime = MinValue is DateTime;
+            SetMinMaxValues(xDateTime ? (object)DateTime.FromOADate(dMin) : dMin, xDateTime ? (object)DateTime.FromOADate(dMin + dNewWidth) : dMin + dNewWidth);
+            return true;
         }
     }
 

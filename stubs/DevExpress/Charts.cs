@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress controls (here: the chart control, series, views and indicators of
 // DevExpress.XtraCharts), which no registry serves. Plain Windows Forms code with only the types and members
 // the client uses; the chart draws its series, their moving averages and alarm strips as simple lines and
-// bands, and a legend.
+// bands, point markers of line views (raising CustomDrawSeriesPoint for each), and a legend. The mouse wheel
+// zooms and dragging scrolls the axes the diagram allows to, raising Zoom and Scroll.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -181,6 +182,8 @@ namespace DevExpress.XtraCharts
     {
         private Diagram _diagram;
         private Rectangle _rcPlot;
+        private bool _xDragging;
+        private Point _ptDrag;
 
         public ChartControl()
         {
@@ -235,17 +238,17 @@ namespace DevExpress.XtraCharts
         public event CustomDrawSeriesEventHandler CustomDrawSeries;
 
         /// <summary>
-        /// Not raised: the stand-in draws no point markers.
+        /// Raised for each point marker of a line view before it is drawn; a handler may set its colour.
         /// </summary>
         public event CustomDrawSeriesPointEventHandler CustomDrawSeriesPoint;
 
         /// <summary>
-        /// Not raised: the stand-in offers no interactive scrolling.
+        /// Raised when dragging over the plot has moved the visible range of an axis, once for X and once for Y.
         /// </summary>
         public event ChartScrollEventHandler Scroll;
 
         /// <summary>
-        /// Not raised: the stand-in offers no interactive zooming.
+        /// Raised when the mouse wheel over the plot has narrowed or widened visible ranges.
         /// </summary>
         public event ChartZoomEventHandler Zoom;
 
@@ -320,6 +323,85 @@ namespace DevExpress.XtraCharts
         {
             base.OnPaint(e);
             DrawChart(e.Graphics, ClientRectangle);
+        }
+
+        /// <summary>
+        /// Takes the focus, which the mouse wheel goes to, and starts a drag on the plot when the
+        /// diagram allows scrolling an axis.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Focus();
+            var diagram = Diagram as XYDiagram2D;
+            _xDragging = e.Button == MouseButtons.Left && diagram != null && _rcPlot.Contains(e.Location)
+                && (diagram.EnableAxisXScrolling || diagram.EnableAxisYScrolling);
+            _ptDrag = e.Location;
+        }
+
+        /// <summary>
+        /// While dragging, moves the visible ranges of the axes that may scroll with the pointer,
+        /// within their whole ranges.
+        /// </summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var diagram = Diagram as XYDiagram2D;
+            if (!_xDragging || diagram == null)
+            {
+                return;
+            }
+            double dShiftX = (double)(_ptDrag.X - e.X) / _rcPlot.Width;
+            double dShiftY = (double)(e.Y - _ptDrag.Y) / _rcPlot.Height;
+            _ptDrag = e.Location;
+            if (diagram.EnableAxisXScrolling && diagram.AxisX.Range.Move(dShiftX, 0, 1))
+            {
+                Scroll?.Invoke(this, new ChartScrollEventArgs(ChartScrollOrientation.AxisXScroll, diagram.AxisX.Range));
+            }
+            if (diagram.EnableAxisYScrolling && AxesY.Aggregate(false, (xMoved, axis) => axis.Range.Move(dShiftY, 0, 1) | xMoved))
+            {
+                Scroll?.Invoke(this, new ChartScrollEventArgs(ChartScrollOrientation.AxisYScroll, diagram.AxisX.Range));
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            _xDragging = false;
+        }
+
+        /// <summary>
+        /// Narrows (wheel forward) or widens the visible ranges of the axes that may zoom around the
+        /// pointer, within their whole ranges.
+        /// </summary>
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            var diagram = Diagram as XYDiagram2D;
+            if (diagram == null || e.Delta == 0 || !_rcPlot.Contains(e.Location))
+            {
+                return;
+            }
+            double dFactor = Math.Pow(0.8, e.Delta / 120d);
+            double dAtX = (double)(e.X - _rcPlot.Left) / _rcPlot.Width;
+            double dAtY = (double)(_rcPlot.Bottom - e.Y) / _rcPlot.Height;
+            bool xZoomed = diagram.EnableAxisXZooming && diagram.AxisX.Range.Move(0, dAtX, dFactor);
+            if (diagram.EnableAxisYZooming)
+            {
+                xZoomed = AxesY.Aggregate(xZoomed, (xMoved, axis) => axis.Range.Move(0, dAtY, dFactor) | xMoved);
+            }
+            if (xZoomed)
+            {
+                Zoom?.Invoke(this, new ChartZoomEventArgs(diagram.AxisX.Range));
+            }
+        }
+
+        /// <summary>
+        /// The Y axes the series are drawn against.
+        /// </summary>
+        private List<Axis2D> AxesY
+        {
+            get { return Series.Select(series => series.EffectiveAxisY).Where(axis => axis != null).Distinct().ToList(); }
         }
 
         private static Type DiagramTypeOf(SeriesViewBase view)
@@ -482,7 +564,7 @@ namespace DevExpress.XtraCharts
             g.DrawRectangle(Pens.Gray, _rcPlot);
             GraphicsState state = g.Save();
             g.SetClip(_rcPlot);
-            foreach (Axis2D axisY in Series.Select(series => series.EffectiveAxisY).Where(axis => axis != null).Distinct())
+            foreach (Axis2D axisY in AxesY)
             {
                 DrawStrips(g, axisY);
             }
@@ -507,6 +589,10 @@ namespace DevExpress.XtraCharts
                         DrawLine(g, diagram, series, adAverage.Select(d => d * (1 + average.EnvelopePercent / 100)).ToArray(), average.Color, average.LineStyle);
                         DrawLine(g, diagram, series, adAverage.Select(d => d * (1 - average.EnvelopePercent / 100)).ToArray(), average.Color, average.LineStyle);
                     }
+                }
+                if (view is IPointSeriesView)
+                {
+                    DrawPointMarkers(g, diagram, series, ((IPointSeriesView)view).Marker.Kind);
                 }
             }
             g.Restore(state);
@@ -592,6 +678,26 @@ namespace DevExpress.XtraCharts
                 using (Pen pen = CreatePen(color, lineStyle))
                 {
                     g.DrawLines(pen, ltPoints.ToArray());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws a marker at each point of the series within the visible X range, in the colour
+        /// that handlers of CustomDrawSeriesPoint leave (the series colour unless they change it).
+        /// </summary>
+        private void DrawPointMarkers(Graphics g, XYDiagram2D diagram, Series series, MarkerKind kind)
+        {
+            double dXMin = RangeBase.ToInternal(diagram.AxisX.Range.MinValue);
+            double dXMax = RangeBase.ToInternal(diagram.AxisX.Range.MaxValue);
+            foreach (SeriesPoint point in series.Points.Where(point => point.ArgumentInternal >= dXMin && point.ArgumentInternal <= dXMax))
+            {
+                PointF pt;
+                if (TryMapPoint(diagram, series, point, out pt))
+                {
+                    var args = new CustomDrawSeriesPointEventArgs(series, point, SeriesColor(series));
+                    CustomDrawSeriesPoint?.Invoke(this, args);
+                    DrawMarker(g, args.SeriesDrawOptions.Color, kind, new Rectangle((int)pt.X - 4, (int)pt.Y - 4, 8, 8));
                 }
             }
         }
@@ -815,15 +921,20 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public class CustomDrawSeriesPointEventArgs : EventArgs
     {
-        internal CustomDrawSeriesPointEventArgs(Series series, SeriesPoint point)
+        internal CustomDrawSeriesPointEventArgs(Series series, SeriesPoint point, Color color)
         {
             Series = series;
             SeriesPoint = point;
+            SeriesDrawOptions = new SeriesDrawOptions { Color = color };
         }
 
         public Series Series { get; }
         public SeriesPoint SeriesPoint { get; }
-        public SeriesDrawOptions SeriesDrawOptions { get; } = new SeriesDrawOptions();
+
+        /// <summary>
+        /// How the point is drawn; its colour starts as the series colour.
+        /// </summary>
+        public SeriesDrawOptions SeriesDrawOptions { get; }
     }
 
     /// <summary>
