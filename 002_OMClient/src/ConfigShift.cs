@@ -459,9 +459,10 @@ namespace OMClient
         {
             try
             {
-                // DialogResult.OK is set at the end of this handler and not on the button, so the
-                // close runs after this list is built: FormClosing therefore validates this freshly
-                // built list and not the one passed to the constructor.
+                // DialogResult.OK is set at the end of this handler and not on the button (Mono closes
+                // the dialog as soon as its DialogResult is set), so the close runs after this list is
+                // built: FormClosing therefore validates this freshly built list and not the one passed
+                // to the constructor.
                 _aShiftDefs = new List<OMClient.SerializableForm.ShiftDefinition>();
                 OMClient.SerializableForm.ShiftDefinition sShD;
                 bool bStart = true;
@@ -515,7 +516,6 @@ namespace OMClient
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // Set here and not on the button: Mono closes the dialog as soon as its DialogResult is set.
             DialogResult = DialogResult.OK;
         }
 

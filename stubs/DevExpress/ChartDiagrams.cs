@@ -441,7 +441,7 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public abstract class RangeBase
     {
-        internal readonly Axis2D _axis;
+        protected readonly Axis2D _axis;
         private object _oMin;
         private object _oMax;
         private bool _xAuto = true;
