@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Modbus.Utility;
 using Xunit;
 using ZallaLin.DB;
@@ -100,6 +101,33 @@ namespace OMTests
             device.SetData(au16Data, 0);
 
             Assert.Equal(21.5f, device.aOMValue[0].Value);
+        }
+
+        [Fact]
+        public void AlarmWaitsItsDelaysAfterOnsetAndAfterReset()
+        {
+            // alarm 1 above 10, with 500 ms to set (TOn) and to reset (TOff)
+            int i32DeviceID = DbHandler.Instance.InsertDevice(0x7F000004, 3, "Delayed", "", DbHandler.Instance.InsertArea("Delays", ""), E_DEV_TYP.DS300);
+            DbHandler.Instance.InsertValue("Delayed", i32DeviceID, 1, (byte)E_UNIT_IDX.UNIT_IDX_BAR, "", 0, 0, 0, 0, true, 10f,
+                (byte)E_ALARM_TYPE.ALARM_TYPE_IS_GREATER, 1, 500, 500, false, 0, 0, 1, 0, 0, 0, "");
+            OMDevice[] aDevice;
+            DbHandler.Instance.GetDeviceConfig(out aDevice);
+            var device = (OMDevice_DS300)aDevice.Single(x => x.i32DeviceID == i32DeviceID);
+            Func<float, int, bool> sample = (fValue, i32WaitMs) =>
+            {
+                Thread.Sleep(i32WaitMs);
+                var au16Data = new ushort[8];
+                Array.Copy(Float(fValue), au16Data, 2);
+                au16Data[3] = (ushort)E_UNIT_IDX.UNIT_IDX_BAR;
+                device.SetData(au16Data, 0);
+                return device.aOMValue[0].xIsAlarm1Active;
+            };
+
+            // set after TOn; the value back to normal right after the onset keeps it for TOff
+            Assert.Equal(new[] { false, true, true, false },
+                new[] { sample(20f, 0), sample(20f, 600), sample(5f, 0), sample(5f, 600) });
+            // after the reset, a new alarm again waits for TOn
+            Assert.Equal(new[] { false, true }, new[] { sample(20f, 0), sample(20f, 600) });
         }
 
         [Fact]

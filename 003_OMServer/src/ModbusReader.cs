@@ -189,18 +189,28 @@ public void SetBackupOnOff(bool xOnOff)
 
                 if (_device.deviceType == E_DEV_TYP.DS300)
                 {
-                    // Only DS300 is checked for its run indicator; the loop retries immediately
-                    // without sleeping, and the log entry is written only on the first pass, even
-                    // when the device already runs.
+                    // Only DS300 is checked for its run indicator; while it is not running, the
+                    // log entry is written once and the check is repeated after each retry period.
                     do
                     {
                         xDeviceRuns = IsDeviceRunning(master);
 
-                        if (!xWriteLog)
+                        if (!xDeviceRuns && !xWriteLog)
                         {
                             ServerEventLog.AddEvent(string.Format("Device {0}:{1} with modbus ID {2} is not running (device Run indicator is 0). Waiting {3} milliseconds before retry"
                                                                 , _sIp, _i32Port, _u8ModbusID, _i32RetryTimer));
                             xWriteLog = true;
+                        }
+                        if (!xDeviceRuns && _xIsRunning)
+                        {
+                            try
+                            {
+                                Thread.Sleep(_i32RetryTimer);
+                            }
+                            catch (ThreadInterruptedException)
+                            {
+                                return;
+                            }
                         }
                     }
                     while (!xDeviceRuns && _xIsRunning);

@@ -216,6 +216,7 @@ namespace ZallaLin.GaldeRio
                 {
                     DbHandler.Instance.UpdateAlarmAct(i32AlarmID, OccurrenceTime);
                     DbHandler.Instance.UpdateAlarm();
+                    OccurrenceTime = DateTime.MinValue;
                     return false;
                 }
                 //
@@ -243,6 +244,7 @@ namespace ZallaLin.GaldeRio
                 if (DateTime.Now.Subtract(OccurrenceTime) >= alarm.TOn)
                 {
                     i32AlarmID = DbHandler.Instance.InsertAlarmAct(i32ValueID, alarm.alarmKind, OccurrenceTime);
+                    OccurrenceTime = DateTime.Now;
                     return true;
                 }
                 return false;
