@@ -140,6 +140,27 @@ namespace OMTests
         }
 
         [Fact]
+        public void DeleteCultureFromAHeaderDeletesThatHeadersCulture()
+        {
+            foreach (string sCulture in new[] { "de", "fr" }.Except(DbHandler.Instance.GetAlarmdefCulture()))
+            {
+                DbHandler.Instance.InsertAlarmdefCulture(sCulture);
+            }
+            using (var form = new OMServerGUI.Config.ConfigAlarmText(true))
+            {
+                form.Show();
+                DataGridView grid = Get<DataGridView>(form, "dataGridViewAlarmTexts");
+                grid.CurrentCell = grid.Rows[0].Cells["de"];
+                System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(grid.Columns["fr"].Index, -1, false);
+                Call(form, "dataGridViewAlarmTexts_MouseUp", grid, new MouseEventArgs(MouseButtons.Right, 1, header.X + 5, header.Y + 5, 0));
+                Click(form, "toolStripMenuItemDeleteCulture_Click");
+            }
+            Assert.Contains(_asMessages, sMessage => sMessage.Contains("français"));
+            Assert.DoesNotContain("fr", DbHandler.Instance.GetAlarmdefCulture());
+            Assert.Contains("de", DbHandler.Instance.GetAlarmdefCulture());
+        }
+
+        [Fact]
         public void DeleteDataDeletesTheOlderRowsOfTheChosenDatabase()
         {
             int i32ValueID = DeviceDataTests.AddDevice(E_DEV_TYP.VA5xx,

@@ -23,6 +23,8 @@ namespace OMServerGUI.Config
 
 		private int _i32ColumnIndex;
 
+		private int _i32HeaderColumnIndex;
+
 		private bool _xIsPleaseSelectAValidColumnHintShown;
 
 		protected override void Dispose(bool disposing)
@@ -467,9 +469,9 @@ namespace OMServerGUI.Config
 			DialogResult result = MessageBox.Show(message.ToString(), "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
 
 			if (result == DialogResult.OK) {
-				// The grid is not reloaded after this delete, so the removed column stays visible
-				// until another action rebinds the DataSource.
+				// The grid is rebound after this delete, so the removed column goes at once.
 				DbHandler.Instance.DeleteAlarmdefCulture(this.dataGridViewAlarmTexts.Columns[i32ColumnIndex].Name);
+				this.dataGridViewAlarmTexts.DataSource = DbHandler.Instance.GetAlarmText();
 			}
 		}
 
@@ -525,10 +527,9 @@ namespace OMServerGUI.Config
 						this.dataGridViewAlarmTexts.ContextMenu.Show(this.dataGridViewAlarmTexts, new Point(e.X, e.Y));
 					}
 					if (hitTestInfo.Type == DataGridViewHitTestType.ColumnHeader) {
-						// Header right-click stores the column for DeleteCulture; this shares the
-						// field that Accept uses as the target column, so a later Accept writes to
-						// the column last picked here or by entering a cell.
-						this._i32ColumnIndex = hitTestInfo.ColumnIndex;
+						// Header right-click stores the column for DeleteCulture in a field of its
+						// own, which UpdateConfigSection below leaves alone.
+						this._i32HeaderColumnIndex = hitTestInfo.ColumnIndex;
 						this.contextMenuStripGridHeader.Show(this.dataGridViewAlarmTexts, new Point(e.X, e.Y));
 					}
 				}
@@ -548,7 +549,7 @@ namespace OMServerGUI.Config
 		private void toolStripMenuItemDeleteCulture_Click(object sender, EventArgs e)
 		{
 			try {
-				this.DeleteCulture(this._i32ColumnIndex);
+				this.DeleteCulture(this._i32HeaderColumnIndex);
 			} catch (Exception ex) {
 				MessageBox.Show(ex.ToString(), Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -572,10 +573,11 @@ namespace OMServerGUI.Config
 				using (OMClient.AlarmTextCultureConfiguration cConfigAlarmTextCulture = new OMClient.AlarmTextCultureConfiguration()) {
 					if (cConfigAlarmTextCulture.ShowDialog() == DialogResult.OK) {
 						// Duplicate check runs against the bound table's columns, one per culture
-						// plus the ID; the grid is not rebound after the insert, so the new column
-						// appears only after the next reload.
+						// plus the ID; the grid is rebound after the insert, so the new column
+						// appears at once.
 						if (!((DataTable)this.dataGridViewAlarmTexts.DataSource).Columns.Contains(cConfigAlarmTextCulture.SelectedCulture)) {
 							DbHandler.Instance.InsertAlarmdefCulture(cConfigAlarmTextCulture.SelectedCulture);
+							this.dataGridViewAlarmTexts.DataSource = DbHandler.Instance.GetAlarmText();
 						} else {
 							StringBuilder message = new StringBuilder();
 							message.Append("CannotAddCulture");

@@ -284,15 +284,13 @@ namespace OMServerGUI.Modbus
                     // ZN_SearchAll. Each answer becomes one list row.
                     while (1 == ZN_GetSearchDev(ref szip[0], ref szver[0], ref szmac[0], ref bDevType, ref bIPMode, ref i32Port))
                     {
-                        // The buffers are reused and are not cleared between devices, so a shorter
-                        // IP can still carry trailing bytes from an earlier, longer one. Removing
-                        // NULs only strips the padding; it does not cut the string at the first
-                        // terminator.
-                        sIP = RemoveChars(Encoding.Default.GetString(szip), "\0");
+                        // The buffers are reused and are not cleared between devices, so each text
+                        // is cut at its first NUL; what follows may be left from an earlier, longer one.
+                        sIP = Encoding.Default.GetString(szip).Split('\0')[0];
 
                         ListViewItem lvi = listViewDevices.Items.Add(sIP);
                         lvi.SubItems.Add(GetDevType(bDevType));
-                        string sMac = RemoveChars(Encoding.Default.GetString(szmac), "\0");
+                        string sMac = Encoding.Default.GetString(szmac).Split('\0')[0];
                         lvi.SubItems.Add(sMac);
                   }
                     Thread.Sleep(10);
