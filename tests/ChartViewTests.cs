@@ -251,6 +251,22 @@ namespace OMTests
             AssertNoErrorShown();
         }
 
+        /// <summary>
+        /// The server pushes its ModbusData on a WCF thread; the client's callback raises ModbusValueChangedEvent.
+        /// </summary>
+        private void Push(float fValue)
+        {
+            ModbusData.Instance.aDevice.Single(x => x.i32DeviceID == _device.i32DeviceID).aOMValue[1].Value = fValue;
+            var callback = (ZallaLin.WCF.ICommunicationCallback)Activator.CreateInstance(
+                typeof(Client.Main).Assembly.GetType("OMClient.WcfCommunicationCallback"), true);
+            var thread = new Thread(() => callback.ValueChanged(ModbusData.Instance));
+            thread.Start();
+            while (thread.IsAlive)
+            {
+                Application.DoEvents();
+            }
+        }
+
         [Fact]
         public void RealtimeCallbackAddsThePushedValue()
         {
@@ -261,17 +277,8 @@ namespace OMTests
             Series series = Chart.Series.Single();
             Assert.Empty(series.Points);
 
-            // The server pushes its ModbusData on a WCF thread; the client's callback raises ModbusValueChangedEvent.
-            ModbusData.Instance.aDevice.Single(x => x.i32DeviceID == _device.i32DeviceID).aOMValue[1].Value = 4.25f;
-            var callback = (ZallaLin.WCF.ICommunicationCallback)Activator.CreateInstance(
-                typeof(Client.Main).Assembly.GetType("OMClient.WcfCommunicationCallback"), true);
             DateTime before = DateTime.Now;
-            var thread = new Thread(() => callback.ValueChanged(ModbusData.Instance));
-            thread.Start();
-            while (thread.IsAlive)
-            {
-                Application.DoEvents();
-            }
+            Push(4.25f);
             Assert.Equal(4.25, series.Points.Single().Values[0]);
             Assert.InRange(series.Points.Single().DateTimeArgument, before, DateTime.Now);
 
@@ -280,6 +287,44 @@ namespace OMTests
             Click("btnApplyRange_Click");
             Assert.IsType<XYDiagram>(Chart.Diagram);
             Assert.Equal(24, Chart.Series.Single().Points.Count);
+            AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void RealtimeStartedWithNothingChartedGivesTheValueAddedThenItsPoints()
+        {
+            Select("tabPageRealTimeData");
+            Click("btnApplyRange_Click");
+            Node(1);
+            Click("toolStripMenuItemAddSeries_Click");
+
+            Push(4.25f);
+            Assert.Equal(4.25, Chart.Series.Single().Points.Single().Values[0]);
+            AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void TwoLowerLimitAlarmsGiveThePreAlarmBandBetweenThemAndTheAlarmBandBelow()
+        {
+            // as the server's push sets them in the client
+            OMValue value = ModbusData.Instance.aDevice.Single(x => x.i32DeviceID == _device.i32DeviceID).aOMValue[0];
+            value.alarm1 = new Alarm(true, 10f, E_ALARM_TYPE.ALARM_TYPE_IS_LESS, 1, 0, 0, E_ALARM_KIND.ALARM_KIND_1);
+            value.alarm2 = new Alarm(true, 20f, E_ALARM_TYPE.ALARM_TYPE_IS_LESS, 1, 0, 0, E_ALARM_KIND.ALARM_KIND_2);
+            // "Alarmgrenzen hervorheben" ticked before: the line settings open with it
+            TreeNode node = Node(0);
+            var properties = (Client.Charting.DS300SeriesProperties)node.Tag;
+            properties.xHighlightAlarms = true;
+            node.Tag = properties;
+            Click("toolStripMenuItemAddSeries_Click");
+
+            // lower limit .. upper limit, named after the alarm's threshold
+            Func<string, string> band = sStrip =>
+            {
+                var strip = Get<Strip>(sStrip);
+                return (strip.MinLimit.Enabled ? strip.MinLimit.AxisValue : "") + ".." + (strip.MaxLimit.Enabled ? strip.MaxLimit.AxisValue : "") +
+                    " " + strip.Name.Split(' ').Last();
+            };
+            Assert.Equal(new[] { "10..20 20", "..10 10" }, new[] { band("_topStrip"), band("_bottomStrip") });
             AssertNoErrorShown();
         }
 

@@ -85,7 +85,8 @@ namespace OMClient
             chartControl.Series.BeginUpdate();
 
             // With no visible node the axis setup, the value subscription and the tabular sources
-            // are all skipped, while the flags and button text stay in realtime state.
+            // are all skipped, while the flags and button text stay in realtime state; adding a
+            // value then starts live mode again (AddSeriesClicked).
             if(aOMDeviceUnitIndex.Count >0)
             {
                 foreach (KeyValuePair<Series, GaldeRio.E_UNIT_IDX> kvp in aOMDeviceUnitIndex)
@@ -127,8 +128,8 @@ namespace OMClient
                     xyDiagram.EnableAxisXZooming   = false;
                 }
 
-                // Each call adds one more handler. Every call here must be paired with
-                // SwitchOffRealtimeMode, otherwise ValueChanged runs once per subscription.
+                // Removed first, so that a start while live mode runs keeps one handler.
+                WcfCommunicationCallback.ModbusValueChangedEvent -= ValueChanged;
                 WcfCommunicationCallback.ModbusValueChangedEvent += ValueChanged;
 
                 SetTabularGridDatasource(true);

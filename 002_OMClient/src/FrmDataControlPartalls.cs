@@ -190,11 +190,11 @@ namespace OMClient
                         }
                         else
                         {
-                            if (!_xIsRealtime)
+                            if (!_xIsRealtime || chartControl.Series.Count == 0)
                             {
-                                // When live mode is not yet running, it is started with the last
-                                // 30 minutes. For example, at 10:00 the chart starts at 09:30. The
-                                // live-mode start is expected to add the charted series.
+                                // When live mode is not yet running, or runs with nothing charted, it
+                                // is started with the last 30 minutes. For example, at 10:00 the chart
+                                // starts at 09:30. The live-mode start adds the charted series.
                                 SwitchOnRealtimeMode(DateTime.Now.Add(new TimeSpan(0, -30, 0)), DateTime.Now);
                             }
                             else
@@ -354,8 +354,7 @@ namespace OMClient
                     (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_LESS))
                 {
                     // Both alarms are lower limits. The pre-alarm band sits between the two
-                    // thresholds and is drawn with the top band. MaxLimit takes alarm1 in both the
-                    // greater and the smaller branch.
+                    // thresholds and is drawn with the top band, named after the higher alarm.
                     if (alarm1.fThresholdValue > alarm2.fThresholdValue)
                     {
                         _topStrip.MaxLimit.AxisValue = alarm1.fThresholdValue;
@@ -378,21 +377,21 @@ namespace OMClient
                     }
                     if (alarm1.fThresholdValue < alarm2.fThresholdValue)
                     {
-                        _topStrip.MaxLimit.AxisValue = alarm1.fThresholdValue;
-                        _topStrip.MinLimit.AxisValue = alarm2.fThresholdValue;
+                        _topStrip.MaxLimit.AxisValue = alarm2.fThresholdValue;
+                        _topStrip.MinLimit.AxisValue = alarm1.fThresholdValue;
                         _topStrip.MaxLimit.Enabled = true;
                         _topStrip.MinLimit.Enabled = true;
                         _topStrip.Color = _stripColorPreAlarm;
 
-                        _topStrip.Name = GetStripName(ds300Data, alarm1);
+                        _topStrip.Name = GetStripName(ds300Data, alarm2);
                         _topStrip.Visible = true;
 
-                        _bottomStrip.MaxLimit.AxisValue = alarm2.fThresholdValue;
+                        _bottomStrip.MaxLimit.AxisValue = alarm1.fThresholdValue;
                         _bottomStrip.MaxLimit.Enabled = true;
                         _bottomStrip.MinLimit.Enabled = false;
                         _bottomStrip.Color = _stripColorNormal;
 
-                        _bottomStrip.Name = GetStripName(ds300Data, alarm2);
+                        _bottomStrip.Name = GetStripName(ds300Data, alarm1);
                         _bottomStrip.Visible = true;
                         return;
                     }

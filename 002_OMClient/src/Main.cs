@@ -116,13 +116,16 @@ namespace OMClient
                     }
                     // Step 2 - Get data and update label text.
                     DataTable xDataTable = DbHandler.Instance.GetAlarmAct(xLanguageToUse, _access.user.sUserName);
-                    // With no rows the label keeps its previous text; it is not cleared when the
-                    // last alarm goes away.
+                    // With no rows the label is cleared, so it is empty once the last alarm goes away.
                     if (xDataTable.Rows.Count >= 1)
                     {
                         // Row 0 is taken as the most urgent alarm, so the query result order
                         // decides what is shown.
                         this.lblAlarmStatus.Text = string.Format("{0} - {1}", Convert.ToString(xDataTable.Rows[0]["alarmID"]), Convert.ToString(xDataTable.Rows[0]["Alarm Text"]));
+                    }
+                    else
+                    {
+                        this.lblAlarmStatus.Text = string.Empty;
                     }
                 }
             }
