@@ -7,10 +7,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.Control;
 using Xunit;
 using ZallaLin.Access;
 using ZallaLin.DB;
@@ -352,6 +355,71 @@ namespace OMTests
             Assert.Equal(i32Forms + 1, Application.OpenForms.Count);
             Application.OpenForms[i32Forms].Close();
             AssertNoErrorShown();
+        }
+
+        [Fact]
+        public void ChartExportGivesOnePagePerHourDayOrWeekWithTheRowsOfItsSlice()
+        {
+            // Rows at half past each hour from Monday 21.12.2020 to Sunday 10.01.2021 (ISO weeks 52, 53 and 1).
+            for (DateTime dt = new DateTime(2020, 12, 21, 0, 30, 0); dt.Year < 2021 || dt.Day < 11; dt = dt.AddHours(1))
+            {
+                DbHandler.Instance.InsertData(_device.aOMValue[1].i32ValueID, dt, 1f, 1f, 1f, false, false);
+            }
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+            try
+            {
+                Node(1);
+                Click("toolStripMenuItemAddSeries_Click");
+                // Each page: the span its header prints, then the first and last row its chart holds.
+                Func<string, DateTime, DateTime, string[]> export = (sSplit, start, end) =>
+                {
+                    Select("tabPageCustom");
+                    Get<DateEdit>("dateTimePickerFrom").DateTime = start;
+                    Get<DateEdit>("dateTimePickerTo").DateTime = end;
+                    Click("btnApplyRange_Click");
+                    Select("tabPageChartView");
+                    _dialogHandler = form =>
+                    {
+                        Get<RadioButton>(sSplit, form).Checked = true;
+                        Get<Button>("btnOk", form).PerformClick();
+                    };
+                    var ltCharts = new List<string>();
+                    CustomDrawSeriesEventHandler drawn = (sender, e) => ltCharts.Add(string.Join(" - ", new[] { e.Series.Points.First(), e.Series.Points.Last() }
+                        .Select(p => p.DateTimeArgument.ToString("dd.MM. HH:mm"))));
+                    int i32Forms = Application.OpenForms.Count;
+                    Chart.CustomDrawSeries += drawn;
+                    Click("toolStripMenuExport_Click");
+                    Chart.CustomDrawSeries -= drawn;
+                    AssertNoErrorShown();
+                    Form preview = Application.OpenForms[i32Forms];
+                    var document = (List<object>)typeof(PrintingSystem).GetProperty("Document", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetValue(((PrintControl)preview.Controls[0]).PrintingSystem);
+                    preview.Close();
+                    // The chart is drawn on the screen too, before the export; its last drawings are the pages.
+                    int i32Pages = document.OfType<System.Drawing.Image>().Count();
+                    return Regex.Matches(string.Join("\n", document.OfType<string>()), @"[\d.]+ [\d:]+ - [\d.]+ [\d:]+")
+                        .Cast<Match>().Zip(ltCharts.Skip(ltCharts.Count - i32Pages), (span, sChart) => span.Value + ": " + sChart).ToArray();
+                };
+
+                Assert.Equal(new[] { "31.12.2020 14:00 - 31.12.2020 23:59: 31.12. 00:30 - 31.12. 23:30",
+                                     "01.01.2021 00:00 - 01.01.2021 23:59: 01.01. 00:30 - 01.01. 23:30",
+                                     "02.01.2021 00:00 - 02.01.2021 10:00: 02.01. 00:30 - 02.01. 23:30" },
+                    export("rbDay", new DateTime(2020, 12, 31, 14, 0, 0), new DateTime(2021, 1, 2, 10, 0, 0)));
+                Assert.Equal(new[] { "04.01.2021 10:30 - 04.01.2021 11:00: 04.01. 10:30 - 04.01. 10:30",
+                                     "04.01.2021 11:00 - 04.01.2021 12:00: 04.01. 11:30 - 04.01. 11:30",
+                                     "04.01.2021 12:00 - 04.01.2021 13:00: 04.01. 12:30 - 04.01. 12:30",
+                                     "04.01.2021 13:00 - 04.01.2021 13:15: 04.01. 13:30 - 04.01. 13:30" },
+                    export("rbHour", new DateTime(2021, 1, 4, 10, 30, 0), new DateTime(2021, 1, 4, 13, 15, 0)));
+                Assert.Equal(new[] { "23.12.2020 12:00 - 27.12.2020 23:59: 21.12. 00:30 - 27.12. 23:30",
+                                     "28.12.2020 00:00 - 03.01.2021 23:59: 28.12. 00:30 - 03.01. 23:30",
+                                     "04.01.2021 00:00 - 06.01.2021 12:00: 04.01. 00:30 - 10.01. 23:30" },
+                    export("rbWeek", new DateTime(2020, 12, 23, 12, 0, 0), new DateTime(2021, 1, 6, 12, 0, 0)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
         }
 
         [Fact]

@@ -39,73 +39,16 @@ namespace OMClient
         }
 
         /// <summary>
-        /// Across years, this adds the weeks left in the start year, 52 or 53 for each full year
-        /// between, and the end's week minus the week of 1 January in the end year. For example,
-        /// start in week 50 of a 52-week year and end in week 3 of the next gives 2 + (3 - 1) = 4.
+        /// Counts the weeks from the week that holds start to the week that holds end, as the days
+        /// between the first days of both weeks under the UI culture, so across years too. For
+        /// example, start in week 50 of a 52-week year and end in week 3 of the next gives 5.
         /// </summary>
         public static int GetDiffWeek(DateTime start, DateTime end)
         {
-            int interval = 0;
-            DateTime lastEndDate;
-            DateTime startDate = start;
-            lastEndDate = end;
-            if (start.Year < end.Year)
-            {
-                DateTime eDate = new DateTime(start.Year, 12, 31, 23, 59, 59);
-                int startWeek = GetWeekOfYear(start);
-                int endWeek = GetWeekOfYear(eDate);
-                DateTime nextYearDate = eDate.AddYears(1);
-                startDate = new DateTime(nextYearDate.Year, 1, 1, 0, 0, 0);
-                interval = interval + endWeek - startWeek;
-
-
-
-
-                do
-                {
-
-                    if (startDate.Year < end.Year)
-                    {
-                        lastEndDate = startDate.AddYears(1);
-                        lastEndDate = lastEndDate.AddSeconds(-1);
-                        endWeek = GetWeekOfYear(lastEndDate);
-                        // A year counts as 53 weeks only when its last second falls in week 53.
-                        if (endWeek < 53)
-                        {
-                            interval = interval + 52;
-                        }
-                        else
-                        {
-                            interval = interval + 53;
-                        }
-                        startDate = startDate.AddYears(1);
-                        if (startDate.Year == end.Year)
-                        {
-                            startDate = new DateTime(end.Year, 1, 1, 0, 0, 0);
-                            lastEndDate = end;
-                            startWeek = GetWeekOfYear(startDate);
-                            endWeek = GetWeekOfYear(lastEndDate);
-                            interval = interval + endWeek - startWeek;
-                        }
-
-
-                    }
-                    else
-                    {
-                        startDate = new DateTime(end.Year, 1, 1, 0, 0, 0);
-                        lastEndDate = end;
-                        startWeek = GetWeekOfYear(startDate);
-                        endWeek = GetWeekOfYear(lastEndDate);
-                        interval = interval + endWeek - startWeek;
-                    }
-                } while (startDate.Year < end.Year);
-
-            }
-            else
-            {
-                interval = GetWeekOfYear(end) - GetWeekOfYear(start);
-            }
-
+            DayOfWeek firstDayOfWeek = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
+            DateTime startDate = start.Date.AddDays(-(((int)start.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
+            DateTime lastEndDate = end.Date.AddDays(-(((int)end.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
+            int interval = (lastEndDate - startDate).Days / 7;
             return interval;
         }
 

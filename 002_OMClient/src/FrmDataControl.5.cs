@@ -324,14 +324,14 @@ namespace OMClient
                             DateTime selectedStart = _start;
                             DateTime selectedEnd = _end;
 
-                            TimeSpan difference = selectedEnd.Subtract(selectedStart);
-                            // TotalHours is truncated by the cast. For example, 10:30 to 13:15
-                            // gives 2.75 hours, which becomes 2.
-                            int timeUnits = (int)difference.TotalHours;
+                            // The whole hours are counted from the whole hour that holds the start.
+                            // For example, 10:30 to 13:15 counts 3 from 10:00.
+                            TimeSpan difference = selectedEnd.Subtract(new DateTime(_start.Year, _start.Month, _start.Day, _start.Hour, 0, 0));
+                            int timeUnits = (int)(difference.Ticks / TimeSpan.TicksPerHour);
 
-                            // An end with any time of day adds one page, so the 10:30 to 13:15
-                            // example gives 3. An end at exactly midnight adds none.
-                            if ((_end.Second > 0) || (_end.Minute > 0) || (_end.Hour > 0))
+                            // An end within an hour adds one page, so the 10:30 to 13:15 example
+                            // gives 4. An end at a whole hour adds none.
+                            if ((_end.Second > 0) || (_end.Minute > 0))
                             {
                                 timeUnits++;
                             }
@@ -377,7 +377,7 @@ namespace OMClient
                                     eLimitType.dtStart = nextStart;
                                     start[i] = nextStart;
                                 }
-                                else if (nextStart.Hour == selectedStart.Hour)
+                                else if (i == 0)
                                 {
                                     _start = nextStart;
                                     eLimitType.dtStart = selectedStart;
@@ -390,16 +390,15 @@ namespace OMClient
                                     start[i] = nextStart;
                                 }
 
-                                // The printed end is the selected end only when both the day and
-                                // the hour of the slice end are past it. Otherwise the slice
-                                // boundary is printed.
+                                // The last slice prints the selected end. The others print their
+                                // boundary.
                                 if (nextEnd.Year < selectedEnd.Year)
                                 {
                                     _end = nextEnd;
                                     eLimitType.dtEnd = nextEnd;
                                     end[i] = nextEnd;
                                 }
-                                else if (nextEnd.Day > selectedEnd.Day && nextEnd.Hour > selectedEnd.Hour)
+                                else if (i == timeUnits - 1)
                                 {
                                     _end = nextEnd;
                                     eLimitType.dtEnd = selectedEnd;
@@ -459,13 +458,13 @@ namespace OMClient
                             DateTime selectedStart = _start;
                             DateTime selectedEnd = _end;
 
-                            TimeSpan difference = selectedEnd.Subtract(selectedStart);
-                            // Days counts only whole days, so any remainder is dropped.
+                            // The whole days are counted from midnight of the start's day.
+                            TimeSpan difference = selectedEnd.Subtract(selectedStart.Date);
                             int timeUnits = difference.Days;
 
-                            // DayOfYear is never below 1, so this condition is always true and one
-                            // page is always added to the whole-day count.
-                            if ((_end.Second > 0) || (_end.Minute > 0) || (_end.Hour > 0)||(_end.DayOfYear>0))
+                            // An end with any time of day adds one page for its day. An end at
+                            // exactly midnight adds none.
+                            if ((_end.Second > 0) || (_end.Minute > 0) || (_end.Hour > 0))
                             {
                                 timeUnits++;
                             }
@@ -482,9 +481,9 @@ namespace OMClient
                             }
                             DateTime[] start = new DateTime[timeUnits];
                             DateTime[] end = new DateTime[timeUnits];
-                            // Day slices begin at the hour of the selected start, not at midnight,
-                            // and each slice spans 24 hours from there.
-                            DateTime nextStart = new DateTime(_start.Year, _start.Month, _start.Day, _start.Hour, 0, 0);
+                            // Day slices begin at midnight of the selected start's day, and each
+                            // slice spans 24 hours from there.
+                            DateTime nextStart = new DateTime(_start.Year, _start.Month, _start.Day, 0, 0, 0);
                             DateTime nextEnd = nextStart.AddDays(1);
                             XtraReportData report = new XtraReportData();
                             report.Title = Resources.Chart;
@@ -532,7 +531,7 @@ namespace OMClient
                                     eLimitType.dtEnd = _end;
                                     end[i] = _end;
                                 }
-                                else if (nextEnd.DayOfYear > selectedEnd.DayOfYear)
+                                else if (i == timeUnits - 1)
                                 {
                                     _end = new DateTime(nextStart.Year, nextStart.Month, nextStart.Day, 23, 59, 59);
                                     eLimitType.dtEnd = selectedEnd;
@@ -585,9 +584,9 @@ namespace OMClient
                             // start and end.
                             var timeUnits =
                                 DateTimeUtil.GetDiffWeek(selectedStart, selectedEnd);
-                            // DayOfWeek is 0 for Sunday, so no page is added only when the end
-                            // falls on Sunday at exactly midnight.
-                            if ((_end.Second > 0) || (_end.Minute > 0) || (_end.Hour > 0) || ((int)_end.DayOfWeek > 0))
+                            // No page is added only when the end falls at exactly midnight on the
+                            // culture's first day of the week, where the next week begins.
+                            if ((_end.Second > 0) || (_end.Minute > 0) || (_end.Hour > 0) || (_end.DayOfWeek != System.Globalization.CultureInfo.CurrentUICulture.DateTimeFormat.FirstDayOfWeek))
                             {
                                 timeUnits++;
                             }
@@ -606,9 +605,10 @@ namespace OMClient
                             DateTime[] end = new DateTime[timeUnits];
                             int week = DateTimeUtil.GetWeekOfYear(_start);
                             // The first slice begins on the first date of the week that holds the
-                            // selected start, and nextEnd falls six days later.
+                            // selected start, and nextEnd falls seven days later, so that the
+                            // rows of its seven whole days are read.
                             DateTime nextStart = DateTimeUtil.GetFirstDateOfWeek(_start.Year, week);
-                            DateTime nextEnd = nextStart.AddDays(6);
+                            DateTime nextEnd = nextStart.AddDays(7);
                             XtraReportData report = new XtraReportData();
                             report.Title = Resources.Chart;
                             report.TimeOfRunningReport = DateTime.Now;
@@ -642,23 +642,23 @@ namespace OMClient
                                     start[i] = _start;
                                 }
 
-                                // Week ends are printed as 23:59:59 of the sixth day, unless the
-                                // slice passes the selected end's day of the year.
+                                // Week ends are printed as 23:59:59 of the seventh day, except on the
+                                // last slice, which prints the selected end.
                                 if (nextEnd.Year < selectedEnd.Year)
                                 {
-                                    _end = new DateTime(nextEnd.Year, nextEnd.Month, nextEnd.Day, 23, 59, 59);
+                                    _end = new DateTime(nextStart.Year, nextStart.Month, nextStart.Day, 23, 59, 59).AddDays(6);
                                     eLimitType.dtEnd = _end;
                                     end[i] = _end;
                                 }
-                                else if (nextEnd.DayOfYear > selectedEnd.DayOfYear)
+                                else if (i == timeUnits - 1)
                                 {
-                                    _end = new DateTime(nextEnd.Year, nextEnd.Month, nextEnd.Day, 23, 59, 59);
+                                    _end = new DateTime(nextStart.Year, nextStart.Month, nextStart.Day, 23, 59, 59).AddDays(6);
                                     eLimitType.dtEnd = selectedEnd;
                                     end[i] = selectedEnd;
                                 }
                                 else
                                 {
-                                    _end = new DateTime(nextEnd.Year, nextEnd.Month, nextEnd.Day, 23, 59, 59);
+                                    _end = new DateTime(nextStart.Year, nextStart.Month, nextStart.Day, 23, 59, 59).AddDays(6);
                                     eLimitType.dtEnd = _end;
                                     end[i] = _end;
                                 }
@@ -675,8 +675,8 @@ namespace OMClient
 
                                 nextStart = nextStart.AddDays(7);
                                 // The end is recomputed from the new start rather than advanced,
-                                // so it stays six days after it.
-                                nextEnd = nextStart.AddDays(6);
+                                // so it stays seven days after it.
+                                nextEnd = nextStart.AddDays(7);
                             }
                             report.StartTimeSpan = start;
                             report.EndTimeSpan = end;
