@@ -45,11 +45,18 @@ namespace OMClient
         /// </summary>
         public static int GetDiffWeek(DateTime start, DateTime end)
         {
-            DayOfWeek firstDayOfWeek = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
-            DateTime startDate = start.Date.AddDays(-(((int)start.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
-            DateTime lastEndDate = end.Date.AddDays(-(((int)end.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
-            int interval = (lastEndDate - startDate).Days / 7;
+            int interval = (GetFirstDateOfWeek(end) - GetFirstDateOfWeek(start)).Days / 7;
             return interval;
+        }
+
+        /// <summary>
+        /// Midnight of the first day of the week that holds dtDate, under the UI culture's first
+        /// day of the week; it may fall in the year before.
+        /// </summary>
+        public static DateTime GetFirstDateOfWeek(DateTime dtDate)
+        {
+            DayOfWeek firstDayOfWeek = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
+            return dtDate.Date.AddDays(-(((int)dtDate.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
         }
 
         public static int GetDiffHours(DateTime start, DateTime end)

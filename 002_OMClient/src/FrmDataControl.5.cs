@@ -327,7 +327,7 @@ namespace OMClient
                             // The whole hours are counted from the whole hour that holds the start.
                             // For example, 10:30 to 13:15 counts 3 from 10:00.
                             TimeSpan difference = selectedEnd.Subtract(new DateTime(_start.Year, _start.Month, _start.Day, _start.Hour, 0, 0));
-                            int timeUnits = (int)(difference.Ticks / TimeSpan.TicksPerHour);
+                            int timeUnits = (int)difference.TotalHours;
 
                             // An end within an hour adds one page, so the 10:30 to 13:15 example
                             // gives 4. An end at a whole hour adds none.
@@ -603,11 +603,10 @@ namespace OMClient
                             }
                             DateTime[] start = new DateTime[timeUnits];
                             DateTime[] end = new DateTime[timeUnits];
-                            int week = DateTimeUtil.GetWeekOfYear(_start);
                             // The first slice begins on the first date of the week that holds the
-                            // selected start, and nextEnd falls seven days later, so that the
-                            // rows of its seven whole days are read.
-                            DateTime nextStart = DateTimeUtil.GetFirstDateOfWeek(_start.Year, week);
+                            // selected start, also in the year before, and nextEnd falls seven days
+                            // later, so that the rows of its seven whole days are read.
+                            DateTime nextStart = DateTimeUtil.GetFirstDateOfWeek(_start);
                             DateTime nextEnd = nextStart.AddDays(7);
                             XtraReportData report = new XtraReportData();
                             report.Title = Resources.Chart;
@@ -629,7 +628,7 @@ namespace OMClient
                                     eLimitType.dtStart = _start;
                                     start[i] = _start;
                                 }
-                                else if (nextStart.DayOfYear <= selectedStart.DayOfYear)
+                                else if (i == 0)
                                 {
                                     _start = new DateTime(nextStart.Year, nextStart.Month, nextStart.Day, 0, 0, 0);
                                     eLimitType.dtStart = selectedStart;
