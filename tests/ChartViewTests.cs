@@ -303,6 +303,9 @@ namespace OMTests
 
             Push(4.25f);
             Assert.Equal(4.25, Chart.Series.Single().Points.Single().Values[0]);
+            // Back to stored data: the chart stops listening.
+            Select("tabPageDay");
+            Click("btnApplyRange_Click");
             AssertNoErrorShown();
         }
 
