@@ -228,21 +228,6 @@ namespace OMServerGUI.Modbus
             return sTyp;
         }
 
-        /// <summary>
-        /// Removes every occurrence of sChar. Replace already removes all matches, so the loop ends
-        /// after one pass.
-        /// </summary>
-        private string RemoveChars(string sTxt, string sChar)
-        {
-            string sReturn = sTxt.ToString();
-            while (sReturn.Contains(sChar))
-            {
-                sReturn = sReturn.Replace(sChar, "");
-            }
-
-            return sReturn;
-        }
-
         private void EnableActionFields()
         {
             btnCancel.Enabled = true;
