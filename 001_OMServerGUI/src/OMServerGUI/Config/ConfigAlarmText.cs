@@ -389,8 +389,10 @@ namespace OMServerGUI.Config
 			try {
 				Cursor.Current = Cursors.WaitCursor;
 				this.UpdateConfigSection();
-				this.EnableAndClearControls(true, false);
-				this.FocusFirstInputBox();
+				if (this.dataGridViewAlarmTexts.CurrentCell != null && this.dataGridViewAlarmTexts.CurrentCell.OwningColumn.Name != "alarmTextID") {
+					this.EnableAndClearControls(true, false);
+					this.FocusFirstInputBox();
+				}
 			} catch (Exception ex) {
 				MessageBox.Show(ex.ToString(), ex.HelpLink);
 			} finally {
