@@ -116,6 +116,7 @@ namespace OMServerGUI.Database
                             // until a callback clears it.
                             _waitForm = new Wait(xCommand);
                             _waitForm.Show(this);
+                            EnableButtons(false);
                         }
                         catch (Exception ex)
                         {
