@@ -139,6 +139,7 @@ namespace OMServerGUI.Database
             }
             catch (Exception ex)
             {
+                checkedListBoxValues.DataSource = null;
                 checkedListBoxValues.Items.Clear();
                 MessageBox.Show(ex.Message, ex.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -183,6 +184,7 @@ namespace OMServerGUI.Database
 
                 _waitForm = new Wait(command);
                 _waitForm.Show(this);
+                EnableButtons(false);
             }
         }
 
