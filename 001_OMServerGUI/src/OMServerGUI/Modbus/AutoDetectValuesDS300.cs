@@ -269,7 +269,7 @@ namespace OMServerGUI.Modbus
                         // display values the device offers.
                         u32NrOfDisplay = _master.ReadHoldingRegisters(ModbusID, ModbusDef300.Cmd[0].u16Address, ModbusDef300.Cmd[0].bLen)[0];
                     }
-                    catch (InvalidOperationException)
+                    catch (Exception)
                     {
                         string sText = string.Format("The device with IP-Address: {0} and Modbus-ID: {1} could not be connected." +
                                "\n\rPlease check the device configuration. Auto-Detection is aborted!", sIp, ModbusID);
@@ -307,6 +307,8 @@ namespace OMServerGUI.Modbus
 
                         _data.Add(data);
                     }
+
+                    Disconnect();
                 }
 
                 // e) Aktionsfelder aktivieren
@@ -314,6 +316,8 @@ namespace OMServerGUI.Modbus
             }
             catch (Exception ex)
             {
+                Disconnect();
+                EnableActionFields();
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
