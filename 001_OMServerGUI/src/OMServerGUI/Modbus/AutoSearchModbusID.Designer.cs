@@ -332,6 +332,17 @@ namespace OMServerGUI.Modbus
 						{
 							this.Reconnect();
 						}
+						catch (System.IO.IOException)
+						{
+							this.Reconnect();
+						}
+						catch (TimeoutException)
+						{
+							this.Reconnect();
+						}
+						catch (global::Modbus.SlaveException)
+						{
+						}
 					}
 
 					this.prgBarSearch.Value = (Int32) bi;
