@@ -807,7 +807,7 @@ namespace OMClient
              * Generell: Calculate the consumption seperately for each day. NOTE THAT THE OBJECT array contains the values(period) for one value ID!
              * IF we analyse more than one value, we will hit the following loop more than once.
              */
-            if (bDualTariffUsed || cbShiftReport.Checked)
+            if (bDualTariffUsed || (cbShiftReport.Checked && cbShiftReport.Enabled))
             {
                 TimeSpan tsTariff1Start = new TimeSpan(0, 0, 0);
                 TimeSpan tsTariff2Start = new TimeSpan(0, 0, 0);
@@ -874,7 +874,7 @@ namespace OMClient
              * Consumption value for shift reports other than weekly
              * Counter value for all the others
              */
-            if (cbShiftReport.Checked && !IsWeekReport())
+            if (cbShiftReport.Checked && cbShiftReport.Enabled && !IsWeekReport())
             {
                 double sum = 0;
                 if(double.IsNaN(dfConsumptionTariff1) && double.IsNaN(dfConsumptionTariff2)) sum = double.NaN;
@@ -1418,7 +1418,7 @@ namespace OMClient
                     DateTime dtWEnd = dtEndTS;
                     DayOfWeek dtStartTSDow = dtWStart.DayOfWeek;
                     DayOfWeek dtFirstDayOfRegion = Thread.CurrentThread.CurrentUICulture.DateTimeFormat.FirstDayOfWeek;
-                    int iWDayPosition = dtStartTSDow - dtFirstDayOfRegion;
+                    int iWDayPosition = (dtStartTSDow - dtFirstDayOfRegion + 7) % 7;
                     for (; iWDayPosition < 7; iWDayPosition++)
                     {
                         dtWEnd = dtWStart.AddDays(1);
