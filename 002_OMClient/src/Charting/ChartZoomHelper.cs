@@ -142,15 +142,6 @@ namespace OMClient.Charting
                 DateTimeFormat.LongTime,
                 11,
                 true,
-                11),
-            #endregion
-
-            #region 1 Stunde
-            new ChartAxisXZoomProperties(
-                DateTimeMeasurementUnit.Hour,
-                DateTimeFormat.LongTime,
-                0,
-                true,
                 1),
             #endregion
 
@@ -186,6 +177,15 @@ namespace OMClient.Charting
                 DateTimeMeasurementUnit.Hour,
                 DateTimeFormat.LongTime,
                 1,
+                true,
+                1),
+            #endregion
+
+            #region 1 Stunde
+            new ChartAxisXZoomProperties(
+                DateTimeMeasurementUnit.Hour,
+                DateTimeFormat.LongTime,
+                0,
                 true,
                 1),
             #endregion
@@ -311,20 +311,20 @@ namespace OMClient.Charting
             #endregion
 
             #region Im Monaten
-            #region halber Monat
-            new ChartAxisXZoomProperties(
-                DateTimeMeasurementUnit.Month,
-                DateTimeFormat.ShortDate,
-                1,
-                false,
-                1),
-            #endregion
-
             #region Viertelmonat
             new ChartAxisXZoomProperties(
                 DateTimeMeasurementUnit.Month,
                 DateTimeFormat.ShortDate,
                 3,
+                false,
+                1),
+            #endregion
+
+            #region halber Monat
+            new ChartAxisXZoomProperties(
+                DateTimeMeasurementUnit.Month,
+                DateTimeFormat.ShortDate,
+                1,
                 false,
                 1),
             #endregion
