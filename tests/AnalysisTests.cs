@@ -221,6 +221,19 @@ namespace OMTests
                     new[] { Convert.ToBoolean(row["DUALTARIF"]), row["Tarif1_End"], row["Tarif2_Start"], row["Tarif2_PricePerUnit"] });
                 Assert.Equal(120, Day(row, "ValUsageTariff1", 0), 1);
                 Assert.Equal(60, Day(row, "ValUsageTariff2", 0), 1);
+
+                // tariff 1 from midnight: tariff 2 ends at the last second of the day before
+                object oTariff2End = null;
+                _answerDialog = form =>
+                {
+                    GridView view = Get<GridView>(form, "gridView");
+                    int i32Row = Enumerable.Range(0, view.RowCount).Single(i => Convert.ToInt32(view.GetDataRow(i)["valueID"]) == _i32CounterID);
+                    Edit(form, i32Row, "TARIFF1_START", "00:00");
+                    oTariff2End = view.GetDataRow(i32Row)["TARIFF2_END"];
+                    Get<Button>(form, "btnOK").PerformClick();
+                };
+                Call(analysis, "mnuExtrasConfigPrice_Click", null, EventArgs.Empty);
+                Assert.Equal(new TimeSpan(23, 59, 59), oTariff2End);
             }
             Assert.Empty(_asMessages);
         }

@@ -262,7 +262,7 @@ namespace OMClient
                 int i = 0;
                 // The array is rebuilt in the row order of _dt, so the result follows the grid
                 // order and not the order the caller passed in. Because btnOK has DialogResult.OK,
-                // the dialog closes even if this loop fails.
+                // the dialog closes unless this loop fails.
                 _aPriceDefs = new PriceDefinitionOfValue[_dt.Rows.Count];
                 foreach (DataRow dr in _dt.Rows)
                 {
@@ -284,6 +284,7 @@ namespace OMClient
             }
             catch (Exception ex)
             {
+                DialogResult = DialogResult.None;
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -302,7 +303,7 @@ namespace OMClient
                     // call to stop the linked cell from writing back to the cell that changed
                     // first. The rule kept is that tariff 2 ends one second before tariff 1
                     // starts, e.g. a tariff 1 start of 06:00:00 gives a tariff 2 end of 05:59:59.
-                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF2_END.ToString(), ((TimeSpan)e.Value).Subtract(new TimeSpan(0, 0, 1)));
+                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF2_END.ToString(), WrapDay(((TimeSpan)e.Value).Subtract(new TimeSpan(0, 0, 1))));
                     _xFlag = false;
                 }
 
@@ -311,7 +312,7 @@ namespace OMClient
                     _xFlag = true;
                     // This is the reverse of the rule above: a tariff 2 end of 05:59:59 moves the
                     // tariff 1 start to 06:00:00.
-                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF1_START.ToString(), ((TimeSpan)e.Value).Add(new TimeSpan(0, 0, 1)));
+                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF1_START.ToString(), WrapDay(((TimeSpan)e.Value).Add(new TimeSpan(0, 0, 1))));
                     _xFlag = false;
                 }
 
@@ -320,7 +321,7 @@ namespace OMClient
                     _xFlag = true;
                     // Tariff 2 starts one second after tariff 1 ends, e.g. a tariff 1 end of
                     // 20:00:00 gives a tariff 2 start of 20:00:01.
-                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF2_START.ToString(), ((TimeSpan)e.Value).Add(new TimeSpan(0, 0, 1)));
+                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF2_START.ToString(), WrapDay(((TimeSpan)e.Value).Add(new TimeSpan(0, 0, 1))));
                     _xFlag = false;
                 }
 
@@ -329,7 +330,7 @@ namespace OMClient
                     _xFlag = true;
                     // This is the reverse of the rule above: a tariff 2 start of 20:00:01 moves
                     // the tariff 1 end back to 20:00:00.
-                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF1_END.ToString(), ((TimeSpan)e.Value).Subtract(new TimeSpan(0, 0, 1)));
+                    gridView.SetRowCellValue(e.RowHandle, E_COLUMN_NAME.TARIFF1_END.ToString(), WrapDay(((TimeSpan)e.Value).Subtract(new TimeSpan(0, 0, 1))));
                     _xFlag = false;
                 }
             }
@@ -337,6 +338,11 @@ namespace OMClient
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        private static TimeSpan WrapDay(TimeSpan ts)
+        {
+            return TimeSpan.FromTicks(((ts.Ticks % TimeSpan.TicksPerDay) + TimeSpan.TicksPerDay) % TimeSpan.TicksPerDay);
         }
         #endregion
 
