@@ -263,8 +263,20 @@ namespace OMTests
 
                 Assert.Equal(new[] { "06:00:00-14:00:00", "14:00:00-22:00:00", "22:00:00-06:00:00" },
                     Get<List<Client.SerializableForm.ShiftDefinition>>(analysis, "_aShiftDef").Select(shift => shift.tsStart + "-" + shift.tsEnd));
+
+                // OK on an emptied start time shows the error and keeps the dialog open, until the time is typed again
+                bool xEmptied = false;
+                _answerDialog = form =>
+                {
+                    Edit(form, 2, "SHIFT_START", xEmptied ? (object)"22:00" : DBNull.Value);
+                    xEmptied = true;
+                    Get<Button>(form, "btnOK").PerformClick();
+                };
+                Call(analysis, "mnuExtrasConfigShift_Click", null, EventArgs.Empty);
+                Assert.Equal(3, Get<List<Client.SerializableForm.ShiftDefinition>>(analysis, "_aShiftDef").Count);
             }
-            Assert.Equal(new[] { "Ungültige Schichtdefinition." }, _asMessages);
+            Assert.Equal("Ungültige Schichtdefinition.", _asMessages[0]);
+            Assert.Contains("InvalidCastException", _asMessages.Single(sMessage => sMessage != _asMessages[0]));
         }
 
         [Fact]

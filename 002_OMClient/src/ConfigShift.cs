@@ -515,6 +515,7 @@ namespace OMClient
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             DialogResult = DialogResult.OK;
         }
