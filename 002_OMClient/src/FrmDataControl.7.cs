@@ -40,9 +40,9 @@ namespace OMClient
                 if (dDiff < 0.02)
                     dDiff = 0.02;
 
-                // The swift-plot branch only rescales when the axis is not zoomed yet, i.e. one of
-                // its scrolling limits still equals the visible limit, so repeated calls do not
-                // zoom an already zoomed range again.
+                // Both branches only rescale when the axis is not zoomed yet, i.e. one of its
+                // scrolling limits still equals the visible limit, so repeated calls do not zoom an
+                // already zoomed range again.
                 if (chartControl.Diagram is SwiftPlotDiagram)
                 {
                     // 0<y<1
@@ -63,7 +63,8 @@ namespace OMClient
                     // 0<y<1
                     if ((double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue > 0
                         && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0
-                        && dMin < dMax)
+                        && dMin < dMax
+                        && ((double)(axis).Range.ScrollingRange.MaxValue == dMax || (double)(axis).Range.ScrollingRange.MinValue == dMin))
                     {
                         (axis).Range.ScrollingRange.MaxValue = (double)(axis).Range.MaxValue;
                         (axis).Range.ScrollingRange.MinValue = (double)(axis).Range.MinValue;
@@ -143,6 +144,7 @@ namespace OMClient
         {
             if (CurrentChartAxisYCollection != null)
             {
+                bool primaryReset = false;
                 foreach (Axis2D axis in CurrentChartAxisYCollection)
                 {
                     // The type test is repeated in this condition. One check alone gives the same
@@ -153,10 +155,12 @@ namespace OMClient
                         // This uses OR, unlike the AND in SetAxisYPropZoom, so a zoom on only one
                         // side also triggers the reset.
                         if (((double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue < 1 && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue > 0)
-                             || ((double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0))
+                             || ((double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0)
+                             || primaryReset)
                         {
                             ((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue = 0d;
                             ((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue = 1d;
+                            primaryReset = true;
 
                             if (_rangeList != null && _rangeList.ContainsKey(axis.Name))
                             {
@@ -175,10 +179,12 @@ namespace OMClient
                         && chartControl.Diagram is XYDiagram)
                     {
                         if (((double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue > 0)
-                            || ((double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0))
+                            || ((double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0)
+                            || primaryReset)
                         {
                             ((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue = 0d;
                             ((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue = 1d;
+                            primaryReset = true;
 
                             if (_rangeList != null && _rangeList.ContainsKey(axis.Name))
                             {
