@@ -29,6 +29,8 @@ namespace OMClient
                     gridControlTabularRaw.BeginUpdate();
                     gridControlTabular.BeginUpdate();
                     chartControl.Series.BeginUpdate();
+                    try
+                    {
 
 
                     var message = string.Format("{0} {1}", Properties.Resources.Updating, treeView.SelectedNode.Text);
@@ -217,10 +219,14 @@ namespace OMClient
                     }
 
 
-                    // Update tab control grid views
-                    gridControlTabularRaw.EndUpdate();
-                    gridControlTabular.EndUpdate();
-                    chartControl.Series.EndUpdate();
+                    }
+                    finally
+                    {
+                        // Update tab control grid views
+                        gridControlTabularRaw.EndUpdate();
+                        gridControlTabular.EndUpdate();
+                        chartControl.Series.EndUpdate();
+                    }
                 }
             }
             catch (Exception ex)
