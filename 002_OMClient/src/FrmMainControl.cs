@@ -649,8 +649,9 @@ namespace OMClient
                     fs.Close();
                 }
             }
-            catch (System.IO.IOException)
+            catch (System.IO.IOException except)
             {
+                MessageBox.Show(except.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception except)
             {
