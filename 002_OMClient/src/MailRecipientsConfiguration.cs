@@ -59,6 +59,14 @@ namespace OMClient
                     new MenuItem("Edit", new EventHandler(this.btnEdit_Click)),
                     new MenuItem("Delete", new EventHandler(this.btnDelete_Click)),
                 });
+                    // The menu entries follow the edit lock, like the Add, Edit and Delete buttons.
+                    dataGridViewConfiguredMailRecipients.ContextMenu.Popup += (s, ev) =>
+                    {
+                        foreach (MenuItem item in dataGridViewConfiguredMailRecipients.ContextMenu.MenuItems)
+                        {
+                            item.Enabled = btnUnlock.Enabled;
+                        }
+                    };
                 }
                 else
                 {
