@@ -108,18 +108,20 @@ namespace OMServer.DB
                         OMServer.Properties.Settings.Default.Save();
                         lastDump = DateTime.Now;
                         nextMySqlDump = CalculateNextDump(lastDump);
-
+                    }
+                    catch (Exception ex)
+                    {
+                        _xIsRunning = false;
+                        ServerEventLog.AddError(ex.ToString());
+                    }
+                    finally
+                    {
                         ServerEventLog.AddEvent("Restart data monitoring after database backup.");
                         foreach (ModbusReader mr in _modbus.GetModbusReader())
                         {
                             if (mr != null)
                                 mr.SetBackupOnOff(false);
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        _xIsRunning = false;
-                        ServerEventLog.AddError(ex.ToString());
                     }
                 }
             }
