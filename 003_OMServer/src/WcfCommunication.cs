@@ -81,7 +81,7 @@ namespace OMServer
                 {
                     //removeList is exclusive only for OnModbusDataValueChanged                    
                     Dictionary<ICommunicationCallback, String> removeList = new Dictionary<ICommunicationCallback, string>();
-                    foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients )
+                    foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients.ToList() )
                     {
                         try
                         {
@@ -163,7 +163,7 @@ namespace OMServer
 
             lock ( (_clients) )
             {
-                foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients )
+                foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients.ToList() )
                 {
                     try
                     {
@@ -480,7 +480,7 @@ namespace OMServer
                 DbHandler.Instance.UpdateAlarm();
 
                 removeList = new Dictionary<ICommunicationCallback, string>();
-                foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients )
+                foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients.ToList() )
                 {
                     lock ( (_clients) )
                     {
