@@ -605,7 +605,7 @@ namespace ZallaLin
                 xml_ondate["Schedule"].Attributes["Interval"].Value = i32Interval.ToString();
                 // This writes a 24-hour "HH:mm" value, which is the format that ReadDumpDbConfig
                 // splits on ':'. For example, 14:30 is stored as "14:30".
-                xml_ondate["Schedule"].Attributes["Time"].Value = time.ToString("HH:mm");
+                xml_ondate["Schedule"].Attributes["Time"].Value = time.ToString("HH':'mm");
                 xml_ondate["ResultFile"].Attributes["Path"].Value = sPath;
                 xml_ondate["SingleTransaction"].Attributes["SingleTransactionMode"].Value = xSingleTransactionMode.ToString();
 
