@@ -39,9 +39,9 @@ namespace ZallaLin.DB
                 script.RemoveDropAndAddCreateIfNotExists();
                 ar.SetAsCompleted(script.TempMySQLScriptPath, false);
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                throw;
+                ar.SetAsCompleted(e, false);
             }
         }
 
