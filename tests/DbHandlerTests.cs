@@ -35,6 +35,18 @@ namespace OMTests
 
             Assert.Equal("V1.1", DbHandler.Instance.GetConfigParam("DB_VERSION"));
             Assert.Equal(columns, TestDatabase.Scalar(sColumns, TestDatabase.sSchemaName));
+
+            // a database of a later version is left as it is
+            DbHandler.Instance.UpdateConfigParam("DB_VERSION", "V1.2");
+            try
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(() => DbHandler.Instance.Init(TestDatabase.ConnectionString(TestDatabase.sSchemaName), 0, 1)).Wait(30000));
+                Assert.Equal("V1.2", DbHandler.Instance.GetConfigParam("DB_VERSION"));
+            }
+            finally
+            {
+                DbHandler.Instance.UpdateConfigParam("DB_VERSION", "V1.1");
+            }
         }
 
         [Fact]

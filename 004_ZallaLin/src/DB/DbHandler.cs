@@ -192,7 +192,8 @@ namespace ZallaLin.DB
                     }
                     catch (Exception)
                     {
-                        CheckDBConnection();
+                        this._connection.Close();
+                        this.ConnectToDB(this._sConnectionString);
                     }
                 }
             }
@@ -260,6 +261,9 @@ namespace ZallaLin.DB
                         this.UpdateConfigParam(DB_VERSION, "V1.1");
                         break;
                     case "V1.1":
+                        xLoop = false;
+                        break;
+                    default:
                         xLoop = false;
                         break;
                 }
@@ -1997,7 +2001,7 @@ namespace ZallaLin.DB
                     MySqlDataReader dReader = dCmd.ExecuteReader();
                     if (dReader.Read())
                     {
-                        string resultString = dReader.GetString(1);
+                        string resultString = dReader.IsDBNull(1) ? string.Empty : dReader.GetString(1);
                         dReader.Close();
                         return resultString;
                     }
@@ -2350,7 +2354,8 @@ namespace ZallaLin.DB
         {
             try
             {
-                int i32Count = GetRangeCount(i32ValueID, start, end);
+                int i32Count;
+                lock (Instance) { i32Count = GetRangeCount(i32ValueID, start, end); }
                 if (i32Count <= i32Width) // do not group a small amount of results
                 {
                     xIsGrouped = false;
@@ -2959,7 +2964,7 @@ namespace ZallaLin.DB
                     dCmd.CommandText = "SELECT min(`timestamp`) as Start, max(`timestamp`) as End FROM `data`;";
                     dApt = new MySqlDataAdapter(dCmd);
                     dApt.Fill(_view);
-                    if (_view.Rows.Count == 1)
+                    if (_view.Rows.Count == 1 && _view.Rows[0]["Start"] != DBNull.Value && _view.Rows[0]["End"] != DBNull.Value)
                     {
                         DataRow drStaSto = _view.Rows[0];
                         dtStart = new DateTime(Convert.ToInt64(drStaSto["Start"]));
@@ -3716,7 +3721,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteArea(@groupName);");
+                cmd.CommandText = String.Format("CALL deleteArea((SELECT `AreaID` FROM `area` WHERE `name` = @groupName));");
                 cmd.Parameters.AddWithValue("@groupName", sGroupName);
                 cmd.ExecuteNonQuery();
             }
