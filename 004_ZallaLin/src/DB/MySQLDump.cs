@@ -4,6 +4,7 @@ namespace ZallaLin.DB
     using System.Diagnostics;
     using System.IO;
     using System.Text;
+    using System.Threading.Tasks;
     using ZallaLin;
 
     public class MySQLDump
@@ -134,8 +135,9 @@ namespace ZallaLin.DB
                     this._mySqlDumpProcess = Process.Start(processStartInfo);
 
                     // wait for process to finish and get results
+                    Task<string> standardErrorTask = this._mySqlDumpProcess.StandardError.ReadToEndAsync();
                     string sStandardOutput = this._mySqlDumpProcess.StandardOutput.ReadToEnd();
-                    string sStandardError = this._mySqlDumpProcess.StandardError.ReadToEnd();
+                    string sStandardError = standardErrorTask.Result;
                     this._mySqlDumpProcess.WaitForExit();
                     int i32ExitCode = this._mySqlDumpProcess.ExitCode;
                     this._mySqlDumpProcess.Close();
@@ -175,6 +177,8 @@ namespace ZallaLin.DB
                     dumpProcess.Exited += new EventHandler(Process_Exited);
                     dumpProcess.StartInfo = GetProcessStartInfo(sCommandAppendedPath);
                     dumpProcess.Start();
+                    dumpProcess.BeginOutputReadLine();
+                    dumpProcess.BeginErrorReadLine();
 
                     return dumpProcess;
                 }
@@ -218,7 +222,11 @@ namespace ZallaLin.DB
                 int i32ExitCode = (sender as Process).ExitCode;
 
                 
-                DumpCreated(this, new TEventArgs<MySQLDumpResult>(new MySQLDumpResult(sError, sOutput, i32ExitCode)));
+                EventHandler<TEventArgs<MySQLDumpResult>> dumpCreatedHandler = DumpCreated;
+                if (dumpCreatedHandler != null)
+                {
+                    dumpCreatedHandler(this, new TEventArgs<MySQLDumpResult>(new MySQLDumpResult(sError, sOutput, i32ExitCode)));
+                }
             }
             catch
             {
