@@ -41,7 +41,7 @@ namespace ZallaLin.DB
             ConfigXML.ReadDbConfig(ref sHostName, ref i32Port, ref sDBName, ref sUserName, ref sPassword, ref i32TimeOut, ref i32ConnectTimeOut);
             // The command string is built once here, so configuration changes after construction
             // are not picked up by this instance.
-            _sCommandString = GetCommandString(sHostName, i32Port, sUserName, sPassword, sScriptPath);
+            _sCommandString = GetCommandString(sHostName, i32Port, sUserName, sPassword, sScriptPath) + sDBName;
             _sScriptPath = sScriptPath;
         }
 
@@ -134,8 +134,7 @@ namespace ZallaLin.DB
 
                 // The script is copied line by line, so line endings are normalised to the
                 // platform's WriteLine ending.
-                var sr = File.OpenText(_sScriptPath);
-
+                using (var sr = File.OpenText(_sScriptPath))
                 if (inputStream.BaseStream.CanWrite)
                 {
                     while (!sr.EndOfStream)
@@ -165,9 +164,11 @@ namespace ZallaLin.DB
             var sError = (sender as Process).StandardError.ReadToEnd();
             var sOutput = (sender as Process).StandardOutput.ReadToEnd();
 
-            // Raises the static event with the exit code and both captured streams; it throws if
-            // nothing is subscribed.
-            DatabaseImported(this, new TEventArgs<MySQLDumpResult>(new MySQLDumpResult(sError, sOutput, i32ExitCode)));
+            // Raises the static event with the exit code and both captured streams; nothing is
+            // raised if nothing is subscribed.
+            var handler = DatabaseImported;
+            if (handler != null)
+                handler(this, new TEventArgs<MySQLDumpResult>(new MySQLDumpResult(sError, sOutput, i32ExitCode)));
         }
     }
 }
