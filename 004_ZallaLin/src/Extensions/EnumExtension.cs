@@ -25,7 +25,7 @@ namespace ZallaLin.Extensions
                 if (attrs != null && attrs.Length > 0)
                     return ((DescriptionAttribute)attrs[0]).Description;
             }
-            if (System.Convert.ToInt32(en) > memInfo.Length)
+            if (!Enum.IsDefined(type, en))
                 throw new ArgumentException(en.ToString() + ": invalide enum index of " + type.FullName);
             else
                 return en.ToString();
