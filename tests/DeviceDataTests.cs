@@ -42,17 +42,18 @@ namespace OMTests
         public void DS500ValueWordAndRegistersGiveValueAndUnit()
         {
             var device = (OMDevice_DS500)AddDevice(E_DEV_TYP.OTHER,
+                Tuple.Create((byte)1, E_UNIT_IDX.UNIT_IDX_BAR, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0),
                 Tuple.Create((byte)2, E_UNIT_IDX.UNIT_IDX_BAR, E_DISPL_VAL_DATA_TYPE.DISPL_VAL_FLOAT, (ushort)0));
             var au16Description = new ushort[DS500Def.NUMBER_OF_CHANNELS * 32];
-            // display 2: module 0, slot 1; value index 1, unit bar, float
-            au16Description[14] = (ushort)((1 << 7) | (byte)E_UNIT_IDX.UNIT_IDX_BAR);
+            // displays 1 and 2: module 0, slots 0 and 1; value index 1, unit bar, float
+            au16Description[13] = au16Description[14] = (ushort)((1 << 7) | (byte)E_UNIT_IDX.UNIT_IDX_BAR);
             device.SetConfiguration(au16Description);
 
             ushort[] au16Float = Float(6.5f);
-            // the DS500 sends the low word first
-            device.SetData(new ushort[] { 0, 0, au16Float[1], au16Float[0] }, new ushort[2], 0, null, null, 0, null, null, 0, null, null, 0);
+            // the DS500 sends the low word first; display 1 reports a changed sensor, which skips its value only
+            device.SetData(new ushort[] { 0, 0, au16Float[1], au16Float[0] }, new ushort[] { 0xFFFF, 0 }, 0, null, null, 0, null, null, 0, null, null, 0);
 
-            OMValue value = device.aOMValue[0];
+            OMValue value = device.aOMValue[1];
             Assert.Equal(6.5f, value.Value);
             Assert.Equal(E_UNIT_IDX.UNIT_IDX_BAR, value.displayValueUnitIndex);
         }

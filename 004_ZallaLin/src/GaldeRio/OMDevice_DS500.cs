@@ -50,6 +50,8 @@ namespace ZallaLin.GaldeRio
                 foreach (OMValue omValue in aOMValue)
                 {
                     OMValue_DS500 omValueDS500 = (OMValue_DS500)omValue;
+                    try
+                    {
 
                     // Display numbers start at 1. Each display uses two registers in its block.
                     // The status array holds one word per display, which is why the start address
@@ -100,6 +102,8 @@ namespace ZallaLin.GaldeRio
                     }
                     else
                         throw new NotSupportedException("Display numbers greater than 128 are not supported.");
+                    }
+                    catch (DS500StatusException) { }
                 }
             }
             catch (DS500StatusException) { }
