@@ -74,6 +74,14 @@ namespace OMClient
                         };
 
                     dataGridViewConfiguredSmsRecipients.ContextMenu = new ContextMenu(items);
+                    // The menu entries follow the edit lock, like the Add, Edit and Delete buttons.
+                    dataGridViewConfiguredSmsRecipients.ContextMenu.Popup += (s, ev) =>
+                    {
+                        foreach (MenuItem item in items)
+                        {
+                            item.Enabled = btnUnlock.Enabled;
+                        }
+                    };
                 }
                 else
                 {
