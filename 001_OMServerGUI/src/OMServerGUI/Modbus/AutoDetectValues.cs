@@ -139,8 +139,7 @@ namespace OMServerGUI.Modbus
       try
       {
         int i = 0;
-        // OK and Cancel stay disabled while a search runs. They are enabled again only when the
-        // search completes without an exception.
+        // OK and Cancel stay disabled while a search runs and are enabled again when it ends.
         this.DisableActionFields();
 
         this.ClearValues();
@@ -225,6 +224,8 @@ namespace OMServerGUI.Modbus
                   i++;
                 }
               }
+
+              reader1.Disconnect();
             }
           }
         }
@@ -234,6 +235,7 @@ namespace OMServerGUI.Modbus
       }
       catch (Exception ex)
       {
+        this.EnableActionFields();
         MessageBox.Show(ex.ToString(), Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
