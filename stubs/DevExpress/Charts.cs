@@ -1493,7 +1493,7 @@ namespace DevExpress.Charts.Native
 namespace DevExpress.XtraCharts.Design
 {
     /// <summary>
-    /// Keeps this namespace, which FrmDataControlPartalls.cs imports without using a type from it.
+    /// Keeps this namespace, which FrmDataControl_SeriesOperations.cs imports without using a type from it.
     /// </summary>
     internal static class NamespaceMarker
     {

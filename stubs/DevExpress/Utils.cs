@@ -191,7 +191,7 @@ namespace DevExpress.Utils.Win
 namespace DevExpress.XtraTab
 {
     /// <summary>
-    /// Keeps this namespace, which FrmDataControlPartalls.cs imports without using a type from it.
+    /// Keeps this namespace, which FrmDataControl_SeriesOperations.cs imports without using a type from it.
     /// </summary>
     internal static class NamespaceMarker
     {
