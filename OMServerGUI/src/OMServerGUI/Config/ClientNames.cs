@@ -1,4 +1,4 @@
-// The client's dialog OMClient.AlarmTextCultureConfiguration (002_OMClient/src) is compiled into this tool
+// The client's dialog OMClient.AlarmTextCultureConfiguration (OMClient/src) is compiled into this tool
 // as the culture picker of ConfigAlarmText; these are the client names it reads, pointed at this tool's.
 namespace OMClient.XML
 {
