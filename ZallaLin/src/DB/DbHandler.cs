@@ -146,9 +146,7 @@ namespace ZallaLin.DB
         {
             try
             {
-                MySqlCommand cmd = new MySqlCommand();
                 this._connection = new MySqlConnection(sMySQLConnectionString);
-                this._connection.CreateCommand();
                 this._connection.Open();
             }
             catch (Exception)
@@ -3081,7 +3079,7 @@ namespace ZallaLin.DB
                     cmd.Parameters.AddWithValue("@description", sAreaDescription);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = string.Format("select @areaID");
+                    cmd.CommandText = "select @areaID";
                     MySqlDataReader dReader = cmd.ExecuteReader();
                     dReader.Read();
                     int i32AreaID = dReader.GetInt32(0);
@@ -3220,7 +3218,7 @@ namespace ZallaLin.DB
                     cmd.Parameters.AddWithValue("@chname", sChannelName);
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = string.Format("select @ValueID");
+                    cmd.CommandText = "select @ValueID";
                     MySqlDataReader dReader = cmd.ExecuteReader();
                     dReader.Read();
                     int i32ValueID = dReader.GetInt32(0);
@@ -3353,7 +3351,7 @@ namespace ZallaLin.DB
                     cmd.Parameters.AddWithValue("@time_set", time_set.ToString("yyyy-MM-dd HH:mm:ss"));
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = string.Format("select @alarmID");
+                    cmd.CommandText = "select @alarmID";
                     MySqlDataReader dReader = cmd.ExecuteReader();
                     dReader.Read();
                     int i32AlarmID = dReader.GetInt32(0);
@@ -3721,7 +3719,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteArea((SELECT `AreaID` FROM `area` WHERE `name` = @groupName));");
+                cmd.CommandText = "CALL deleteArea((SELECT `AreaID` FROM `area` WHERE `name` = @groupName));";
                 cmd.Parameters.AddWithValue("@groupName", sGroupName);
                 cmd.ExecuteNonQuery();
             }
@@ -3739,7 +3737,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteUser(@userName);");
+                cmd.CommandText = "CALL deleteUser(@userName);";
                 cmd.Parameters.AddWithValue("@userName", sUserName);
                 cmd.ExecuteNonQuery();
             }
@@ -3758,7 +3756,7 @@ namespace ZallaLin.DB
                 cmd.Connection = this._connection;
                 cmd.CommandTimeout = 0;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL `deleteArea`(@areaID);");
+                cmd.CommandText = "CALL `deleteArea`(@areaID);";
                 cmd.Parameters.AddWithValue("@areaID", i32areaID);
                 cmd.ExecuteNonQuery();
             }
@@ -3776,7 +3774,7 @@ namespace ZallaLin.DB
                 cmd.Connection = this._connection;
                 cmd.CommandTimeout = 0;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteAlarmAct();");
+                cmd.CommandText = "CALL deleteAlarmAct();";
                 cmd.ExecuteNonQuery();
             }
         }
@@ -3796,7 +3794,7 @@ namespace ZallaLin.DB
                 cmd.Connection = this._connection;
                 cmd.CommandTimeout = 0;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deletedevice(@deviceID);");
+                cmd.CommandText = "CALL deletedevice(@deviceID);";
                 cmd.Parameters.AddWithValue("@deviceID", i32DeviceID);
                 cmd.BeginExecuteNonQuery(result, cmd);
                 return cmd;
@@ -3816,7 +3814,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteAreaUser(@areaID, @user);");
+                cmd.CommandText = "CALL deleteAreaUser(@areaID, @user);";
                 cmd.Parameters.AddWithValue("@areaID", i32AreaID);
                 cmd.Parameters.AddWithValue("@user", sUserName);
                 cmd.ExecuteNonQuery();
@@ -3835,7 +3833,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteValue(@valueID);");
+                cmd.CommandText = "CALL deleteValue(@valueID);";
                 cmd.Parameters.AddWithValue("@valueID", i32ValueID);
                 cmd.ExecuteNonQuery();
             }
@@ -3853,7 +3851,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteAlarmdef(@alarmTextID);");
+                cmd.CommandText = "CALL deleteAlarmdef(@alarmTextID);";
                 cmd.Parameters.AddWithValue("@alarmTextID", i32alarmTextID);
                 cmd.ExecuteNonQuery();
             }
@@ -3871,7 +3869,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteAlarmdefCulture(@lang);");
+                cmd.CommandText = "CALL deleteAlarmdefCulture(@lang);";
                 cmd.Parameters.AddWithValue("@lang", sCulture);
                 cmd.ExecuteNonQuery();
             }
@@ -3949,7 +3947,7 @@ namespace ZallaLin.DB
                     CheckDBConnection();
                     cmd.Connection = this._connection;
                     cmd.Parameters.Clear();
-                    cmd.CommandText = String.Format("CALL deleteMailRecipients(@RecipientID);");
+                    cmd.CommandText = "CALL deleteMailRecipients(@RecipientID);";
                     cmd.Parameters.AddWithValue("@RecipientID", i32RecipientID);
                     cmd.ExecuteNonQuery();
                 }
@@ -3972,7 +3970,7 @@ namespace ZallaLin.DB
                 CheckDBConnection();
                 cmd.Connection = this._connection;
                 cmd.Parameters.Clear();
-                cmd.CommandText = String.Format("CALL deleteSMSRecipients(@RecipientID);");
+                cmd.CommandText = "CALL deleteSMSRecipients(@RecipientID);";
                 cmd.Parameters.AddWithValue("@RecipientID", i32RecipientID);
                 cmd.ExecuteNonQuery();
             }
