@@ -32,8 +32,8 @@ namespace OMClient
             if (chartControl.Diagram != null && _tableRaw != null)
             {
                 // Both limits are cast to double, so this only works for numeric value axes.
-                double dMax = (double)(axis).Range.MaxValue;
-                double dMin = (double)(axis).Range.MinValue;
+                double dMax = (double)axis.Range.MaxValue;
+                double dMin = (double)axis.Range.MinValue;
                 // The span is floored at 0.02 so a flat axis (min equal to max) can still be
                 // zoomed to a visible window.
                 double dDiff = Math.Abs(dMax - dMin);
@@ -49,13 +49,13 @@ namespace OMClient
                     if ((double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue < 1 && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue > 0
                         && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0
                         && dMin < dMax
-                        && ((double)(axis).Range.ScrollingRange.MaxValue == dMax || (double)(axis).Range.ScrollingRange.MinValue == dMin))
+                        && ((double)axis.Range.ScrollingRange.MaxValue == dMax || (double)axis.Range.ScrollingRange.MinValue == dMin))
                     {
-                        (axis).Range.ScrollingRange.MaxValue = (double)(axis).Range.MaxValue;
-                        (axis).Range.ScrollingRange.MinValue = (double)(axis).Range.MinValue;
+                        axis.Range.ScrollingRange.MaxValue = (double)axis.Range.MaxValue;
+                        axis.Range.ScrollingRange.MinValue = (double)axis.Range.MinValue;
 
-                        (axis).Range.MaxValue = dMin + dDiff * (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue;
-                        (axis).Range.MinValue = dMin + dDiff * (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue;
+                        axis.Range.MaxValue = dMin + dDiff * (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MaxValue;
+                        axis.Range.MinValue = dMin + dDiff * (double)((SwiftPlotDiagram)chartControl.Diagram).AxisY.Range.MinValue;
                     }
                 }
                 else if (chartControl.Diagram is XYDiagram)
@@ -64,13 +64,13 @@ namespace OMClient
                     if ((double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue > 0
                         && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue < 1 && (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue > 0
                         && dMin < dMax
-                        && ((double)(axis).Range.ScrollingRange.MaxValue == dMax || (double)(axis).Range.ScrollingRange.MinValue == dMin))
+                        && ((double)axis.Range.ScrollingRange.MaxValue == dMax || (double)axis.Range.ScrollingRange.MinValue == dMin))
                     {
-                        (axis).Range.ScrollingRange.MaxValue = (double)(axis).Range.MaxValue;
-                        (axis).Range.ScrollingRange.MinValue = (double)(axis).Range.MinValue;
+                        axis.Range.ScrollingRange.MaxValue = (double)axis.Range.MaxValue;
+                        axis.Range.ScrollingRange.MinValue = (double)axis.Range.MinValue;
 
-                        (axis).Range.MaxValue = dMin + dDiff * (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue;
-                        (axis).Range.MinValue = dMin + dDiff * (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue;
+                        axis.Range.MaxValue = dMin + dDiff * (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MaxValue;
+                        axis.Range.MinValue = dMin + dDiff * (double)((XYDiagram)chartControl.Diagram).AxisY.Range.MinValue;
                     }
                 }
             }
