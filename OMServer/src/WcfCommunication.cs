@@ -77,7 +77,7 @@ namespace OMServer
         {
             if ( _xWriteTimerElapsed )
             {
-                lock ( (_clients) )
+                lock ( _clients )
                 {
                     //removeList is exclusive only for OnModbusDataValueChanged                    
                     Dictionary<ICommunicationCallback, String> removeList = new Dictionary<ICommunicationCallback, string>();
@@ -125,7 +125,7 @@ namespace OMServer
         public void OnErrorServer( object sender, ServerExceptionEventArgs e )
         {
             Dictionary<ICommunicationCallback, String> removeList = new Dictionary<ICommunicationCallback, string>();
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients )
                 {
@@ -161,7 +161,7 @@ namespace OMServer
         {
             Dictionary<ICommunicationCallback, String> removeList = new Dictionary<ICommunicationCallback, string>();
 
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients.ToList() )
                 {
@@ -233,7 +233,7 @@ namespace OMServer
         public int Connect( string UID )
         {
             ICommunicationCallback callbackChannel = GetCallerChannel();
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( !_clients.ContainsKey( callbackChannel ) )
                 {
@@ -247,7 +247,7 @@ namespace OMServer
         public void Disconnect()
         {
             ICommunicationCallback callbackChannel;
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 callbackChannel = GetCallerChannel();
                 try
@@ -267,7 +267,7 @@ namespace OMServer
         public void GetValues()
         {
             ICommunicationCallback callbackChannel;
-            lock ( (_clients) )
+            lock ( _clients )
             {
 
                 callbackChannel = GetCallerChannel();
@@ -285,7 +285,7 @@ namespace OMServer
         public string IsLocked()
         {
             DateTime dt;
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 dt = _lastLockedTime.AddMinutes( _lockDuration );
 
@@ -299,7 +299,7 @@ namespace OMServer
         }
         public bool Lock( string sUser )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 DateTime dt = _lastLockedTime.AddMinutes( _lockDuration );
 
@@ -315,7 +315,7 @@ namespace OMServer
         }
         public void Unlock( string sUser )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( GetCallerChannel() == _LockUserChannel )
                 {
@@ -327,7 +327,7 @@ namespace OMServer
         }
         public void ConfigureMailRecipients( int _i32MailID, string sName, string sMailAddress, string sCulture, E_DB_OPERATION_TYPE dbOperationType )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( GetCallerChannel() == _LockUserChannel )
                 {
@@ -356,7 +356,7 @@ namespace OMServer
 
         public void ConfigureSmsRecipients( int i32SmsID, string sName, string sMobilePhoneNumber, string sCulture, E_DB_OPERATION_TYPE dbOperationType )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( GetCallerChannel() == _LockUserChannel )
                 {
@@ -385,7 +385,7 @@ namespace OMServer
 
         public void AlarmTextConfiguration( int i32AlarmID, string sAlarmText, string sCulture, E_DB_OPERATION_TYPE dbOperationType )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( GetCallerChannel() == _LockUserChannel )
                 {
@@ -414,7 +414,7 @@ namespace OMServer
 
         public void AlarmCultureConfiguration( string sCultureName, E_DB_OPERATION_TYPE dbOperationType )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 if ( GetCallerChannel() == _LockUserChannel )
                 {
@@ -441,7 +441,7 @@ namespace OMServer
 
         public void AlarmConfiguration( int i32ValueID, bool xAlarm1, float dfAlarm1, E_ALARM_TYPE Alarm1Type, int Alarm1TxtID, int alarm1_tOn, int alarm1_tOff, bool xAlarm2, float dfAlarm2, E_ALARM_TYPE Alarm2Type, int Alarm2TxtID, int alarm2_tOn, int alarm2_tOff )
         {
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 try
                 {
@@ -474,7 +474,7 @@ namespace OMServer
         public void ReceiptAlarm( int i32AlarmID, string sUser )
         {
             Dictionary<ICommunicationCallback, String> removeList;
-            lock ( (_clients) )
+            lock ( _clients )
             {
                 DbHandler.Instance.UpdateAlarmAct( i32AlarmID, sUser );
                 DbHandler.Instance.UpdateAlarm();
@@ -482,7 +482,7 @@ namespace OMServer
                 removeList = new Dictionary<ICommunicationCallback, string>();
                 foreach ( KeyValuePair<ICommunicationCallback, String> kvp in _clients.ToList() )
                 {
-                    lock ( (_clients) )
+                    lock ( _clients )
                     {
                         try
                         {
