@@ -106,7 +106,6 @@ namespace ZallaLin.GaldeRio
                     catch (DS500StatusException) { }
                 }
             }
-            catch (DS500StatusException) { }
             catch
             {
                 throw;
