@@ -75,7 +75,10 @@ namespace OMTests
                     _host.AddServiceEndpoint(typeof(ICommunication), new NetTcpBinding(SecurityMode.None), "OnlineMonitoring");
                     // Mono accepts no more than 10 sessions at once by default, and this one process keeps the
                     // session of every client the tests start (the client program closes none it replaces).
-                    _host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 100 });
+                    // Mono's listener accepts no more sessions than calls either (16 by default): at that bound, on a
+                    // busy machine, a new client's first call now and then waits for ever while the server is still
+                    // ending the sessions of clients that went before.
+                    _host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 100, MaxConcurrentCalls = 100 });
                     _host.Open();
                 }
                 finally
