@@ -24,9 +24,25 @@ namespace OMTests
 
         public TestClient()
         {
-            var factory = new DuplexChannelFactory<ICommunication>(new InstanceContext(this), new NetTcpBinding(SecurityMode.None),
-                new EndpointAddress("net.tcp://localhost:" + WcfHost.i32Port + "/OnlineMonitoring"));
-            proxy = factory.CreateChannel();
+            // Under Mono a busy host now and then takes a new connection but never answers its preamble, while it
+            // still ends the sessions of clients that went before; the client then waits for ever. So the channel is
+            // opened before the first call, and a connection that is not open within 10 s is dropped and made again.
+            for (int i32Try = 1; ; i32Try++)
+            {
+                var factory = new DuplexChannelFactory<ICommunication>(new InstanceContext(this), new NetTcpBinding(SecurityMode.None),
+                    new EndpointAddress("net.tcp://localhost:" + WcfHost.i32Port + "/OnlineMonitoring"));
+                IClientChannel channel = (IClientChannel)factory.CreateChannel();
+                if (System.Threading.Tasks.Task.Run(() => channel.Open()).Wait(10000))
+                {
+                    proxy = (ICommunication)channel;
+                    return;
+                }
+                channel.Abort();
+                if (i32Try == 3)
+                {
+                    throw new TimeoutException("The WCF host answers no new client.");
+                }
+            }
         }
 
         public void ValueChanged(ModbusData values) { Interlocked.Increment(ref i32ValueChanged); }
