@@ -106,6 +106,12 @@ namespace OMTests
                 try
                 {
                     notification.Attach();
+                    // a malformed address, read first (culture "de"), must not keep the others from their mail and SMS
+                    if (!DbHandler.Instance.GetAlarmdefCulture().Contains("de"))
+                    {
+                        DbHandler.Instance.InsertAlarmdefCulture("de");
+                    }
+                    DbHandler.Instance.InsertMailRecipients("Mistyped", "mistyped.localhost", "de");
                     DbHandler.Instance.InsertMailRecipients("Alarmed", "alarmed@localhost", "en");
                     DbHandler.Instance.InsertSmsRecipients("Alarmed", "0999", "en");
                     va5xx = AddDevice("127.0.0.3", 2, E_DEV_TYP.VA5xx, 200f,
@@ -124,6 +130,7 @@ namespace OMTests
                         }
                         return sinks.aSmsRequests.Count > 0 && sinks.aMails.Count > 0;
                     }, va5xx));
+                    new ServerErrorNotification().SendError("Disk full");
                 }
                 finally
                 {
@@ -133,6 +140,8 @@ namespace OMTests
                 }
                 Assert.Contains(sinks.aMails, mail => mail.Contains("alarmed@localhost") && mail.Contains("1 - Alarm"));
                 Assert.Contains(sinks.aSmsRequests, request => request.Contains("to=0999") && request.Contains("1 - Alarm"));
+                Assert.Contains(sinks.aMails, mail => mail.Contains("alarmed@localhost") && mail.Contains("Disk full"));
+                Assert.Contains(sinks.aSmsRequests, request => request.Contains("to=0999") && request.Contains("Disk full"));
                 Assert.Equal(1L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM alarm_act JOIN value USING (ValueID) WHERE deviceID = @p0", va5xx.i32DeviceID)));
             }
         }
@@ -150,7 +159,7 @@ namespace OMTests
                     var smser = new Smser();
                     for (int i = 0; i < 3; i++)
                     {
-                        smser.SendAlarmSMS(new KeyValuePair<string, string>("0999", "Alarm " + i));
+                        smser.SendAlarmSMS(new KeyValuePair<string, string>("+41 999", "Tank #" + i + " & pump"));
                     }
                 }
                 finally
@@ -158,6 +167,8 @@ namespace OMTests
                     ConfigXML.WriteActiveSMSConfiguration(false, "custom");
                 }
                 Assert.Equal(3, sinks.aSmsRequests.Count);
+                // receiver and text arrive whole, as the query values they were sent as
+                Assert.Contains(sinks.aSmsRequests, request => request.Contains("?to=+41 999&text=Tank #2 & pump HTTP"));
             }
         }
 

@@ -41,9 +41,9 @@ namespace OMServer
                 MailMessage alarmMailMessage = new MailMessage();
                 sRecipient = dr["alarmTextCulture"].ToString();
                 alarmMailMessage.Body = String.Format("{0} - {1}", i32AlarmID, ZallaLin.DB.DbHandler.Instance.GetAlarmText(i32AlarmID, sRecipient));
-                alarmMailMessage.To.Add(new MailAddress(dr["eMailAddress"].ToString()));
                 try
                 {
+                    alarmMailMessage.To.Add(new MailAddress(dr["eMailAddress"].ToString()));
                     _mailer.SendAlarmMail(alarmMailMessage);
                 }
                 catch (Exception e)

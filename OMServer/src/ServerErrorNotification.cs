@@ -30,9 +30,9 @@ namespace OMServer
                 };
 
                 MailMessage mail = alarmMailMessage;
-                mail.To.Add(new MailAddress(dr["eMailAddress"].ToString()));
                 try
                 {
+                    mail.To.Add(new MailAddress(dr["eMailAddress"].ToString()));
                     _mailer.SendAlarmMail(mail);
                 }
                 catch (Exception e)

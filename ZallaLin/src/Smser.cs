@@ -57,7 +57,7 @@ namespace ZallaLin
                         ConfigXML.ReadSMSTradeConfiguration(ref url, ref key, ref route, ref from);
 
                         // Query values are appended as configured, without URL encoding. Receiver
-                        // and text are inserted later just as they are.
+                        // and text are inserted later, URL-encoded.
                         connection.Append(url);
                         connection.Append("?");
                         connection.Append("key=");
@@ -135,7 +135,7 @@ namespace ZallaLin
         {
             if (_xActive)
             {
-                var connection = _connectionString.Replace(receiverPlaceholder, sms.Key);
+                var connection = _connectionString.Replace(receiverPlaceholder, Uri.EscapeDataString(sms.Key));
 
                 string txt = sms.Value;
                 // A text longer than 160 characters is cut to its first 160.
@@ -144,7 +144,7 @@ namespace ZallaLin
                     txt = sms.Value.Remove(160);
                 }
 
-                connection = connection.Replace(contentPlaceholder, txt);
+                connection = connection.Replace(contentPlaceholder, Uri.EscapeDataString(txt));
 
                 try
                 {
@@ -173,9 +173,9 @@ namespace ZallaLin
             // Unlike alarm sending, the test text is not shortened.
             if (_xActive)
             {
-                var connection = _connectionString.Replace(receiverPlaceholder, to);
+                var connection = _connectionString.Replace(receiverPlaceholder, Uri.EscapeDataString(to));
 
-                connection = connection.Replace(contentPlaceholder, text);
+                connection = connection.Replace(contentPlaceholder, Uri.EscapeDataString(text));
 
                 try
                 {
