@@ -129,6 +129,11 @@ namespace OMTests
                 new[] { sample(20f, 0), sample(20f, 600), sample(5f, 0), sample(5f, 600) });
             // after the reset, a new alarm again waits for TOn
             Assert.Equal(new[] { false, true }, new[] { sample(20f, 0), sample(20f, 600) });
+            // switched off while active, the alarm ends and its open alarm row is closed
+            OMValue value = device.aOMValue[0];
+            value.UpdateAlarmSettings(new Alarm(false, 10f, E_ALARM_TYPE.ALARM_TYPE_IS_GREATER, 1, 500, 500, value.alarm1.alarmKind), value.alarm2);
+            Assert.False(sample(20f, 0));
+            Assert.Equal(0L, Convert.ToInt64(TestDatabase.Scalar("SELECT COUNT(*) FROM alarm_act WHERE ValueID = @p0 AND time_reset IS NULL", value.i32ValueID)));
         }
 
         [Fact]

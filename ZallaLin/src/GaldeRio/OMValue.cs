@@ -194,12 +194,22 @@ namespace ZallaLin.GaldeRio
 
         /// <summary>
         /// Runs the alarm state machine for one level and returns the new active state. An inactive
-        /// alarm definition always reports false. OccurrenceTime holds the moment the current
-        /// condition began, or DateTime.MinValue when no transition is pending.
+        /// alarm definition always reports false, and closes the DB alarm row of an alarm that was
+        /// active. OccurrenceTime holds the moment the current condition began, or
+        /// DateTime.MinValue when no transition is pending.
         /// </summary>
         protected bool CheckAlarm(Alarm alarm, bool xWasAlarm, ref DateTime OccurrenceTime, ref int i32AlarmID)
         {
-            if (!alarm.xAlarm) return false;
+            if (!alarm.xAlarm)
+            {
+                if (xWasAlarm)
+                {
+                    DbHandler.Instance.UpdateAlarmAct(i32AlarmID, DateTime.Now);
+                    DbHandler.Instance.UpdateAlarm();
+                }
+                OccurrenceTime = DateTime.MinValue;
+                return false;
+            }
 
             // Active alarm whose condition has cleared: it stays active until the condition has
             // been absent for TOff. Then the DB alarm row opened at onset is closed, using the ID
