@@ -214,11 +214,26 @@ namespace OMTests
                 var form = new OMServerGUI.Database.ExportDatabase();
                 form.Show();
                 Get<ComboBox>(form, "cbSchemes").SelectedItem = sSchema;
+                // a file name that is a folder: the failed dump is told, and the form stays open for another path
+                Directory.CreateDirectory(sFile);
                 Get<TextBox>(form, "txtOutputPath").Text = sFile;
+                Click(form, "btnOk_Click");
+                Assert.True(PumpUntil(() => _asMessages.Count == 1, 60000));
+                Assert.StartsWith("Export failed!", _asMessages[0]);
+                Assert.False(form.IsDisposed);
+                Directory.Delete(sFile);
+                _asMessages.Clear();
                 Click(form, "btnOk_Click");
                 Assert.True(PumpUntil(() => form.IsDisposed, 60000));
                 Assert.Equal("Export successful!", _asMessages.Single());
                 Assert.Contains("CREATE TABLE `alarmdef`", File.ReadAllText(sFile));
+                // the dump program gets the password, but not on its command line, which other local users can read
+                string sPassword = Get<string>(form, "_sPassword");
+                var process = new OMServerGUI.Database.ManualMySQLDump(Get<string>(form, "_sHostname"), Get<int>(form, "_i32Port"), sSchema,
+                    Get<string>(form, "_sUsername"), sPassword, Path.GetDirectoryName(sFile), true).CreateDumpNoWait(Path.GetFileName(sFile));
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+                Assert.DoesNotContain(sPassword, process.StartInfo.Arguments);
 
                 DbHandler.Instance.DeleteDatabase(sSchema);
                 using (var admin = new OMServerGUI.AdministrationForm(true, true))

@@ -13,6 +13,7 @@ namespace ZallaLin.DB
         protected string _sCommandString;
         protected string _sDatabaseName;
         protected string _sPath;
+        protected string _sPassword;
         private Process _mySqlDumpProcess;
         protected string GetCommandString(string sHostName, int i32Port, string sDbName, string sUsername, string sPassword, string sPath, bool xSingleTransactionMode)
         {
@@ -39,9 +40,8 @@ namespace ZallaLin.DB
             sbCommandString.Append(" ");
             sbCommandString.Append(QuoteArgument(sUsername)); 
             sbCommandString.Append(" ");
-            sbCommandString.Append("--password=");
-            sbCommandString.Append(QuoteArgument(sPassword)); 
-            sbCommandString.Append(" ");
+            // The password goes to the process through MYSQL_PWD, not on its command line.
+            _sPassword = sPassword;
             sbCommandString.Append("--host"); 
             sbCommandString.Append(" ");
             sbCommandString.Append(QuoteArgument(sHostName)); 
@@ -118,6 +118,7 @@ namespace ZallaLin.DB
                 Arguments = sCommandString,
                 CreateNoWindow = true
             };
+            processStartInfo.EnvironmentVariables["MYSQL_PWD"] = _sPassword;
 
             return processStartInfo;
         }

@@ -15,6 +15,7 @@ namespace ZallaLin.DB
         private string _sCommandString;
         private readonly string _sMySqlExePath;
         private string _sScriptPath;
+        private string _sPassword;
         private string _sProcessOutputData;
         private string _sProcessErrorData;
 
@@ -62,13 +63,14 @@ namespace ZallaLin.DB
                 Arguments = sCommandString, 
                 CreateNoWindow = true
             };
+            psi.EnvironmentVariables["MYSQL_PWD"] = _sPassword;
 
             return psi;
         }
 
         /// <summary>
-        /// Produces arguments such as "--user u --password=p --host h --port 3306 "; the password
-        /// has no space after the equals sign because the client only takes it inline in that form.
+        /// Produces arguments such as "--user u --host h --port 3306 "; the password goes to the
+        /// client through MYSQL_PWD, not on its command line.
         /// </summary>
         private string GetCommandString(string sHostName, int i32Port, string sUsername, string sPassword,
             string sScriptPath)
@@ -83,9 +85,7 @@ namespace ZallaLin.DB
             sbCommand.Append(" ");
             sbCommand.Append(sUsername);
 
-            sbCommand.Append(" ");
-            sbCommand.Append("--password=");
-            sbCommand.Append(sPassword);
+            _sPassword = sPassword;
 
             sbCommand.Append(" ");
             sbCommand.Append("--host");

@@ -336,13 +336,13 @@ namespace OMServerGUI.Database
                 if (e.Value.i32ExitCode == 0)
                 {
                     MessageBox.Show("Export successful!");
+                    Close();
                 }
                 else
                 {
                     MessageBox.Show(string.Format("Export failed! mysqldump ended with exit code {0}.{1}{2}", e.Value.i32ExitCode, Environment.NewLine, e.Value.sError),
                         Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                Close();
             }
             catch (Exception ex)
             {
