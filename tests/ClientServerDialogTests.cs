@@ -195,6 +195,10 @@ namespace OMTests
         [Fact]
         public void AlarmTextCultureAndTextAreAdded()
         {
+            if (!DbHandler.Instance.GetAlarmdefCulture().Contains("fr"))
+            {
+                DbHandler.Instance.InsertAlarmdefCulture("fr");
+            }
             using (var dialog = new Client.AlarmTextConfiguration(ref _access))
             {
                 Assert.NotEqual(IntPtr.Zero, dialog.Handle);
@@ -212,7 +216,19 @@ namespace OMTests
                 Click(dialog, "btnAdd_Click");
                 Get<TextBox>(dialog, "txtAlarmText").Text = "Druk te hoog";
                 Click(dialog, "btnAccept_Click");
+
+                // Edit on a cell of the ID column opens nothing to accept
+                grid.CurrentCell = grid.Rows[0].Cells["alarmTextID"];
+                Click(dialog, "btnEdit_Click");
+                Assert.False(Get<Button>(dialog, "btnAccept").Enabled);
+
+                // the header menu deletes the culture of the right-clicked header, not that of the current cell
+                grid.CurrentCell = grid.Rows[0].Cells["nl"];
+                System.Drawing.Rectangle header = grid.GetCellDisplayRectangle(grid.Columns["fr"].Index, -1, false);
+                Call(dialog, "dataGridViewAlarmTexts_MouseUp", grid, new MouseEventArgs(MouseButtons.Right, 1, header.X + 5, header.Y + 5, 0));
+                Click(dialog, "toolStripMenuItemDeleteCulture_Click");
             }
+            Assert.DoesNotContain("fr", DbHandler.Instance.GetAlarmdefCulture());
             Assert.Contains(DbHandler.Instance.GetAlarmText("nl").AsEnumerable(), row => row["nl"].ToString() == "Druk te hoog");
         }
 

@@ -34,6 +34,8 @@ namespace OMClient
 		private int _i32AlarmTextID;
 		// if taken over from text dataGridView, identifies column
 		private int _i32ColumnIndex;
+		// column of the header last right-clicked, whose culture the header menu deletes
+		private int _i32HeaderColumnIndex;
 		/// <summary>
 		/// Data of user logged on
 		/// </summary>
@@ -425,9 +427,13 @@ namespace OMClient
 			try
 			{
 				UpdateConfigSection();
-                // The false keeps the text that UpdateConfigSection just loaded into the box.
-                this.EnableControls(true, false);
-                this.FocusFirstInputBox();
+                // The false keeps the text that UpdateConfigSection just loaded into the box. A cell
+                // of the ID column leaves the controls off, as UpdateConfigSection took nothing over.
+                if (this.dataGridViewAlarmTexts.CurrentCell != null && this.dataGridViewAlarmTexts.CurrentCell.OwningColumn.Name != "alarmTextID")
+                {
+                    this.EnableControls(true, false);
+                    this.FocusFirstInputBox();
+                }
 			}
 			catch(Exception ex)
 			{
@@ -624,7 +630,8 @@ namespace OMClient
                     {
                         if (hitTest.ColumnIndex != 0)
                         {
-                            this.dataGridViewAlarmTexts.ContextMenu.Show(this.dataGridViewAlarmTexts, new Point(e.X, e.Y));
+                            this._i32HeaderColumnIndex = hitTest.ColumnIndex;
+                            this.contextMenuStripGridHeader.Show(this.dataGridViewAlarmTexts, new Point(e.X, e.Y));
                         }
                     }
                 }
@@ -648,9 +655,8 @@ namespace OMClient
         {
             try
             {
-                // This deletes the culture of the column last stored by UpdateConfigSection. A
-                // right-click on a column header does not change that column.
-                this.DeleteCulture(_i32ColumnIndex);
+                // This deletes the culture of the column whose header was last right-clicked.
+                this.DeleteCulture(_i32HeaderColumnIndex);
             }
             catch (Exception ex)
             {
