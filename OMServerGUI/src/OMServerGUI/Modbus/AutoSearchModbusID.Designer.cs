@@ -262,6 +262,7 @@ namespace OMServerGUI.Modbus
 			this._client.Close();
 			Boolean bReturn;
 			Int32 numberOfAttempts = 0;
+			DateTime dtGiveUp = DateTime.Now.AddSeconds(10);
 			do
 			{
 				try
@@ -271,6 +272,9 @@ namespace OMServerGUI.Modbus
 				}
 				catch (System.Net.Sockets.SocketException)
 				{
+					// a device that stays unreachable for 10 s ends the search
+					if (DateTime.Now >= dtGiveUp)
+						throw;
 					bReturn = false;
 					numberOfAttempts++;
 					System.Threading.Thread.Sleep(10);
