@@ -193,6 +193,7 @@ namespace OMTests
             Click("toolStripMenuItemRemoveSeries_Click");
             Assert.Empty(Chart.Series);
             Assert.Equal(3, Node(0).ImageIndex);
+            Assert.False(Get<bool>("_xUpdating", Chart.Series), "the series stay in update mode");
 
             Node();
             Click("tsmiAddAll_Click");
@@ -207,8 +208,8 @@ namespace OMTests
         [Fact]
         public void TimeSpansPickTheirStartAndEnd()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture, cultureFormat = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 Node(0);
@@ -226,6 +227,11 @@ namespace OMTests
                 Get<NumericUpDown>("numericUpDownCalendarWeek").Value = 11;
                 Click("btnPreviousCalendarWeek_Click");
                 Assert.Equal("2024-03-04T00:00:00 2024-03-10T23:59:59.999 26", span());
+                // back from week 1 of 2023 is week 52 of 2022, whose 1 January lies in the week 52 of 2021
+                Get<NumericUpDown>("numericUpDownCalendarWeekYear").Value = 2023;
+                Get<NumericUpDown>("numericUpDownCalendarWeek").Value = 1;
+                Click("btnPreviousCalendarWeek_Click");
+                Assert.Equal(new DateTime(2022, 12, 26), Get<DateTime>("_start"));
 
                 Select("tabPageMonth");
                 Get<NumericUpDown>("numericUpDownMonthYear").Value = 2024;
@@ -250,6 +256,7 @@ namespace OMTests
             finally
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
+                Thread.CurrentThread.CurrentCulture = cultureFormat;
             }
             AssertNoErrorShown();
         }
@@ -331,6 +338,14 @@ namespace OMTests
                     " " + strip.Name.Split(' ').Last();
             };
             Assert.Equal(new[] { "10..20 20", "..10 10" }, new[] { band("_topStrip"), band("_bottomStrip") });
+
+            // with neither alarm active, no band is drawn
+            value.alarm1 = new Alarm(false, 10f, E_ALARM_TYPE.ALARM_TYPE_IS_LESS, 1, 0, 0, E_ALARM_KIND.ALARM_KIND_1);
+            value.alarm2 = new Alarm(false, 20f, E_ALARM_TYPE.ALARM_TYPE_IS_LESS, 1, 0, 0, E_ALARM_KIND.ALARM_KIND_2);
+            Click("toolStripMenuItemRemoveSeries_Click");
+            Node(0);
+            Click("toolStripMenuItemAddSeries_Click");
+            Assert.False(Get<Strip>("_topStrip").Visible || Get<Strip>("_bottomStrip").Visible);
             AssertNoErrorShown();
         }
 

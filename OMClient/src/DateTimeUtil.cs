@@ -9,7 +9,7 @@ namespace OMClient
         /// <summary>
         /// Scans day by day from 1 January under the UI culture's calendar and returns the first
         /// day whose week number matches. Days of the requested week that fall before 1 January are
-        /// never returned.
+        /// never returned, and January days in the previous year's last week are passed over.
         /// </summary>
         public static DateTime GetFirstDateOfWeek(int i32Year, int i32WeekNum)
         {
@@ -22,6 +22,10 @@ namespace OMClient
             while (WeekNum != i32WeekNum)
             {
                 WeekNum = calendar.GetWeekOfYear(date, culture.DateTimeFormat.CalendarWeekRule, culture.DateTimeFormat.FirstDayOfWeek);
+                if (calendar.GetMonth(date) == 1 && WeekNum > 50)
+                {
+                    WeekNum = 0;
+                }
                 if (WeekNum != i32WeekNum)
                 {
                     date = date.AddDays(1);

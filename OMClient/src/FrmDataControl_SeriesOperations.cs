@@ -444,7 +444,7 @@ namespace OMClient
                 }
 
             }
-            else //nur alarm2 aktiv
+            else if (alarm2.xAlarm) //nur alarm2 aktiv
             {
 
                 if (alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER_OR_EQUAL || alarm2.alarmType == E_ALARM_TYPE.ALARM_TYPE_IS_GREATER)
@@ -473,6 +473,11 @@ namespace OMClient
                     _bottomStrip.Visible = true;
                 }
             }
+            else //kein Alarm aktiv
+            {
+                _topStrip.Visible = false;
+                _bottomStrip.Visible = false;
+            }
         }
         private string GetStripName(OMValue ds300data, Alarm alarm)
         {
@@ -492,7 +497,7 @@ namespace OMClient
             {
                 gridControlTabularRaw.BeginUpdate();
                 gridControlTabular.BeginUpdate();
-                chartControl.Series.EndUpdate();
+                chartControl.Series.BeginUpdate();
                 var ds300SeriesProperties = (DS300SeriesProperties)treeView.SelectedNode.Tag;
                 var ds300Data = ModbusData.Instance.aDevice[ds300SeriesProperties.i32Ds300Index].aOMValue[ds300SeriesProperties.i32ValueIndex];
                 SetTreeNodeImage(treeView.SelectedNode, false);
@@ -511,7 +516,7 @@ namespace OMClient
                 treeView.SelectedNode.Tag = newDS300SeriesProperties;
                 gridControlTabularRaw.EndUpdate();
                 gridControlTabular.EndUpdate();
-                chartControl.Series.BeginUpdate();
+                chartControl.Series.EndUpdate();
             }
 
         }
