@@ -300,6 +300,15 @@ namespace OMTests
             }
             Assert.Equal(_sFileName, Settings("AnalysisLastFileSaveLocation")["AnalysisLastFileSaveLocation"]);
             Assert.Empty(_asMessages);
+
+            // a file that holds another object is refused before that object is made
+            ForeignObject.WriteFile(_sFileName);
+            using (var analysis = new Client.Analysis(ref _access))
+            {
+                Call(analysis, "Open", _sFileName);
+            }
+            Assert.Equal(0, ForeignObject.i32Read);
+            Assert.Contains("ForeignObject", _asMessages.Single());
         }
 
         [Fact]

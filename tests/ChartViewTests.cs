@@ -496,8 +496,16 @@ namespace OMTests
             Click("saveAsToolStripMenuItem_Click");
             string sDefault = "offered " + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Diagramm.csch");
             Assert.Equal(new[] { sDefault, sDefault, "offered " + sFile }, _asMessages.Where(s => s.StartsWith("offered")));
-            File.Delete(sFile);
             AssertNoErrorShown();
+
+            // a file that holds another object is refused before that object is made
+            ForeignObject.WriteFile(sFile);
+            _dialogHandler = form => ChooseFile(form, sFile);
+            Click("openToolStripMenuItem_Click");
+            Assert.Equal(0, ForeignObject.i32Read);
+            Assert.Contains(_asMessages, s => s.Contains("ForeignObject"));
+            Assert.Equal(new[] { "Value 1", "Value 1 (Max)" }, Chart.Series.Select(s => s.Name));
+            File.Delete(sFile);
         }
 
         [Fact]

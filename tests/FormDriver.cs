@@ -44,4 +44,30 @@ namespace OMTests
             return condition();
         }
     }
+
+    /// <summary>
+    /// An object that no saved view holds; counts the copies read back from a file.
+    /// </summary>
+    [Serializable]
+    public class ForeignObject
+    {
+        public static int i32Read;
+
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            i32Read++;
+        }
+
+        /// <summary>
+        /// Writes a file that holds a ForeignObject where the view belongs.
+        /// </summary>
+        public static void WriteFile(string sFile)
+        {
+            using (var stream = System.IO.File.Create(sFile))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new ForeignObject());
+            }
+        }
+    }
 }

@@ -204,6 +204,14 @@ namespace OMTests
             Assert.True(_overview.IsInDesignMode);
             // Only the save dialog asks whether to create the file.
             Assert.True(_asMessages.All(s => s.Contains(sFile)), string.Join("\n", _asMessages));
+
+            // a file that holds another object is refused before that object is made
+            ForeignObject.WriteFile(sFile);
+            _asMessages.Clear();
+            Click("open_Click");
+            Assert.Equal(0, ForeignObject.i32Read);
+            Assert.Contains("ForeignObject", _asMessages.Single());
+            Assert.Equal(asWindows, Windows(_overview));
             Directory.Delete(sDir, true);
         }
 

@@ -1026,7 +1026,7 @@ namespace OMClient
             {
                 using (var fs = new FileStream(sFilename, FileMode.Open))
                 {
-                    var formatter = new BinaryFormatter();
+                    var formatter = new BinaryFormatter { Binder = new SerializableTypeBinder() };
                     var obj = formatter.Deserialize(fs) as SerializableAnalysis;
                     fs.Position = 0;
                     TreeViewSerializer.Deserialize(fs, formatter, ref treeViewSrc);

@@ -255,7 +255,7 @@ namespace OMClient
 
                     // Open and deserialize file
                     var fileStream = new FileStream(openFileDialog.FileName, FileMode.Open);
-                    var binFormatter = new BinaryFormatter();
+                    var binFormatter = new BinaryFormatter { Binder = new SerializableTypeBinder() };
                     var serializableDataUI = binFormatter.Deserialize(fileStream) as SerializableDataUI;
                     TreeViewSerializer.Deserialize(fileStream, binFormatter, ref treeView);
                     fileStream.Close();

@@ -625,7 +625,7 @@ namespace OMClient
                     _sLastFileSaveLocation = fileDialog.FileName;
                     using (System.IO.FileStream fs = new System.IO.FileStream(fileDialog.FileName, System.IO.FileMode.Open))
                     {
-                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new OMClient.SerializableForm.SerializableTypeBinder() };
                         OMClient.SerializableForm.SerializableFrmMainControl serializableFrmMainControl = formatter.Deserialize(fs) as OMClient.SerializableForm.SerializableFrmMainControl;
                         RestoreView(serializableFrmMainControl);
                     }
