@@ -112,6 +112,9 @@ namespace OMTests
                         DbHandler.Instance.InsertAlarmdefCulture("de");
                     }
                     DbHandler.Instance.InsertMailRecipients("Mistyped", "mistyped.localhost", "de");
+                    // nor must a culture that has no alarm texts (any more), read first too ("ar")
+                    DbHandler.Instance.InsertMailRecipients("Cultureless", "cultureless@localhost", "ar");
+                    DbHandler.Instance.InsertSmsRecipients("Cultureless", "0888", "ar");
                     DbHandler.Instance.InsertMailRecipients("Alarmed", "alarmed@localhost", "en");
                     DbHandler.Instance.InsertSmsRecipients("Alarmed", "0999", "en");
                     va5xx = AddDevice("127.0.0.3", 2, E_DEV_TYP.VA5xx, 200f,

@@ -40,9 +40,9 @@ namespace OMServer
             {
                 MailMessage alarmMailMessage = new MailMessage();
                 sRecipient = dr["alarmTextCulture"].ToString();
-                alarmMailMessage.Body = String.Format("{0} - {1}", i32AlarmID, ZallaLin.DB.DbHandler.Instance.GetAlarmText(i32AlarmID, sRecipient));
                 try
                 {
+                    alarmMailMessage.Body = String.Format("{0} - {1}", i32AlarmID, ZallaLin.DB.DbHandler.Instance.GetAlarmText(i32AlarmID, sRecipient));
                     alarmMailMessage.To.Add(new MailAddress(dr["eMailAddress"].ToString()));
                     _mailer.SendAlarmMail(alarmMailMessage);
                 }
@@ -59,9 +59,9 @@ namespace OMServer
             foreach (DataRow dr in dtRecipients.Rows)
             {
                 string sRecipient = dr["alarmTextCulture"].ToString();
-                string smessage = String.Format("{0} - {1}", i32AlarmID, ZallaLin.DB.DbHandler.Instance.GetAlarmText(i32AlarmID, sRecipient));
                 try
                 {
+                    string smessage = String.Format("{0} - {1}", i32AlarmID, ZallaLin.DB.DbHandler.Instance.GetAlarmText(i32AlarmID, sRecipient));
                     _smser.SendAlarmSMS(new KeyValuePair<string, string>(dr["phoneNumber"].ToString(), smessage));
                 }
                 catch (Exception e)
