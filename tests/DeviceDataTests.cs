@@ -56,6 +56,9 @@ namespace OMTests
             OMValue value = device.aOMValue[1];
             Assert.Equal(6.5f, value.Value);
             Assert.Equal(E_UNIT_IDX.UNIT_IDX_BAR, value.displayValueUnitIndex);
+            // nor is a value taken whose status has the flag of changed sensor settings (bit 14) alone
+            device.SetData(new ushort[] { au16Float[1], au16Float[0], au16Float[1], au16Float[0] }, new ushort[] { 0x4000, 0 }, 0, null, null, 0, null, null, 0, null, null, 0);
+            Assert.True(float.IsNaN(device.aOMValue[0].Value));
         }
 
         [Fact]

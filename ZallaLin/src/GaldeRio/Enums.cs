@@ -405,14 +405,10 @@ namespace ZallaLin.GaldeRio
         MinorChangeOrSensorNameChanged = 4096,
         [Description("Sensor alarm setting changed")]
         SensorAlarmSettingsChanged = 8192,
-        /// <summary>
-        /// 32767 and 65535 have every lower bit set, so they overlap all the flags above when
-        /// tested with HasFlag.
-        /// </summary>
         [Description("Sensor setting changed")]
-        MayorChangeOrSensorSettingChanged = 32767,
+        MayorChangeOrSensorSettingChanged = 16384,
         [Description("Sensor changed")]
-        SensorChanged = 65535,
+        SensorChanged = 32768,
     }
 
     /// <summary>

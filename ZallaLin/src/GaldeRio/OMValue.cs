@@ -422,7 +422,8 @@ namespace ZallaLin.GaldeRio
         #region > Public methods <
 
         /// <summary>
-        /// Only status values without a sensor change flag are converted. Otherwise
+        /// Only status values without the sensor-changed (bit 15) and sensor-setting-changed (bit 14)
+        /// flags are converted. Otherwise
         /// DS500StatusException is thrown and alarm handling and publishing are skipped for this
         /// cycle.
         /// </summary>
@@ -432,7 +433,7 @@ namespace ZallaLin.GaldeRio
             {
                 DisplayValueDataStatus = (E_DATA_STATUS_DS500) au16RawStatus;
                 if (((DisplayValueDataStatus & E_DATA_STATUS_DS500.SensorChanged) != E_DATA_STATUS_DS500.SensorChanged) &&
-                    ((DisplayValueDataStatus & E_DATA_STATUS_DS500.SensorChanged) !=
+                    ((DisplayValueDataStatus & E_DATA_STATUS_DS500.MayorChangeOrSensorSettingChanged) !=
                      E_DATA_STATUS_DS500.MayorChangeOrSensorSettingChanged))
                 {
                     switch (displayValueDataTypeIndex)
